@@ -1,0 +1,11 @@
+using SylaDor.actJava.foxbase;
+
+namespace SylaDor.actJava.utils
+{
+    public class FoxLogg
+    {
+        public static void LogOutPut(string key, string msg)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Android.Support.V4.App;
+using Xamarin.UI.Base.Dialog;
+
+namespace Xamarin.UI.Droid.Dialog.Builder
+{
+    public interface IDialogBuilder
+    {
+        DialogFragment Build(DialogType diaogType, IDialogProperty dialogProperty, IDialogActionDelegate actionDelegate);
+    }
+}
