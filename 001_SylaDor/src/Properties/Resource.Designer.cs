@@ -9,7 +9,7 @@ namespace SylaDor {
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
-		public class Color {
+		public partial class Color {
 			
 			// aapt resource value: 0x7f0e00f2
 			public const int abc_background_cache_hint_selector_material_dark = 2131624178;
@@ -782,6 +782,12 @@ namespace SylaDor {
 			// aapt resource value: 0x7f0e005a
 			public const int tabBackground = 2131624026;
 			
+			// aapt resource value: 0x7f0e010d
+			public const int tableShadowDown = 2131624205;
+			
+			// aapt resource value: 0x7f0e010e
+			public const int tableShadowUp = 2131624206;
+			
 			// aapt resource value: 0x7f0e0090
 			public const int tan = 2131624080;
 			
@@ -823,6 +829,144 @@ namespace SylaDor {
 			}
 			
 			private Color() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f020000
+			public const int act_search_text_transparen_bg = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int act_search_thin_orange_bg = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int figure29 = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int figure30 = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int figure31 = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int figure32 = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int fox_market_screen_icon = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int fox_market_up_icon = 2130837511;
+			
+			// aapt resource value: 0x7f020008
+			public const int foxandguide1 = 2130837512;
+			
+			// aapt resource value: 0x7f020009
+			public const int foxandguide2 = 2130837513;
+			
+			// aapt resource value: 0x7f02000a
+			public const int foxandguide3 = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int foxicon_search_d = 2130837515;
+			
+			// aapt resource value: 0x7f02000c
+			public const int foxicon_search_p = 2130837516;
+			
+			// aapt resource value: 0x7f02000d
+			public const int foxmarket_banner_orange_address = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int foxmarket_banner_purple_address = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int foxmarket_banner_white_address = 2130837519;
+			
+			// aapt resource value: 0x7f020010
+			public const int foxmarketbanner_confirm = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int foxmarketbanner_confirm_cannt = 2130837521;
+			
+			// aapt resource value: 0x7f020012
+			public const int headImg = 2130837522;
+			
+			// aapt resource value: 0x7f02001f
+			public const int loading_anim = 2130837535;
+			
+			// aapt resource value: 0x7f020013
+			public const int mine_about_us = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int mine_check_version = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int mine_join_group = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int mine_my_invite = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int mine_my_operate = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int mine_my_stuff = 2130837528;
+			
+			// aapt resource value: 0x7f020019
+			public const int mine_name_manager = 2130837529;
+			
+			// aapt resource value: 0x7f02001a
+			public const int mine_wallet_pic = 2130837530;
+			
+			// aapt resource value: 0x7f02001b
+			public const int recevison_no_sel_img = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int recevison_sel_img = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int vip_first = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int vip_first_select = 2130837534;
+			
+			static Drawable() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Style {
+			
+			// aapt resource value: 0x7f0f0000
+			public const int fox_BottomAni = 2131689472;
+			
+			// aapt resource value: 0x7f0f0001
+			public const int fox_MyDialog = 2131689473;
+			
+			static Style() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+		
+		public partial class Styleable {
+			
+			// aapt resource value: { 0x7F010000,0x7F010001,0x7F010002 }
+			public static int[] RoundImageView = new int[] {
+					2130771968,
+					2130771969,
+					2130771970};
+			
+			static Styleable() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Styleable() {
 			}
 		}
 	}

@@ -49,7 +49,7 @@ namespace Xamarin.UI.Base.Dialog
 		/// <param name="negativeButtonTitle">The title for the negative button</param>
 		/// <param name="neutralButtonTitle">The title for the neutral button</param>
 		public DefaultConfirmDialogProperty (string title, string message, string positiveButtonTitle, string negativeButtonTitle, string neutralButtonTitle) : 
-			this (title, message, new DefaultDialogButtonProperty (positiveButtonTitle), new DefaultDialogButtonProperty (negativeButtonTitle), new DefaultDialogButtonProperty (neutralButtonTitle))
+			this (title, message, new DefaultDialogButtonProperty (positiveButtonTitle, DialogButtonType.Positive), new DefaultDialogButtonProperty (negativeButtonTitle, DialogButtonType.Negative), new DefaultDialogButtonProperty (neutralButtonTitle, DialogButtonType.Neutral))
 		{
 		}
 		/// <summary>

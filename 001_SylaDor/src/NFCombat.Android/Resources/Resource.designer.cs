@@ -2,7 +2,6 @@
 
 namespace SylaDor
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 		public partial class Id
@@ -20,6 +19,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0035
 			public const int META = 2131427381;
 
+			// aapt resource value: 0x7f0b01ea
+			public const int Recy = 2131427818;
+
 			// aapt resource value: 0x7f0b0188
 			public const int RecyclerView = 2131427720;
 
@@ -31,6 +33,12 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0187
 			public const int SwipeRefreshLayout = 2131427719;
+
+			// aapt resource value: 0x7f0b01eb
+			public const int account_edit_ls = 2131427819;
+
+			// aapt resource value: 0x7f0b01ec
+			public const int actSearchText = 2131427820;
 
 			// aapt resource value: 0x7f0b009e
 			public const int act_search_title = 2131427486;
@@ -182,6 +190,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0057
 			public const int blocking = 2131427415;
 
+			// aapt resource value: 0x7f0b01ed
+			public const int bnve = 2131427821;
+
 			// aapt resource value: 0x7f0b003d
 			public const int bottom = 2131427389;
 
@@ -206,6 +217,18 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b008d
 			public const int btn_auction_in = 2131427469;
 
+			// aapt resource value: 0x7f0b01ee
+			public const int btn_delete = 2131427822;
+
+			// aapt resource value: 0x7f0b01ef
+			public const int btn_foxbgain_experience = 2131427823;
+
+			// aapt resource value: 0x7f0b01f0
+			public const int btn_help_leadin = 2131427824;
+
+			// aapt resource value: 0x7f0b01f1
+			public const int btn_leadin_wallet = 2131427825;
+
 			// aapt resource value: 0x7f0b01b4
 			public const int btn_lottery = 2131427764;
 
@@ -220,6 +243,15 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b01b2
 			public const int btn_salesroom = 2131427762;
+
+			// aapt resource value: 0x7f0b01f2
+			public const int btn_secret_leadin = 2131427826;
+
+			// aapt resource value: 0x7f0b01f3
+			public const int btn_wallet_memonicWord_copy = 2131427827;
+
+			// aapt resource value: 0x7f0b01f4
+			public const int buttonCancel_sas = 2131427828;
 
 			// aapt resource value: 0x7f0b0063
 			public const int buttonPanel = 2131427427;
@@ -238,6 +270,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0047
 			public const int center_vertical = 2131427399;
+
+			// aapt resource value: 0x7f0b01f5
+			public const int chart_view = 2131427829;
 
 			// aapt resource value: 0x7f0b0073
 			public const int checkbox = 2131427443;
@@ -268,6 +303,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b004f
 			public const int clip_vertical = 2131427407;
+
+			// aapt resource value: 0x7f0b01f6
+			public const int code_edit_een = 2131427830;
 
 			// aapt resource value: 0x7f0b0039
 			public const int collapseActionView = 2131427385;
@@ -317,6 +355,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00ff
 			public const int dialog_cancel = 2131427583;
 
+			// aapt resource value: 0x7f0b01f7
+			public const int dialog_cannel_btn = 2131427831;
+
 			// aapt resource value: 0x7f0b00f7
 			public const int dialog_fox_btm_id = 2131427575;
 
@@ -335,8 +376,32 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00f6
 			public const int dialog_fox_price = 2131427574;
 
+			// aapt resource value: 0x7f0b01f8
+			public const int dialog_gas_tv = 2131427832;
+
+			// aapt resource value: 0x7f0b01f9
+			public const int dialog_go_btn = 2131427833;
+
+			// aapt resource value: 0x7f0b01fa
+			public const int dialog_has_sync = 2131427834;
+
 			// aapt resource value: 0x7f0b00fc
 			public const int dialog_loading_view = 2131427580;
+
+			// aapt resource value: 0x7f0b01fb
+			public const int dialog_oper_tv = 2131427835;
+
+			// aapt resource value: 0x7f0b01fc
+			public const int dialog_order_status_tv = 2131427836;
+
+			// aapt resource value: 0x7f0b01fd
+			public const int dialog_progressbar = 2131427837;
+
+			// aapt resource value: 0x7f0b01fe
+			public const int dialog_sync_status = 2131427838;
+
+			// aapt resource value: 0x7f0b01ff
+			public const int dialog_sync_wait = 2131427839;
 
 			// aapt resource value: 0x7f0b0112
 			public const int dialog_text = 2131427602;
@@ -359,6 +424,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b007e
 			public const int edit_query = 2131427454;
 
+			// aapt resource value: 0x7f0b0200
+			public const int edt_wallet_name = 2131427840;
+
 			// aapt resource value: 0x7f0b0030
 			public const int end = 2131427376;
 
@@ -370,6 +438,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0040
 			public const int enterAlwaysCollapsed = 2131427392;
+
+			// aapt resource value: 0x7f0b0201
+			public const int et_password = 2131427841;
 
 			// aapt resource value: 0x7f0b0041
 			public const int exitUntilCollapsed = 2131427393;
@@ -386,11 +457,29 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0132
 			public const int fail_line = 2131427634;
 
+			// aapt resource value: 0x7f0b0202
+			public const int fanc_cannel = 2131427842;
+
+			// aapt resource value: 0x7f0b0203
+			public const int fanc_sale = 2131427843;
+
 			// aapt resource value: 0x7f0b0105
 			public const int fdbh_btn_cancel = 2131427589;
 
 			// aapt resource value: 0x7f0b0106
 			public const int fdbh_btnb_confirm = 2131427590;
+
+			// aapt resource value: 0x7f0b0204
+			public const int fdbh_eat_after = 2131427844;
+
+			// aapt resource value: 0x7f0b0205
+			public const int fdbh_eat_before = 2131427845;
+
+			// aapt resource value: 0x7f0b0206
+			public const int fdbh_eat_change = 2131427846;
+
+			// aapt resource value: 0x7f0b0207
+			public const int fdbh_eat_status = 2131427847;
 
 			// aapt resource value: 0x7f0b0104
 			public const int fdbh_gas = 2131427588;
@@ -398,8 +487,17 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0103
 			public const int fdbh_gas_limit = 2131427587;
 
+			// aapt resource value: 0x7f0b0208
+			public const int fdbh_left_price_tv = 2131427848;
+
 			// aapt resource value: 0x7f0b0101
 			public const int fdbh_low_price = 2131427585;
+
+			// aapt resource value: 0x7f0b0209
+			public const int fdbh_progressbar_after = 2131427849;
+
+			// aapt resource value: 0x7f0b020a
+			public const int fdbh_progressbar_before = 2131427850;
 
 			// aapt resource value: 0x7f0b0102
 			public const int fdbh_time = 2131427586;
@@ -428,11 +526,62 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b011e
 			public const int fdv_wallet_balance = 2131427614;
 
+			// aapt resource value: 0x7f0b020b
+			public const int fdvp_bg_color_1 = 2131427851;
+
+			// aapt resource value: 0x7f0b020c
+			public const int fdvp_bg_color_2 = 2131427852;
+
+			// aapt resource value: 0x7f0b020d
+			public const int fdvp_bg_color_3 = 2131427853;
+
+			// aapt resource value: 0x7f0b020e
+			public const int fdvp_birth_handwork_status = 2131427854;
+
+			// aapt resource value: 0x7f0b020f
+			public const int fdvp_birth_handwork_status_mother = 2131427855;
+
+			// aapt resource value: 0x7f0b0210
+			public const int fdvp_cancel = 2131427856;
+
+			// aapt resource value: 0x7f0b0211
+			public const int fdvp_dialog_view = 2131427857;
+
+			// aapt resource value: 0x7f0b0212
+			public const int fdvp_fox_name = 2131427858;
+
+			// aapt resource value: 0x7f0b0213
+			public const int fdvp_fox_name_mother = 2131427859;
+
+			// aapt resource value: 0x7f0b0214
+			public const int fdvp_fox_price = 2131427860;
+
 			// aapt resource value: 0x7f0b00f9
 			public const int fdvp_gas = 2131427577;
 
 			// aapt resource value: 0x7f0b00f8
 			public const int fdvp_gas_limit = 2131427576;
+
+			// aapt resource value: 0x7f0b0215
+			public const int fdvp_head_icon = 2131427861;
+
+			// aapt resource value: 0x7f0b0216
+			public const int fdvp_head_icon_mother = 2131427862;
+
+			// aapt resource value: 0x7f0b0217
+			public const int fdvp_pay = 2131427863;
+
+			// aapt resource value: 0x7f0b0218
+			public const int fdvp_plank_1 = 2131427864;
+
+			// aapt resource value: 0x7f0b0219
+			public const int fdvp_plank_2 = 2131427865;
+
+			// aapt resource value: 0x7f0b021a
+			public const int fdvp_plank_3 = 2131427866;
+
+			// aapt resource value: 0x7f0b021b
+			public const int feed_dialog_view = 2131427867;
 
 			// aapt resource value: 0x7f0b012c
 			public const int ffpb_birth_can = 2131427628;
@@ -479,6 +628,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b013b
 			public const int ffpf_feed_feed = 2131427643;
 
+			// aapt resource value: 0x7f0b021c
+			public const int ffpf_feed_linear = 2131427868;
+
 			// aapt resource value: 0x7f0b013a
 			public const int ffpf_feed_price = 2131427642;
 
@@ -500,8 +652,14 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00f0
 			public const int flash_card_question = 2131427568;
 
+			// aapt resource value: 0x7f0b021d
+			public const int fm_recyclerView = 2131427869;
+
 			// aapt resource value: 0x7f0b0184
 			public const int foot_container = 2131427716;
+
+			// aapt resource value: 0x7f0b021e
+			public const int footer_load_text = 2131427870;
 
 			// aapt resource value: 0x7f0b0182
 			public const int footer_pb_view = 2131427714;
@@ -511,6 +669,15 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0058
 			public const int forever = 2131427416;
+
+			// aapt resource value: 0x7f0b021f
+			public const int forget_pwd_ls = 2131427871;
+
+			// aapt resource value: 0x7f0b0220
+			public const int foxMyoperat_swipe_refresh_layout = 2131427872;
+
+			// aapt resource value: 0x7f0b0221
+			public const int foxMyoperaty_recyclerView = 2131427873;
 
 			// aapt resource value: 0x7f0b01aa
 			public const int fox_acti = 2131427754;
@@ -605,6 +772,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00a1
 			public const int fox_invite_btn = 2131427489;
 
+			// aapt resource value: 0x7f0b0222
+			public const int fox_invite_list = 2131427874;
+
 			// aapt resource value: 0x7f0b00a6
 			public const int fox_invite_marks = 2131427494;
 
@@ -613,6 +783,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b00a2
 			public const int fox_invite_surplus_person = 2131427490;
+
+			// aapt resource value: 0x7f0b0223
+			public const int fox_invite_swipe = 2131427875;
 
 			// aapt resource value: 0x7f0b016a
 			public const int fox_lay = 2131427690;
@@ -626,6 +799,12 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00b5
 			public const int fox_maket_gens_lay = 2131427509;
 
+			// aapt resource value: 0x7f0b0224
+			public const int fox_maket_gens_lay_recy = 2131427876;
+
+			// aapt resource value: 0x7f0b0225
+			public const int fox_maket_gens_recyclerView = 2131427877;
+
 			// aapt resource value: 0x7f0b00b6
 			public const int fox_maket_gens_reycle = 2131427510;
 
@@ -635,20 +814,53 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00bd
 			public const int fox_maket_none_lay = 2131427517;
 
+			// aapt resource value: 0x7f0b0226
+			public const int fox_maket_property_choice = 2131427878;
+
 			// aapt resource value: 0x7f0b00b9
 			public const int fox_maket_property_choice_lay = 2131427513;
+
+			// aapt resource value: 0x7f0b0227
+			public const int fox_maket_property_choice_lay_recy = 2131427879;
 
 			// aapt resource value: 0x7f0b00ba
 			public const int fox_maket_property_choice_recy = 2131427514;
 
+			// aapt resource value: 0x7f0b0228
+			public const int fox_maket_property_recyclerView = 2131427880;
+
 			// aapt resource value: 0x7f0b00b7
 			public const int fox_maket_search_lay = 2131427511;
+
+			// aapt resource value: 0x7f0b0229
+			public const int fox_maket_search_lay_recy1 = 2131427881;
+
+			// aapt resource value: 0x7f0b022a
+			public const int fox_maket_search_recyclerView = 2131427882;
 
 			// aapt resource value: 0x7f0b00bb
 			public const int fox_maket_sort_choice_lay = 2131427515;
 
+			// aapt resource value: 0x7f0b022b
+			public const int fox_maket_sort_choice_lay_recy = 2131427883;
+
 			// aapt resource value: 0x7f0b00bc
 			public const int fox_maket_sort_choice_recy = 2131427516;
+
+			// aapt resource value: 0x7f0b022c
+			public const int fox_maket_sort_recyclerView = 2131427884;
+
+			// aapt resource value: 0x7f0b022d
+			public const int fox_mar_gens_recyclerview = 2131427885;
+
+			// aapt resource value: 0x7f0b022e
+			public const int fox_mar_pro_recyclerview = 2131427886;
+
+			// aapt resource value: 0x7f0b022f
+			public const int fox_mar_vp1_recyclerview = 2131427887;
+
+			// aapt resource value: 0x7f0b0230
+			public const int fox_market_gens_recyclerview = 2131427888;
 
 			// aapt resource value: 0x7f0b00aa
 			public const int fox_market_screen_one_img = 2131427498;
@@ -677,8 +889,14 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00b4
 			public const int fox_market_searh_btm = 2131427508;
 
+			// aapt resource value: 0x7f0b0231
+			public const int fox_market_sort_recyclerview = 2131427889;
+
 			// aapt resource value: 0x7f0b00a8
 			public const int fox_market_top_gens_lay = 2131427496;
+
+			// aapt resource value: 0x7f0b0232
+			public const int fox_market_top_layout = 2131427890;
 
 			// aapt resource value: 0x7f0b00ab
 			public const int fox_market_top_property_lay = 2131427499;
@@ -691,6 +909,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b016f
 			public const int fox_marks = 2131427695;
+
+			// aapt resource value: 0x7f0b0233
+			public const int fox_mine_bond_toolbar = 2131427891;
 
 			// aapt resource value: 0x7f0b0156
 			public const int fox_mine_choice_arrow = 2131427670;
@@ -719,6 +940,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0174
 			public const int fox_order = 2131427700;
 
+			// aapt resource value: 0x7f0b0234
+			public const int fox_pro_rv = 2131427892;
+
 			// aapt resource value: 0x7f0b0159
 			public const int fox_property_name = 2131427673;
 
@@ -730,6 +954,15 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b010d
 			public const int fox_property_progress_tranp = 2131427597;
+
+			// aapt resource value: 0x7f0b0235
+			public const int fox_prosult_recyclerview = 2131427893;
+
+			// aapt resource value: 0x7f0b0236
+			public const int fox_protrol_text = 2131427894;
+
+			// aapt resource value: 0x7f0b0237
+			public const int fox_recyle_top_head_text = 2131427895;
 
 			// aapt resource value: 0x7f0b0175
 			public const int fox_status = 2131427701;
@@ -758,6 +991,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01b6
 			public const int fox_tokenid_search = 2131427766;
 
+			// aapt resource value: 0x7f0b0238
+			public const int fox_toolbar = 2131427896;
+
 			// aapt resource value: 0x7f0b01d6
 			public const int fox_top_cprice = 2131427798;
 
@@ -769,6 +1005,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0171
 			public const int fox_top_time = 2131427697;
+
+			// aapt resource value: 0x7f0b0239
+			public const int fox_top_to_low_chartView = 2131427897;
 
 			// aapt resource value: 0x7f0b01d8
 			public const int fox_top_to_low_price = 2131427800;
@@ -784,6 +1023,27 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b015b
 			public const int fox_vagrancy_time = 2131427675;
+
+			// aapt resource value: 0x7f0b023a
+			public const int foxlist_recyclerView = 2131427898;
+
+			// aapt resource value: 0x7f0b023b
+			public const int foxlist_swipeRefreshLayout = 2131427899;
+
+			// aapt resource value: 0x7f0b023c
+			public const int fpf_tablayout = 2131427900;
+
+			// aapt resource value: 0x7f0b023d
+			public const int fpf_viewpager = 2131427901;
+
+			// aapt resource value: 0x7f0b023e
+			public const int fragment_main_recyclerview = 2131427902;
+
+			// aapt resource value: 0x7f0b023f
+			public const int fragment_main_refreshlayout = 2131427903;
+
+			// aapt resource value: 0x7f0b0240
+			public const int get_code_een = 2131427904;
 
 			// aapt resource value: 0x7f0b000a
 			public const int ghost_view = 2131427338;
@@ -818,6 +1078,12 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01c8
 			public const int icon_group = 2131427784;
 
+			// aapt resource value: 0x7f0b0241
+			public const int id_recyclerview = 2131427905;
+
+			// aapt resource value: 0x7f0b0242
+			public const int id_swiperefreshlayout = 2131427906;
+
 			// aapt resource value: 0x7f0b0096
 			public const int identify_code = 2131427478;
 
@@ -851,8 +1117,23 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b014b
 			public const int ifh_bg = 2131427659;
 
+			// aapt resource value: 0x7f0b0243
+			public const int im_btn_arena = 2131427907;
+
+			// aapt resource value: 0x7f0b0244
+			public const int im_btn_lottery = 2131427908;
+
+			// aapt resource value: 0x7f0b0245
+			public const int im_btn_priceless_treasures = 2131427909;
+
+			// aapt resource value: 0x7f0b0246
+			public const int im_btn_sales_room = 2131427910;
+
 			// aapt resource value: 0x7f0b005f
 			public const int image = 2131427423;
+
+			// aapt resource value: 0x7f0b0247
+			public const int imageView_guide = 2131427911;
 
 			// aapt resource value: 0x7f0b017f
 			public const int img = 2131427711;
@@ -862,6 +1143,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0142
 			public const int img_progress = 2131427650;
+
+			// aapt resource value: 0x7f0b0248
+			public const int img_wallrt_create = 2131427912;
 
 			// aapt resource value: 0x7f0b01c4
 			public const int info = 2131427780;
@@ -874,6 +1158,12 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0000
 			public const int item_touch_helper_previous_elevation = 2131427328;
+
+			// aapt resource value: 0x7f0b0249
+			public const int iv_item_fox_head = 2131427913;
+
+			// aapt resource value: 0x7f0b024a
+			public const int iv_loading_img = 2131427914;
 
 			// aapt resource value: 0x7f0b01db
 			public const int iv_progress = 2131427803;
@@ -914,6 +1204,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b013d
 			public const int ll_root = 2131427645;
 
+			// aapt resource value: 0x7f0b024b
+			public const int ll_wallet_balance_tv = 2131427915;
+
 			// aapt resource value: 0x7f0b018b
 			public const int loadingImage = 2131427723;
 
@@ -922,6 +1215,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b018c
 			public const int loadingProgressWheel = 2131427724;
+
+			// aapt resource value: 0x7f0b024c
+			public const int loading_txt = 2131427916;
 
 			// aapt resource value: 0x7f0b0094
 			public const int login_account = 2131427476;
@@ -949,6 +1245,12 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b009a
 			public const int ly_top_bar = 2131427482;
+
+			// aapt resource value: 0x7f0b024d
+			public const int marcket_swipe_refresh_layout = 2131427917;
+
+			// aapt resource value: 0x7f0b024e
+			public const int market_gens_choice_recyclerview = 2131427918;
 
 			// aapt resource value: 0x7f0b0164
 			public const int market_left_birth_progress = 2131427684;
@@ -980,6 +1282,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0168
 			public const int market_left_price = 2131427688;
 
+			// aapt resource value: 0x7f0b024f
+			public const int market_property_choice_recyclerview = 2131427919;
+
 			// aapt resource value: 0x7f0b0169
 			public const int market_right_img = 2131427689;
 
@@ -995,8 +1300,17 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01da
 			public const int message = 2131427802;
 
+			// aapt resource value: 0x7f0b0250
+			public const int mf_login_exit = 2131427920;
+
+			// aapt resource value: 0x7f0b0251
+			public const int mf_user_phone = 2131427921;
+
 			// aapt resource value: 0x7f0b0031
 			public const int middle = 2131427377;
+
+			// aapt resource value: 0x7f0b0252
+			public const int mine_header_bg = 2131427922;
 
 			// aapt resource value: 0x7f0b01ae
 			public const int mine_header_icon = 2131427758;
@@ -1006,6 +1320,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0053
 			public const int mini = 2131427411;
+
+			// aapt resource value: 0x7f0b0253
+			public const int mobil_edit_een = 2131427923;
 
 			// aapt resource value: 0x7f0b0199
 			public const int mr_art = 2131427737;
@@ -1100,6 +1417,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01a9
 			public const int nff_no_data_btm = 2131427753;
 
+			// aapt resource value: 0x7f0b0254
+			public const int nff_no_data_tv = 2131427924;
+
 			// aapt resource value: 0x7f0b01a7
 			public const int nff_no_fox = 2131427751;
 
@@ -1148,8 +1468,17 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00c0
 			public const int proto_text = 2131427520;
 
+			// aapt resource value: 0x7f0b0255
+			public const int pwd_edit_ls = 2131427925;
+
+			// aapt resource value: 0x7f0b0256
+			public const int pwd_een = 2131427926;
+
 			// aapt resource value: 0x7f0b0075
 			public const int radio = 2131427445;
+
+			// aapt resource value: 0x7f0b0257
+			public const int rcview = 2131427927;
 
 			// aapt resource value: 0x7f0b00a4
 			public const int recyclerView = 2131427492;
@@ -1159,6 +1488,21 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0136
 			public const int recyclerView2 = 2131427638;
+
+			// aapt resource value: 0x7f0b0258
+			public const int recyclerViewff = 2131427928;
+
+			// aapt resource value: 0x7f0b027a
+			public const int regist = 2131427962;
+			
+			// aapt resource value: 0x7f0b0259
+			public const int rel1 = 2131427929;
+
+			// aapt resource value: 0x7f0b025a
+			public const int rel2 = 2131427930;
+
+			// aapt resource value: 0x7f0b025b
+			public const int repwd_een = 2131427931;
 
 			// aapt resource value: 0x7f0b004a
 			public const int right = 2131427402;
@@ -1286,6 +1630,9 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b002c
 			public const int src_over = 2131427372;
 
+			// aapt resource value: 0x7f0b025c
+			public const int srl_view = 2131427932;
+
 			// aapt resource value: 0x7f0b004b
 			public const int start = 2131427403;
 
@@ -1298,6 +1645,12 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0087
 			public const int submit_area = 2131427463;
 
+			// aapt resource value: 0x7f0b025d
+			public const int submit_btn_een = 2131427933;
+
+			// aapt resource value: 0x7f0b025e
+			public const int submit_btn_ls = 2131427934;
+
 			// aapt resource value: 0x7f0b01d3
 			public const int suggestion_icon = 2131427795;
 
@@ -1307,14 +1660,26 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01d2
 			public const int suggestion_text = 2131427794;
 
+			// aapt resource value: 0x7f0b025f
+			public const int swipeRefresh = 2131427935;
+
 			// aapt resource value: 0x7f0b00a3
 			public const int swipeRefreshLayout = 2131427491;
+
+			// aapt resource value: 0x7f0b0260
+			public const int swiperefreshlayout = 2131427936;
+
+			// aapt resource value: 0x7f0b0261
+			public const int tabLayout = 2131427937;
 
 			// aapt resource value: 0x7f0b009b
 			public const int tabMain = 2131427483;
 
 			// aapt resource value: 0x7f0b001f
 			public const int tabMode = 2131427359;
+
+			// aapt resource value: 0x7f0b0262
+			public const int tabs = 2131427938;
 
 			// aapt resource value: 0x7f0b0019
 			public const int tag_transition_group = 2131427353;
@@ -1361,6 +1726,12 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b01d5
 			public const int tfrd_charm_num = 2131427797;
 
+			// aapt resource value: 0x7f0b0263
+			public const int three_attr1 = 2131427939;
+
+			// aapt resource value: 0x7f0b0264
+			public const int three_attr2 = 2131427940;
+
 			// aapt resource value: 0x7f0b01c2
 			public const int time = 2131427778;
 
@@ -1369,6 +1740,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b0071
 			public const int titleDividerNoCustom = 2131427441;
+
+			// aapt resource value: 0x7f0b0265
+			public const int title_bar = 2131427941;
 
 			// aapt resource value: 0x7f0b006f
 			public const int title_template = 2131427439;
@@ -1381,6 +1755,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b006e
 			public const int topPanel = 2131427438;
+
+			// aapt resource value: 0x7f0b0266
+			public const int top_text = 2131427942;
 
 			// aapt resource value: 0x7f0b00e6
 			public const int touch_outside = 2131427558;
@@ -1406,8 +1783,32 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b00bf
 			public const int treasure_withdraw = 2131427519;
 
+			// aapt resource value: 0x7f0b0267
+			public const int tv_address_copy = 2131427943;
+
+			// aapt resource value: 0x7f0b0268
+			public const int tv_dialog_name = 2131427944;
+
+			// aapt resource value: 0x7f0b0269
+			public const int tv_fox_generation = 2131427945;
+
+			// aapt resource value: 0x7f0b026a
+			public const int tv_item_fox_generation = 2131427946;
+
+			// aapt resource value: 0x7f0b026b
+			public const int tv_item_fox_name = 2131427947;
+
+			// aapt resource value: 0x7f0b026c
+			public const int tv_item_fox_status = 2131427948;
+
 			// aapt resource value: 0x7f0b0178
 			public const int tv_num = 2131427704;
+
+			// aapt resource value: 0x7f0b026d
+			public const int tv_secret_leadout = 2131427949;
+
+			// aapt resource value: 0x7f0b026e
+			public const int txt_wallet_memonicWord = 2131427950;
 
 			// aapt resource value: 0x7f0b002d
 			public const int uniform = 2131427373;
@@ -1421,6 +1822,12 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0016
 			public const int view_offset_helper = 2131427350;
 
+			// aapt resource value: 0x7f0b026f
+			public const int view_pager = 2131427951;
+
+			// aapt resource value: 0x7f0b0270
+			public const int viewpage = 2131427952;
+
 			// aapt resource value: 0x7f0b01dc
 			public const int visible = 2131427804;
 
@@ -1430,14 +1837,32 @@ namespace SylaDor
 			// aapt resource value: 0x7f0b0092
 			public const int vp = 2131427474;
 
+			// aapt resource value: 0x7f0b0271
+			public const int wallet_address = 2131427953;
+
 			// aapt resource value: 0x7f0b00d0
 			public const int wallet_address_copy = 2131427536;
+
+			// aapt resource value: 0x7f0b0272
+			public const int wallet_amount = 2131427954;
 
 			// aapt resource value: 0x7f0b00c6
 			public const int wallet_create = 2131427526;
 
 			// aapt resource value: 0x7f0b00d2
 			public const int wallet_delete = 2131427538;
+
+			// aapt resource value: 0x7f0b0273
+			public const int wallet_filewalletdetails_wallet_address = 2131427955;
+
+			// aapt resource value: 0x7f0b0274
+			public const int wallet_filewalletdetails_wallet_img = 2131427956;
+
+			// aapt resource value: 0x7f0b0275
+			public const int wallet_filewalletdetails_wallet_name = 2131427957;
+
+			// aapt resource value: 0x7f0b0276
+			public const int wallet_filewalletdetails_wallet_price = 2131427958;
 
 			// aapt resource value: 0x7f0b00d4
 			public const int wallet_help_leadin = 2131427540;
@@ -1447,6 +1872,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b00c7
 			public const int wallet_lead_in = 2131427527;
+
+			// aapt resource value: 0x7f0b0277
+			public const int wallet_leadin = 2131427959;
 
 			// aapt resource value: 0x7f0b00d7
 			public const int wallet_mana_leadin = 2131427543;
@@ -1459,6 +1887,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b00c8
 			public const int wallet_name = 2131427528;
+
+			// aapt resource value: 0x7f0b0278
+			public const int wallet_pic = 2131427960;
 
 			// aapt resource value: 0x7f0b00d6
 			public const int wallet_secret_leadin = 2131427542;
@@ -1477,6 +1908,9 @@ namespace SylaDor
 
 			// aapt resource value: 0x7f0b002e
 			public const int wrap_content = 2131427374;
+
+			// aapt resource value: 0x7f0b0279
+			public const int wv_web = 2131427961;
 
 			static Id()
 			{

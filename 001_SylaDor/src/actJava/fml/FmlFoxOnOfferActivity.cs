@@ -14,6 +14,7 @@ using Android.Views;
 using Android.Widget;
 using SylaDor.actJava.adapter;
 using SylaDor.actJava.foxbase;
+using SylaDor.actJava.mineAct;
 using SylaDor.actJava.utils;
 using SylaDor.WCF.Fox;
 using SylaDor.WCF.User;

@@ -38,7 +38,7 @@ namespace Xamarin.UI.Droid.Dialog.Builder
                     var currentDialog = DialogType;
                     switch (currentDialog)
                     {
-                        case DialogType.Message:
+                        case DialogType.AlertDialog:
                             var builder = new AlertDialog.Builder(Context);
                             builder.SetTitle(DialogProperty.Title);
                             builder.SetMessage(DialogProperty.Message);
@@ -53,7 +53,7 @@ namespace Xamarin.UI.Droid.Dialog.Builder
                             }
 
                             return builder.Create();
-                        case DialogType.Confirm:
+                        case DialogType.ConfirmationDialog:
                             var builderConfirm = new AlertDialog.Builder(Context);
                             builderConfirm.SetTitle(DialogProperty.Title);
                             builderConfirm.SetMessage(DialogProperty.Message);

@@ -8,6 +8,7 @@ using Android.Widget;
 using SylaDor.actJava.entity;
 using SylaDor.WCF.Fox;
 using FoxModel;
+using AccountModel = SylaDor.WCF.Fox.AccountModel;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Text;

@@ -9,7 +9,7 @@ using Org.Xmlpull.V1;
 
 namespace SylaDor.actJava.utils
 {
-    public class ToolsKit
+    public static class ToolsKit
     {
         public static string changePhoneStar(string phoneNum)
         {
@@ -38,7 +38,7 @@ namespace SylaDor.actJava.utils
         {
             return value != null && "" != value && "null" != value;
         }
-        public static string foxToString(string value, string defaultStr)
+        public static string foxToString(this string value, string defaultStr = "")
         {
             if (isStringNotEmpty(value))
             {

@@ -10,6 +10,7 @@ using SylaDor.actJava.utils;
 using sylaDor.actJava.utils;
 using SylaDor.WCF.Fox;
 using FoxModel;
+using AccountModel = SylaDor.WCF.Fox.AccountModel;
 using Newtonsoft.Json;
 using Xamarin.Forms.Platform.Android;
 using CardView = Android.Support.V7.Widget.CardView;

@@ -8,7 +8,6 @@ namespace SylaDor {
 	///  NOTE: Value of the constant fields may differ from what appears here.
 	///  All resources used should be accessed through R and not directly.
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		/// <summary>
@@ -69,6 +68,10 @@ namespace SylaDor {
 		
 			public const int abc_select_dialog_material = 2130968601;
 		
+			public const int ac_fox_guide = 2130968744;
+		
+			public const int ac_fox_market = 2130968745;
+		
 			public const int act_auction_one = 2130968602;
 		
 			public const int act_auction_three = 2130968603;
@@ -101,6 +104,8 @@ namespace SylaDor {
 		
 			public const int act_my_treasure = 2130968617;
 		
+			public const int act_myoperating = 2130968746;
+		
 			public const int act_new_webview = 2130968618;
 		
 			public const int act_operation_record = 2130968619;
@@ -124,6 +129,44 @@ namespace SylaDor {
 			public const int act_wallet_manager = 2130968628;
 		
 			public const int act_webview = 2130968629;
+		
+			public const int activity_auction_one = 2130968747;
+		
+			public const int activity_auction_two = 2130968748;
+		
+			public const int activity_fml_fox_property = 2130968749;
+		
+			public const int activity_fml_on_offer = 2130968750;
+		
+			public const int activity_invite_list = 2130968751;
+		
+			public const int activity_invite_screeen = 2130968752;
+		
+			public const int activity_login_new = 2130968753;
+		
+			public const int activity_my_invite = 2130968754;
+		
+			public const int activity_Protrol = 2130968755;
+		
+			public const int activity_retrievepassword_newpassword = 2130968756;
+		
+			public const int activity_retrievepassword_phone = 2130968757;
+		
+			public const int activity_treasurewithdraw = 2130968758;
+		
+			public const int activity_wallet_create = 2130968759;
+		
+			public const int activity_wallet_createnext = 2130968760;
+		
+			public const int activity_wallet_filewalletdetails = 2130968761;
+		
+			public const int activity_wallet_lead_in = 2130968762;
+		
+			public const int activity_wallet_manager = 2130968763;
+		
+			public const int activity_wallet_qaide = 2130968764;
+		
+			public const int activity_web = 2130968765;
 		
 			public const int App = 2130968630;
 		
@@ -165,7 +208,31 @@ namespace SylaDor {
 		
 			public const int design_text_input_password_icon = 2130968649;
 		
+			public const int dialog_birth_buy = 2130968766;
+		
+			public const int dialog_buy_foxhome = 2130968767;
+		
 			public const int dialog_buy_shape_one = 2130968650;
+		
+			public const int dialog_deal = 2130968768;
+		
+			public const int dialog_familly_sell = 2130968769;
+		
+			public const int dialog_feed = 2130968770;
+		
+			public const int dialog_fox_gem_eat = 2130968771;
+		
+			public const int dialog_fox_sync = 2130968772;
+		
+			public const int dialog_loading = 2130968773;
+		
+			public const int dialog_operating_other = 2130968774;
+		
+			public const int dialog_pay_auction = 2130968775;
+		
+			public const int dialog_vagrancy = 2130968776;
+		
+			public const int dialog_vagrancy_buy = 2130968777;
 		
 			public const int flashcard_layout = 2130968651;
 		
@@ -193,7 +260,57 @@ namespace SylaDor {
 		
 			public const int fox_dialog_vagrancy_pay = 2130968663;
 		
+			public const int fox_feed_act = 2130968778;
+		
 			public const int fox_layout_edittext = 2130968664;
+		
+			public const int fox_manager_wallet_Item_Layout = 2130968779;
+		
+			public const int fox_mine_fragment = 2130968780;
+		
+			public const int fox_pro_activity = 2130968781;
+		
+			public const int fox_propertyA_fragment = 2130968782;
+		
+			public const int fox_threemidien_one_frg = 2130968783;
+		
+			public const int fox_threemidien_three_frg = 2130968784;
+		
+			public const int fox_world_fragment = 2130968785;
+		
+			public const int FoxFamilyFragmentLayout = 2130968786;
+		
+			public const int foxharvest = 2130968787;
+		
+			public const int FoxmarketFrag = 2130968788;
+		
+			public const int FoxmarketFrag_right = 2130968789;
+		
+			public const int foxMineChoiceLayout = 2130968790;
+		
+			public const int foxMyOperateItemLayout = 2130968791;
+		
+			public const int foxMyTreasureItemLayout = 2130968792;
+		
+			public const int foxPropertyItemLayout = 2130968793;
+		
+			public const int fragment_fox_birth = 2130968794;
+		
+			public const int fragment_fox_tab_left = 2130968795;
+		
+			public const int fragment_fox_vagrancy = 2130968796;
+		
+			public const int fragment_foxguide = 2130968797;
+		
+			public const int fragment_foxguide_end = 2130968798;
+		
+			public const int fragment_foxpro_appearance = 2130968799;
+		
+			public const int fragment_foxpro_data = 2130968800;
+		
+			public const int fragment_foxpro_dealandlove = 2130968801;
+		
+			public const int fragment_foxpro_property = 2130968802;
 		
 			public const int frg_fox_pro_appearance = 2130968665;
 		
@@ -217,13 +334,33 @@ namespace SylaDor {
 		
 			public const int frg_refresh_base = 2130968675;
 		
+			public const int headDecltexLayout = 2130968803;
+		
+			public const int item_act_search = 2130968804;
+		
+			public const int item_foot_view = 2130968805;
+		
 			public const int item_fox_family = 2130968676;
+		
+			public const int item_fox_family_and = 2130968806;
+		
+			public const int item_fox_family_header = 2130968807;
+		
+			public const int item_fox_generation = 2130968808;
 		
 			public const int item_fox_harvest = 2130968677;
 		
+			public const int item_fox_income_record = 2130968809;
+		
+			public const int item_fox_list_head = 2130968810;
+		
 			public const int item_fox_mine = 2130968678;
 		
+			public const int item_fox_pro_data = 2130968811;
+		
 			public const int item_fox_pro_data_btm = 2130968679;
+		
+			public const int item_fox_pro_data_change = 2130968812;
 		
 			public const int item_fox_pro_data_top = 2130968680;
 		
@@ -231,9 +368,13 @@ namespace SylaDor {
 		
 			public const int item_fox_vagrancy = 2130968682;
 		
+			public const int item_market_header = 2130968813;
+		
 			public const int item_market_left = 2130968683;
 		
 			public const int item_market_right = 2130968684;
+		
+			public const int item_market_vp = 2130968814;
 		
 			public const int item_marriage_inner = 2130968685;
 		
@@ -244,6 +385,8 @@ namespace SylaDor {
 			public const int item_recyclerView = 2130968688;
 		
 			public const int item_recyclerView_foot = 2130968689;
+		
+			public const int item_swipe_footview = 2130968815;
 		
 			public const int item_wallet_manager = 2130968690;
 		
@@ -266,6 +409,8 @@ namespace SylaDor {
 			public const int loadingimage = 2130968699;
 		
 			public const int loadingprogress = 2130968700;
+		
+			public const int loadMoreLayout = 2130968816;
 		
 			public const int mr_chooser_dialog = 2130968701;
 		
@@ -327,6 +472,8 @@ namespace SylaDor {
 		
 			public const int notification_template_part_time = 2130968730;
 		
+			public const int rewards_password = 2130968817;
+		
 			public const int search_view = 2130968731;
 		
 			public const int select_dialog_item_material = 2130968732;
@@ -367,7 +514,11 @@ namespace SylaDor {
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 		public partial class Menu {
 		
+			public const int fmlsetting_main = 2131820551;
+		
 			public const int home = 2131820544;
+		
+			public const int manit_menu = 2131820552;
 		
 			public const int menu_fox_display = 2131820545;
 		
@@ -380,6 +531,10 @@ namespace SylaDor {
 			public const int menu_fox_sync = 2131820549;
 		
 			public const int menu_navigation_selector = 2131820550;
+		
+			public const int my_invite_menu = 2131820553;
+		
+			public const int regist = 2131820554;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -396,6 +551,12 @@ namespace SylaDor {
 		public partial class Mipmap {
 		
 			public const int dialog_loading_img = 2130903040;
+		
+			public const int fox = 2130903055;
+		
+			public const int fox_btm_down = 2130903056;
+		
+			public const int fox_market_screen_one = 2130903057;
 		
 			public const int ic_arrow_back_white_24dp = 2130903041;
 		

@@ -12,6 +12,7 @@ using SylaDor.actJava.foxbase;
 using SylaDor.actJava.utils;
 using SylaDor.WCF.Fox;
 using SylaDor.WCF.User;
+using AccountModel = SylaDor.WCF.Fox.AccountModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

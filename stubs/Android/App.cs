@@ -1,0 +1,446 @@
+// Stand-in for Android.App and Android.OS as the app calls them: activities with their real lifecycle and back stack,
+// dialogs and alert dialogs, bundles, handlers and timers that post to the UI loop.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.App
+{
+    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
+        public bool MainLauncher { get; set; }
+        public bool NoHistory { get; set; }
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
+        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+        public Android.Views.SoftInput WindowSoftInputMode { get; set; }
+    }
+
+    public class Activity : ContextWrapper
+    {
+        internal View Content;
+        internal IMenu OptionsMenu;
+        internal Activity Caller;
+        internal int RequestCode = -1;
+        Result resultCode = Result.Canceled;
+        Intent resultData;
+        bool destroyed;
+
+        public Intent Intent { get; set; }
+        public bool IsFinishing { get; private set; }
+        public bool IsDestroyed { get { return destroyed; } }
+        public virtual string Title { get; set; }
+        public Window Window { get; private set; }
+        public IWindowManager WindowManager { get { return new WindowManagerImpl(); } }
+        public LayoutInflater LayoutInflater { get { return LayoutInflater.From(this); } }
+        public virtual MenuInflater MenuInflater { get { return new MenuInflater(this); } }
+        public Activity Parent { get { return null; } }
+
+        public Activity() { Window = new Window(this); }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
+        protected virtual void OnRestart() { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
+        protected virtual void OnStop() { }
+        protected virtual void OnDestroy() { }
+        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+        protected virtual void OnNewIntent(Intent intent) { }
+        public virtual void OnBackPressed() { Finish(); }
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode == Keycode.Back) { OnBackPressed(); return true; }
+            return false;
+        }
+        public virtual bool OnCreateOptionsMenu(IMenu menu) { return true; }
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) { return true; }
+        public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
+
+        public bool RequestWindowFeature(WindowFeatures featureId) { return true; }
+
+        public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.Inflate(layoutResID, null)); }
+        public virtual void SetContentView(View view) { Content = view; }
+
+        public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
+        public View FindViewById(int id) { return Content == null ? null : Content.FindViewById(id); }
+
+        public void RunOnUiThread(Action action)
+        {
+            if (System.Threading.Thread.CurrentThread == Host.Loop.Thread) action();
+            else Host.Loop.Enqueue(action, 0);
+        }
+
+        public override void StartActivity(Intent intent) { Launch(intent, this, -1); }
+        public void StartActivity(Type type) { StartActivity(new Intent(this, type)); }
+        public virtual void StartActivityForResult(Intent intent, int requestCode) { Launch(intent, this, requestCode); }
+
+        public void SetResult(Result resultCode) { SetResult(resultCode, null); }
+        public void SetResult(Result resultCode, Intent data) { this.resultCode = resultCode; resultData = data; }
+
+        public virtual void Finish()
+        {
+            if (IsFinishing) return;
+            IsFinishing = true;
+            Host.Loop.Enqueue(Destroy, 0);
+        }
+
+        public void InvalidateOptionsMenu()
+        {
+            OptionsMenu = new MenuBuilder(this);
+            if (OnCreateOptionsMenu(OptionsMenu)) OnPrepareOptionsMenu(OptionsMenu);
+        }
+
+        /// <summary>Starts the activity an intent names, after the current callback returns, as Android does.</summary>
+        internal static void Launch(Intent intent, Activity caller, int requestCode)
+        {
+            if (intent.Component == null)
+            {
+                Host.Out.WriteLine("INTENT: " + intent.Action + " " + intent.Data);
+                return;
+            }
+            Host.Loop.Enqueue(() =>
+            {
+                var previous = Host.Top;
+                var top = Host.Activities.LastOrDefault();
+                if (top != null && top.GetType() == intent.Component && (intent.Flags & ActivityFlags.SingleTop) != 0)
+                {
+                    top.Intent = intent;
+                    top.OnNewIntent(intent);
+                    return;
+                }
+                if ((intent.Flags & ActivityFlags.ClearTop) != 0)
+                {
+                    var existing = Host.Activities.LastOrDefault(a => a.GetType() == intent.Component);
+                    if (existing != null)
+                        foreach (var a in Host.Activities.SkipWhile(a => a != existing).ToList()) a.Finish();
+                }
+                var activity = (Activity)Activator.CreateInstance(intent.Component);
+                activity.Intent = intent;
+                activity.Caller = caller;
+                activity.RequestCode = requestCode;
+                if (previous != null) previous.Pause();
+                Host.Activities.Add(activity);
+                activity.OnCreate(null);
+                activity.OnStart();
+                activity.OnPostCreate(null);
+                activity.Resume();
+                if (previous != null && !previous.destroyed) previous.Stop();
+            }, 0);
+        }
+
+        internal virtual void Pause() { OnPause(); }
+        internal virtual void Stop() { OnStop(); }
+
+        internal virtual void Resume()
+        {
+            OnResume();
+            if (OptionsMenu == null) InvalidateOptionsMenu();
+        }
+
+        internal virtual void Destroy()
+        {
+            if (destroyed) return;
+            bool wasTop = Host.Activities.LastOrDefault() == this;
+            if (wasTop) Pause();
+            Host.Activities.Remove(this);
+            foreach (var d in Host.Dialogs.Where(d => d.Context == this).ToList()) Host.Dialogs.Remove(d);
+            var next = Host.Top;
+            if (wasTop && next != null)
+            {
+                if (RequestCode >= 0 && Caller == next) next.OnActivityResult(RequestCode, resultCode, resultData);
+                next.OnRestart();
+                next.OnStart();
+                next.Resume();
+            }
+            if (wasTop) Stop();
+            destroyed = true;
+            OnDestroy();
+        }
+    }
+
+    public class Application : ContextWrapper
+    {
+        public virtual void OnCreate() { }
+    }
+
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        internal View Content;
+        public Context Context { get; private set; }
+        public Window Window { get; private set; }
+        public bool IsShowing { get; private set; }
+        internal bool Cancelable = true;
+        internal string TitleText;
+
+        public Dialog(Context context) { Context = context; Window = new Window(context); }
+        public Dialog(Context context, int themeResId) : this(context) { Host.NameOf(themeResId); }
+
+        public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
+
+        public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null)); }
+        public virtual void SetContentView(View view) { Content = view; }
+        public void SetContentView(View view, ViewGroup.LayoutParams p) { SetContentView(view); }
+        public T FindViewById<T>(int id) where T : View { return Content == null ? null : (T)Content.FindViewById(id); }
+        public void SetCancelable(bool flag) { Cancelable = flag; }
+        public void SetCanceledOnTouchOutside(bool cancel) { }
+        public virtual void SetTitle(string title) { TitleText = title; }
+        public bool RequestWindowFeature(int featureId) { return true; }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+
+        bool created;
+        public virtual void Show()
+        {
+            if (!created) { created = true; OnCreate(null); }
+            if (IsShowing) return;
+            IsShowing = true;
+            Host.Dialogs.Add(this);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            Host.Dialogs.Remove(this);
+            if (DismissEvent != null) DismissEvent(this, EventArgs.Empty);
+        }
+
+        public virtual void Cancel()
+        {
+            if (CancelEvent != null) CancelEvent(this, EventArgs.Empty);
+            Dismiss();
+        }
+
+        /// <summary>The back key on a dialog: cancels it when it may be cancelled.</summary>
+        internal void Back() { if (Cancelable) Cancel(); }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        internal string Message;
+        internal readonly Dictionary<int, KeyValuePair<string, EventHandler<DialogClickEventArgs>>> Buttons = new Dictionary<int, KeyValuePair<string, EventHandler<DialogClickEventArgs>>>();
+        internal View CustomView;
+
+        protected AlertDialog(Context context) : base(context) { }
+
+        public void SetMessage(string message) { Message = message; }
+        public void SetView(View view) { CustomView = view; }
+
+        public override void Show()
+        {
+            if (Content == null) Content = AlertLayout.Build(this);
+            base.Show();
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            internal readonly AlertDialog dialog;
+            public Builder(Context context) : this(new AlertDialog(context)) { }
+            protected internal Builder(AlertDialog dialog) { this.dialog = dialog; }
+            public Builder(Context context, int themeResId) : this(context) { }
+            public Builder SetTitle(string title) { dialog.TitleText = title; return this; }
+            public Builder SetMessage(string message) { dialog.Message = message; return this; }
+            public Builder SetView(View view) { dialog.CustomView = view; return this; }
+            public Builder SetCancelable(bool cancelable) { dialog.Cancelable = cancelable; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[-1] = Pair(text, handler); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[-2] = Pair(text, handler); return this; }
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[-3] = Pair(text, handler); return this; }
+            public AlertDialog Create() { return dialog; }
+            public AlertDialog Show() { dialog.Show(); return dialog; }
+
+            static KeyValuePair<string, EventHandler<DialogClickEventArgs>> Pair(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                return new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler);
+            }
+        }
+    }
+
+    /// <summary>The view tree of an alert: title, message, custom view, and the buttons android:id/button1..3.</summary>
+    static class AlertLayout
+    {
+        public static View Build(AlertDialog dialog)
+        {
+            var root = new Android.Widget.LinearLayout(dialog.Context);
+            if (dialog.TitleText != null) root.AddView(new Android.Widget.TextView(dialog.Context) { Id = Android.Resource.Id.Title, Text = dialog.TitleText });
+            if (dialog.Message != null) root.AddView(new Android.Widget.TextView(dialog.Context) { Id = Android.Resource.Id.Message, Text = dialog.Message });
+            if (dialog.CustomView != null) root.AddView(dialog.CustomView);
+            foreach (var which in new[] { -1, -2, -3 })
+            {
+                KeyValuePair<string, EventHandler<DialogClickEventArgs>> b;
+                if (!dialog.Buttons.TryGetValue(which, out b)) continue;
+                var button = new Android.Widget.Button(dialog.Context) { Id = Android.Resource.Id.Button1 - 1 - which, Text = b.Key };
+                button.Click += (s, e) =>
+                {
+                    if (b.Value != null) b.Value(dialog, new DialogClickEventArgs(which));
+                    dialog.Dismiss();
+                };
+                root.AddView(button);
+            }
+            return root;
+        }
+    }
+
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
+    }
+}
+
+namespace Android.OS
+{
+    public class Bundle : Java.Lang.Object
+    {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal void Put(string key, object value) { values[key] = value; }
+        public void PutString(string key, string value) { values[key] = value; }
+        public void PutInt(string key, int value) { values[key] = value; }
+        public void PutBoolean(string key, bool value) { values[key] = value; }
+        public string GetString(string key) { object v; return values.TryGetValue(key, out v) ? v as string : null; }
+        public string GetString(string key, string defaultValue) { return GetString(key) ?? defaultValue; }
+        public int GetInt(string key) { object v; return values.TryGetValue(key, out v) ? (int)v : 0; }
+        public int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) ? (int)v : defaultValue; }
+        public bool GetBoolean(string key) { object v; return values.TryGetValue(key, out v) && (bool)v; }
+    }
+
+    public class Looper : Java.Lang.Object
+    {
+        public static Looper MainLooper { get { return new Looper(); } }
+        public static Looper MyLooper() { return new Looper(); }
+    }
+
+    public class Message : Java.Lang.Object
+    {
+        public int What;
+        public int Arg1;
+        public int Arg2;
+        public Java.Lang.Object Obj;
+        public static Message Obtain() { return new Message(); }
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        readonly Action<Message> callback;
+        public Handler() { }
+        public Handler(Looper looper) { }
+        public Handler(Action<Message> handler) { callback = handler; }
+        public Handler(Looper looper, Action<Message> handler) { callback = handler; }
+
+        public virtual void HandleMessage(Message msg) { if (callback != null) callback(msg); }
+        public bool Post(Action action) { Host.Loop.Enqueue(action, 0); return true; }
+        public bool PostDelayed(Action action, long delayMillis) { Host.Loop.Enqueue(action, delayMillis); return true; }
+        public bool SendMessage(Message msg) { Host.Loop.Enqueue(() => HandleMessage(msg), 0); return true; }
+        public bool SendEmptyMessage(int what) { return SendMessage(new Message { What = what }); }
+        public bool SendEmptyMessageDelayed(int what, long delayMillis) { Host.Loop.Enqueue(() => HandleMessage(new Message { What = what }), delayMillis); return true; }
+        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { }
+    }
+
+    /// <summary>Ticks every interval on the UI loop until the time is up, then finishes.</summary>
+    public abstract class CountDownTimer : Java.Lang.Object
+    {
+        readonly long millisInFuture;
+        readonly long countDownInterval;
+        DateTime end;
+        bool cancelled;
+        Action tick;
+
+        protected CountDownTimer(long millisInFuture, long countDownInterval)
+        {
+            this.millisInFuture = millisInFuture;
+            this.countDownInterval = countDownInterval;
+        }
+
+        public abstract void OnTick(long millisUntilFinished);
+        public abstract void OnFinish();
+
+        public CountDownTimer Start()
+        {
+            cancelled = false;
+            end = DateTime.UtcNow.AddMilliseconds(millisInFuture);
+            tick = () =>
+            {
+                if (cancelled) return;
+                long left = (long)(end - DateTime.UtcNow).TotalMilliseconds;
+                if (left <= 0) { OnFinish(); return; }
+                OnTick(left);
+                Host.Loop.Enqueue(tick, Math.Min(countDownInterval, left));
+            };
+            Host.Loop.Enqueue(tick, 0);
+            return this;
+        }
+
+        public void Cancel()
+        {
+            cancelled = true;
+            if (tick != null) Host.Loop.Remove(tick);
+        }
+    }
+
+    public static class Build
+    {
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.P; } }
+        }
+    }
+
+    public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+}
+
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1 }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string name) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public class PreserveAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public class GeneratedEnumAttribute : Attribute { }
+
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues() { }
+    }
+}
+
+namespace Android
+{
+    public static class Resource
+    {
+        /// <summary>The framework's own ids (android:id/...), with their Android values.</summary>
+        public static class Id
+        {
+            public const int Button1 = 16908313;
+            public const int Button2 = 16908314;
+            public const int Button3 = 16908315;
+            public const int Content = 16908290;
+            public const int Home = 16908332;
+            public const int Message = 16908299;
+            public const int Title = 16908310;
+
+            internal static int Of(string name)
+            {
+                var f = typeof(Id).GetField(char.ToUpperInvariant(name[0]) + name.Substring(1));
+                return f == null ? 0 : (int)f.GetValue(null);
+            }
+        }
+    }
+}
