@@ -339,6 +339,7 @@ namespace Android.Content.Res
         /// <summary>The drawable of a resource file: an animation-list gives an AnimationDrawable, an image a BitmapDrawable.</summary>
         public Android.Graphics.Drawables.Drawable GetDrawable(int id)
         {
+            if (Host.NameOf(id).Key == "color") return new Android.Graphics.Drawables.ColorDrawable(GetColor(id));
             string file = Host.FileOf(id);
             string name = Host.NameOf(id).Key + "/" + Path.GetFileNameWithoutExtension(file);
             if (!file.EndsWith(".xml")) return new Android.Graphics.Drawables.BitmapDrawable { Name = name };

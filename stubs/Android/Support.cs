@@ -335,7 +335,7 @@ namespace Android.Support.V4.View
             current = item;
             Populate();
             if (!changed) return;
-            foreach (var l in listeners.ToList()) l.OnPageSelected(item);
+            foreach (var l in listeners.ToList()) { l.OnPageSelected(item); l.OnPageScrolled(item, 0, 0); }
             if (PageSelected != null) PageSelected(this, new PageSelectedEventArgs(item));
         }
 

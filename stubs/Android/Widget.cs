@@ -192,6 +192,13 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int Progress { get; set; }
         public int Max { get; set; }
+
+        internal override void Apply(LayoutAttributes a)
+        {
+            base.Apply(a);
+            Max = a.Get("max") == null ? 100 : int.Parse(a.Get("max"));
+            if (a.Get("progress") != null) Progress = int.Parse(a.Get("progress"));
+        }
     }
 
     public class FrameLayout : ViewGroup

@@ -203,11 +203,13 @@ namespace Device
             output.WriteLine("ACTIVITY: " + top.GetType().FullName);
             if (top.Content != null)
             {
-                var bar = Toolbars(top.Content).FirstOrDefault();
+                var bar = Toolbars(top.Content).FirstOrDefault(t => t.IsShown);
                 if (bar != null) output.WriteLine("TITLE: " + bar.Title);
             }
-            if (top.OptionsMenu != null && top.OptionsMenu.Size() > 0)
-                output.WriteLine("MENU: " + string.Join(", ", Enumerable.Range(0, top.OptionsMenu.Size()).Select(i => top.OptionsMenu.GetItem(i)).Select(i => Host.IdName(i.ItemId) + " \"" + i.TitleFormatted + "\"")));
+            var menus = new List<IMenu> { top.OptionsMenu };
+            if (top.Content != null) menus.AddRange(Toolbars(top.Content).Where(t => t.IsShown).Select(t => t.Menu));
+            foreach (var menu in menus.Where(m => m != null && m.Size() > 0).Distinct())
+                output.WriteLine("MENU: " + string.Join(", ", Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i)).Select(i => Host.IdName(i.ItemId) + " \"" + i.TitleFormatted + "\"")));
             if (top.Content != null) PrintView(top.Content, 1);
             foreach (var d in Host.Dialogs)
             {
