@@ -7,6 +7,24 @@ using Xunit;
 
 namespace SylaDor.Tests
 {
+    /// <summary>The game-server stand-in, one for the whole test run: the app reads its address once per process.</summary>
+    public static class TestServer
+    {
+        public static readonly SylaDorServer.GameServer Instance = Start();
+
+        static SylaDorServer.GameServer Start()
+        {
+            var server = new SylaDorServer.GameServer();
+            Environment.SetEnvironmentVariable("SYLADOR_SERVER", server.BaseAddress);
+            return server;
+        }
+
+        static int next = (int)(DateTime.UtcNow.Ticks % 1000000);
+
+        /// <summary>A phone number no other test has used.</summary>
+        public static string NewPhone() { return "137" + System.Threading.Interlocked.Increment(ref next).ToString("D8"); }
+    }
+
     /// <summary>The app on the device stand-in, driven by the device's own commands; the screen is read as text.</summary>
     public class DeviceSession
     {
@@ -16,6 +34,7 @@ namespace SylaDor.Tests
 
         public DeviceSession(string dataDir = null)
         {
+            Assert.NotNull(TestServer.Instance);
             DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "sylador-test-" + Guid.NewGuid().ToString("N"));
             Host.Out = output;
             Host.Load(typeof(SplashActivity).Assembly, DataDir);
@@ -30,6 +49,16 @@ namespace SylaDor.Tests
             Assert.True(screen.Run(command), command + " failed:\n" + output);
             return this;
         }
+
+        /// <summary>Runs the commands in order.</summary>
+        public DeviceSession Do(params string[] commands)
+        {
+            foreach (var c in commands) Run(c);
+            return this;
+        }
+
+        /// <summary>Types the code the server last texted to the phone into the view.</summary>
+        public DeviceSession TypeCode(string phone, string id) { return Run("type " + id + " " + TestServer.Instance.LastCode(phone)); }
 
         /// <summary>What the screen shows now.</summary>
         public string Screen()

@@ -10,8 +10,6 @@ using Android.Views;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
-
     [AttributeUsage(AttributeTargets.Class)]
     public class ActivityAttribute : Attribute
     {
@@ -22,7 +20,6 @@ namespace Android.App
         public bool NoHistory { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public Android.Views.SoftInput WindowSoftInputMode { get; set; }
     }
 
@@ -30,64 +27,35 @@ namespace Android.App
     {
         internal View Content;
         internal IMenu OptionsMenu;
-        internal Activity Caller;
-        internal int RequestCode = -1;
-        Result resultCode = Result.Canceled;
-        Intent resultData;
         bool destroyed;
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; private set; }
-        public bool IsDestroyed { get { return destroyed; } }
-        public virtual string Title { get; set; }
         public Window Window { get; private set; }
-        public IWindowManager WindowManager { get { return new WindowManagerImpl(); } }
-        public LayoutInflater LayoutInflater { get { return LayoutInflater.From(this); } }
         public virtual MenuInflater MenuInflater { get { return new MenuInflater(this); } }
-        public Activity Parent { get { return null; } }
 
         public Activity() { Window = new Window(this); }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
-        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
-        protected virtual void OnNewIntent(Intent intent) { }
-        public virtual void OnBackPressed() { Finish(); }
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
-            if (keyCode == Keycode.Back) { OnBackPressed(); return true; }
+            if (keyCode == Keycode.Back) { Finish(); return true; }
             return false;
         }
         public virtual bool OnCreateOptionsMenu(IMenu menu) { return true; }
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) { return true; }
         public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
 
         public bool RequestWindowFeature(WindowFeatures featureId) { return true; }
 
-        public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.Inflate(layoutResID, null)); }
+        public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null)); }
         public virtual void SetContentView(View view) { Content = view; }
 
         public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
         public View FindViewById(int id) { return Content == null ? null : Content.FindViewById(id); }
-
-        public void RunOnUiThread(Action action)
-        {
-            if (System.Threading.Thread.CurrentThread == Host.Loop.Thread) action();
-            else Host.Loop.Enqueue(action, 0);
-        }
-
-        public override void StartActivity(Intent intent) { Launch(intent, this, -1); }
-        public void StartActivity(Type type) { StartActivity(new Intent(this, type)); }
-        public virtual void StartActivityForResult(Intent intent, int requestCode) { Launch(intent, this, requestCode); }
-
-        public void SetResult(Result resultCode) { SetResult(resultCode, null); }
-        public void SetResult(Result resultCode, Intent data) { this.resultCode = resultCode; resultData = data; }
 
         public virtual void Finish()
         {
@@ -99,48 +67,32 @@ namespace Android.App
         public void InvalidateOptionsMenu()
         {
             OptionsMenu = new MenuBuilder(this);
-            if (OnCreateOptionsMenu(OptionsMenu)) OnPrepareOptionsMenu(OptionsMenu);
+            OnCreateOptionsMenu(OptionsMenu);
         }
 
         /// <summary>Starts the activity an intent names, after the current callback returns, as Android does.</summary>
-        internal static void Launch(Intent intent, Activity caller, int requestCode)
+        internal static void Launch(Intent intent)
         {
             if (intent.Component == null)
             {
-                Host.Out.WriteLine("INTENT: " + intent.Action + " " + intent.Data);
+                Host.Out.WriteLine("INTENT: " + intent.Data);
                 return;
             }
             Host.Loop.Enqueue(() =>
             {
                 var previous = Host.Top;
-                var top = Host.Activities.LastOrDefault();
-                if (top != null && top.GetType() == intent.Component && (intent.Flags & ActivityFlags.SingleTop) != 0)
-                {
-                    top.Intent = intent;
-                    top.OnNewIntent(intent);
-                    return;
-                }
-                if ((intent.Flags & ActivityFlags.ClearTop) != 0)
-                {
-                    var existing = Host.Activities.LastOrDefault(a => a.GetType() == intent.Component);
-                    if (existing != null)
-                        foreach (var a in Host.Activities.SkipWhile(a => a != existing).ToList()) a.Finish();
-                }
                 var activity = (Activity)Activator.CreateInstance(intent.Component);
                 activity.Intent = intent;
-                activity.Caller = caller;
-                activity.RequestCode = requestCode;
                 if (previous != null) previous.Pause();
                 Host.Activities.Add(activity);
                 activity.OnCreate(null);
                 activity.OnStart();
-                activity.OnPostCreate(null);
                 activity.Resume();
                 if (previous != null && !previous.destroyed) previous.Stop();
             }, 0);
         }
 
-        internal virtual void Pause() { OnPause(); }
+        internal virtual void Pause() { }
         internal virtual void Stop() { OnStop(); }
 
         internal virtual void Resume()
@@ -159,8 +111,6 @@ namespace Android.App
             var next = Host.Top;
             if (wasTop && next != null)
             {
-                if (RequestCode >= 0 && Caller == next) next.OnActivityResult(RequestCode, resultCode, resultData);
-                next.OnRestart();
                 next.OnStart();
                 next.Resume();
             }
@@ -170,12 +120,7 @@ namespace Android.App
         }
     }
 
-    public class Application : ContextWrapper
-    {
-        public virtual void OnCreate() { }
-    }
-
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         internal View Content;
         public Context Context { get; private set; }
@@ -187,24 +132,13 @@ namespace Android.App
         public Dialog(Context context) { Context = context; Window = new Window(context); }
         public Dialog(Context context, int themeResId) : this(context) { Host.NameOf(themeResId); }
 
-        public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
-
-        public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null)); }
         public virtual void SetContentView(View view) { Content = view; }
         public void SetContentView(View view, ViewGroup.LayoutParams p) { SetContentView(view); }
-        public T FindViewById<T>(int id) where T : View { return Content == null ? null : (T)Content.FindViewById(id); }
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }
-        public virtual void SetTitle(string title) { TitleText = title; }
-        public bool RequestWindowFeature(int featureId) { return true; }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-
-        bool created;
         public virtual void Show()
         {
-            if (!created) { created = true; OnCreate(null); }
             if (IsShowing) return;
             IsShowing = true;
             Host.Dialogs.Add(this);
@@ -215,12 +149,10 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             Host.Dialogs.Remove(this);
-            if (DismissEvent != null) DismissEvent(this, EventArgs.Empty);
         }
 
         public virtual void Cancel()
         {
-            if (CancelEvent != null) CancelEvent(this, EventArgs.Empty);
             Dismiss();
         }
 
@@ -236,9 +168,6 @@ namespace Android.App
 
         protected AlertDialog(Context context) : base(context) { }
 
-        public void SetMessage(string message) { Message = message; }
-        public void SetView(View view) { CustomView = view; }
-
         public override void Show()
         {
             if (Content == null) Content = AlertLayout.Build(this);
@@ -250,7 +179,6 @@ namespace Android.App
             internal readonly AlertDialog dialog;
             public Builder(Context context) : this(new AlertDialog(context)) { }
             protected internal Builder(AlertDialog dialog) { this.dialog = dialog; }
-            public Builder(Context context, int themeResId) : this(context) { }
             public Builder SetTitle(string title) { dialog.TitleText = title; return this; }
             public Builder SetMessage(string message) { dialog.Message = message; return this; }
             public Builder SetView(View view) { dialog.CustomView = view; return this; }
@@ -259,7 +187,6 @@ namespace Android.App
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[-2] = Pair(text, handler); return this; }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.Buttons[-3] = Pair(text, handler); return this; }
             public AlertDialog Create() { return dialog; }
-            public AlertDialog Show() { dialog.Show(); return dialog; }
 
             static KeyValuePair<string, EventHandler<DialogClickEventArgs>> Pair(string text, EventHandler<DialogClickEventArgs> handler)
             {
@@ -292,11 +219,6 @@ namespace Android.App
             return root;
         }
     }
-
-    public class ProgressDialog : AlertDialog
-    {
-        public ProgressDialog(Context context) : base(context) { }
-    }
 }
 
 namespace Android.OS
@@ -306,45 +228,13 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         internal void Put(string key, object value) { values[key] = value; }
         public void PutString(string key, string value) { values[key] = value; }
-        public void PutInt(string key, int value) { values[key] = value; }
-        public void PutBoolean(string key, bool value) { values[key] = value; }
         public string GetString(string key) { object v; return values.TryGetValue(key, out v) ? v as string : null; }
         public string GetString(string key, string defaultValue) { return GetString(key) ?? defaultValue; }
-        public int GetInt(string key) { object v; return values.TryGetValue(key, out v) ? (int)v : 0; }
-        public int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) ? (int)v : defaultValue; }
-        public bool GetBoolean(string key) { object v; return values.TryGetValue(key, out v) && (bool)v; }
-    }
-
-    public class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get { return new Looper(); } }
-        public static Looper MyLooper() { return new Looper(); }
-    }
-
-    public class Message : Java.Lang.Object
-    {
-        public int What;
-        public int Arg1;
-        public int Arg2;
-        public Java.Lang.Object Obj;
-        public static Message Obtain() { return new Message(); }
     }
 
     public class Handler : Java.Lang.Object
     {
-        readonly Action<Message> callback;
         public Handler() { }
-        public Handler(Looper looper) { }
-        public Handler(Action<Message> handler) { callback = handler; }
-        public Handler(Looper looper, Action<Message> handler) { callback = handler; }
-
-        public virtual void HandleMessage(Message msg) { if (callback != null) callback(msg); }
-        public bool Post(Action action) { Host.Loop.Enqueue(action, 0); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Host.Loop.Enqueue(action, delayMillis); return true; }
-        public bool SendMessage(Message msg) { Host.Loop.Enqueue(() => HandleMessage(msg), 0); return true; }
-        public bool SendEmptyMessage(int what) { return SendMessage(new Message { What = what }); }
-        public bool SendEmptyMessageDelayed(int what, long delayMillis) { Host.Loop.Enqueue(() => HandleMessage(new Message { What = what }), delayMillis); return true; }
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { }
     }
 
     /// <summary>Ticks every interval on the UI loop until the time is up, then finishes.</summary>
@@ -353,7 +243,6 @@ namespace Android.OS
         readonly long millisInFuture;
         readonly long countDownInterval;
         DateTime end;
-        bool cancelled;
         Action tick;
 
         protected CountDownTimer(long millisInFuture, long countDownInterval)
@@ -367,11 +256,9 @@ namespace Android.OS
 
         public CountDownTimer Start()
         {
-            cancelled = false;
             end = DateTime.UtcNow.AddMilliseconds(millisInFuture);
             tick = () =>
             {
-                if (cancelled) return;
                 long left = (long)(end - DateTime.UtcNow).TotalMilliseconds;
                 if (left <= 0) { OnFinish(); return; }
                 OnTick(left);
@@ -379,12 +266,6 @@ namespace Android.OS
             };
             Host.Loop.Enqueue(tick, 0);
             return this;
-        }
-
-        public void Cancel()
-        {
-            cancelled = true;
-            if (tick != null) Host.Loop.Remove(tick);
         }
     }
 
@@ -396,22 +277,11 @@ namespace Android.OS
         }
     }
 
-    public enum BuildVersionCodes { Kitkat = 19, Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { P = 28 }
 }
 
 namespace Android.Runtime
 {
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1 }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public class RegisterAttribute : Attribute
-    {
-        public RegisterAttribute(string name) { }
-    }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public class PreserveAttribute : Attribute { }
-
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public class GeneratedEnumAttribute : Attribute { }
 
@@ -429,9 +299,6 @@ namespace Android
         public static class Id
         {
             public const int Button1 = 16908313;
-            public const int Button2 = 16908314;
-            public const int Button3 = 16908315;
-            public const int Content = 16908290;
             public const int Home = 16908332;
             public const int Message = 16908299;
             public const int Title = 16908310;
@@ -440,6 +307,14 @@ namespace Android
             {
                 var f = typeof(Id).GetField(char.ToUpperInvariant(name[0]) + name.Substring(1));
                 return f == null ? 0 : (int)f.GetValue(null);
+            }
+
+            /// <summary>The framework's name of one of its ids: button1..3 are an alert's positive, negative and neutral buttons.</summary>
+            internal static string NameOf(int id)
+            {
+                if (id >= Button1 && id <= Button1 + 2) return "button" + (id - Button1 + 1);
+                var f = typeof(Id).GetFields().FirstOrDefault(x => (int)x.GetValue(null) == id);
+                return f == null ? null : f.Name.ToLowerInvariant();
             }
         }
     }

@@ -7,28 +7,18 @@ using System.Xml.Linq;
 using Android.App;
 using Android.OS;
 using Android.Runtime;
-using Android.Views;
 
 namespace Android.Content
 {
-    public enum FileCreationMode { Private = 0, Append = 32768 }
-
     public class Context : Java.Lang.Object
     {
         public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
-        public const string InputMethodService = "input_method";
-        public const string LayoutInflaterService = "layout_inflater";
 
         public virtual Context ApplicationContext { get { return this; } }
         public virtual Res.Resources Resources { get { return Res.Resources.Instance; } }
         public virtual string PackageName { get { return Host.App.GetName().Name; } }
         public virtual PM.PackageManager PackageManager { get { return new PM.PackageManager(); } }
-
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
-        {
-            return SharedPreferences.Open(name);
-        }
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
@@ -36,32 +26,21 @@ namespace Android.Content
             {
                 case ClipboardService: return new ClipboardManager();
                 case ConnectivityService: return new Android.Net.ConnectivityManager();
-                case LayoutInflaterService: return LayoutInflater.From(this);
                 default: return null;
             }
         }
 
-        public virtual void StartActivity(Intent intent) { Activity.Launch(intent, null, -1); }
-
-        public virtual string GetString(int resId) { return Resources.GetString(resId); }
+        public virtual void StartActivity(Intent intent) { Activity.Launch(intent); }
 
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) { return Resources.GetDrawable(id); }
 
         public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
-            BroadcastReceiver.Registered.Add(new BroadcastReceiver.Registration { Receiver = receiver, Filter = filter, Context = this });
             return null;
         }
 
         public virtual void UnregisterReceiver(BroadcastReceiver receiver)
         {
-            BroadcastReceiver.Registered.RemoveAll(r => r.Receiver == receiver);
-        }
-
-        public virtual void SendBroadcast(Intent intent)
-        {
-            foreach (var r in BroadcastReceiver.Registered.ToList().Where(r => r.Filter.Actions.Contains(intent.Action)))
-                Host.Loop.Enqueue(() => r.Receiver.OnReceive(r.Context, intent), 0);
         }
 
         public Android.Content.Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs)
@@ -74,49 +53,26 @@ namespace Android.Content
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
-        internal class Registration
-        {
-            public BroadcastReceiver Receiver;
-            public IntentFilter Filter;
-            public Context Context;
-        }
-
-        internal static readonly List<Registration> Registered = new List<Registration>();
         public abstract void OnReceive(Context context, Intent intent);
     }
 
     public class IntentFilter : Java.Lang.Object
     {
-        internal readonly List<string> Actions = new List<string>();
-        public void AddAction(string action) { Actions.Add(action); }
+        public void AddAction(string action) { }
     }
-
-    [Flags]
-    public enum ActivityFlags { ClearTop = 67108864, NewTask = 268435456, ClearTask = 32768, SingleTop = 536870912 }
 
     public class Intent : Java.Lang.Object
     {
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
         public Type Component { get; private set; }
-        public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
-        public ActivityFlags Flags { get; set; }
 
         public Intent() { }
-        public Intent(string action) { Action = action; }
-        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context context, Type type) { Component = type; }
 
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, long value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, double value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, Bundle value) { extras[name] = value; return this; }
-        public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
-        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
         public bool HasExtra(string name) { return extras.ContainsKey(name); }
 
@@ -137,35 +93,6 @@ namespace Android.Content
             object v;
             return extras.TryGetValue(name, out v) ? v as string ?? v.ToString() : null;
         }
-
-        public int GetIntExtra(string name, int defaultValue)
-        {
-            object v;
-            return extras.TryGetValue(name, out v) ? Convert.ToInt32(v) : defaultValue;
-        }
-
-        public bool GetBooleanExtra(string name, bool defaultValue)
-        {
-            object v;
-            return extras.TryGetValue(name, out v) ? Convert.ToBoolean(v) : defaultValue;
-        }
-
-        public Bundle GetBundleExtra(string name)
-        {
-            object v;
-            return extras.TryGetValue(name, out v) ? v as Bundle : null;
-        }
-    }
-
-    public interface IDialogInterface
-    {
-        void Dismiss();
-        void Cancel();
-    }
-
-    public interface IDialogInterfaceOnClickListener
-    {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
@@ -181,19 +108,12 @@ namespace Android.Content
         ISharedPreferencesEditor Edit();
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
-        bool GetBoolean(string key, bool defValue);
-        bool Contains(string key);
-        IDictionary<string, object> All { get; }
     }
 
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
-        bool Commit();
         void Apply();
     }
 
@@ -203,7 +123,6 @@ namespace Android.Content
         readonly string file;
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         readonly Dictionary<string, object> pending = new Dictionary<string, object>();
-        bool clear;
 
         SharedPreferences(string file)
         {
@@ -226,8 +145,6 @@ namespace Android.Content
             return new SharedPreferences(Path.Combine(Host.DataDir, "shared_prefs", name + ".xml"));
         }
 
-        public IDictionary<string, object> All { get { return new Dictionary<string, object>(values); } }
-        public bool Contains(string key) { return values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() { return this; }
 
         T Get<T>(string key, T defValue)
@@ -238,23 +155,17 @@ namespace Android.Content
 
         public string GetString(string key, string defValue) { return Get(key, defValue); }
         public int GetInt(string key, int defValue) { return Get(key, defValue); }
-        public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
 
         public ISharedPreferencesEditor PutString(string key, string value) { pending[key] = value; return this; }
         public ISharedPreferencesEditor PutInt(string key, int value) { pending[key] = value; return this; }
-        public ISharedPreferencesEditor PutBoolean(string key, bool value) { pending[key] = value; return this; }
-        public ISharedPreferencesEditor Remove(string key) { pending[key] = null; return this; }
-        public ISharedPreferencesEditor Clear() { clear = true; return this; }
         public void Apply() { Commit(); }
 
         public bool Commit()
         {
             var onDisk = new SharedPreferences(file).values;
-            if (clear) onDisk.Clear();
             foreach (var p in pending)
                 if (p.Value == null) onDisk.Remove(p.Key); else onDisk[p.Key] = p.Value;
             pending.Clear();
-            clear = false;
             values.Clear();
             foreach (var v in onDisk) values[v.Key] = v.Value;
             Directory.CreateDirectory(Path.GetDirectoryName(file));
@@ -266,20 +177,8 @@ namespace Android.Content
         }
     }
 
-    public class ClipData : Java.Lang.Object
-    {
-        internal string Text;
-        public static ClipData NewPlainText(string label, string text) { return new ClipData { Text = text }; }
-    }
-
     public class ClipboardManager : Java.Lang.Object
     {
-        public ClipData PrimaryClip
-        {
-            get { return Host.Clipboard == null ? null : new ClipData { Text = Host.Clipboard }; }
-            set { Host.Clipboard = value == null ? null : value.Text; Host.Out.WriteLine("CLIPBOARD: " + Host.Clipboard); }
-        }
-
         public string Text
         {
             get { return Host.Clipboard; }
@@ -291,14 +190,12 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     [Flags]
-    public enum ConfigChanges { Orientation = 128, KeyboardHidden = 32, ScreenSize = 1024, Keyboard = 16 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ConfigChanges { Orientation = 128, KeyboardHidden = 32, ScreenSize = 1024 }
+    public enum LaunchMode { SingleTop = 1 }
 
     public class PackageInfo : Java.Lang.Object
     {
         public string VersionName;
-        public int VersionCode;
     }
 
     public enum PackageInfoFlags { }
@@ -312,8 +209,6 @@ namespace Android.Content.PM
             var version = manifest.Root.Attributes().FirstOrDefault(a => a.Name.LocalName == "versionName");
             return new PackageInfo { VersionName = version == null ? null : version.Value };
         }
-
-        public class NameNotFoundException : Java.Lang.Exception { }
     }
 }
 
@@ -325,11 +220,8 @@ namespace Android.Content.Res
 
         public class NotFoundException : Java.Lang.RuntimeException
         {
-            public NotFoundException() { }
             public NotFoundException(string message) : base(message) { }
         }
-
-        public string GetString(int id) { return Host.ValueOf("string", Host.NameOf(id).Value); }
 
         public Android.Graphics.Color GetColor(int id)
         {
@@ -366,8 +258,6 @@ namespace Android.Content.Res
             if (set == null || index < 0 || index >= attrs.Length) return null;
             return set.GetAttributeValue(Host.IdName(attrs[index]));
         }
-
-        public int GetInt(int index, int defValue) { int v; return int.TryParse(Raw(index), out v) ? v : defValue; }
 
         public int GetDimensionPixelOffset(int index, int defValue)
         {

@@ -49,11 +49,6 @@ namespace Android.Runtime
             }
         }
 
-        public void Remove(Action action)
-        {
-            lock (gate) queue.RemoveAll(e => e.Value == action);
-        }
-
         /// <summary>Runs every post that is due now; true when one ran.</summary>
         public bool RunDue()
         {
@@ -155,7 +150,8 @@ namespace Android.Runtime
         public static string IdName(int id)
         {
             KeyValuePair<string, string> n;
-            return names != null && names.TryGetValue(id, out n) ? n.Value : (id == -1 ? "" : "0x" + id.ToString("x"));
+            if (names != null && names.TryGetValue(id, out n)) return n.Value;
+            return id == -1 ? "" : Android.Resource.Id.NameOf(id) ?? "0x" + id.ToString("x");
         }
 
         /// <summary>The id of "@kind/name" (or "@+id/name"); 0 when the app has none.</summary>
@@ -196,7 +192,7 @@ namespace Android.Runtime
         public static Activity Top { get { return Activities.LastOrDefault(a => !a.IsFinishing); } }
 
         /// <summary>Starts an activity as the launcher does: a new task with no caller.</summary>
-        public static void Launcher(Type activity) { Activity.Launch(new Intent(null, activity), null, -1); }
+        public static void Launcher(Type activity) { Activity.Launch(new Intent(null, activity)); }
 
         /// <summary>The toolbar's home (up) button, as a menu item.</summary>
         public static Android.Views.IMenuItem HomeItem() { return new Android.Views.MenuItem { ItemId = Android.Resource.Id.Home, Title = "home" }; }

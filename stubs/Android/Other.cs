@@ -15,10 +15,7 @@ namespace Android.Graphics
     {
         public byte A, R, G, B;
         public Color(int argb) { A = (byte)(argb >> 24); R = (byte)(argb >> 16); G = (byte)(argb >> 8); B = (byte)argb; }
-        public Color(byte r, byte g, byte b) { A = 255; R = r; G = g; B = b; }
         public static Color White { get { return new Color(-1); } }
-        public static Color Black { get { return new Color(unchecked((int)0xFF000000)); } }
-        public static Color Transparent { get { return new Color(0); } }
         public static Color ParseColor(string colorString)
         {
             string hex = colorString.TrimStart('#');
@@ -32,18 +29,15 @@ namespace Android.Graphics
 
     public class Rect : Java.Lang.Object
     {
-        public Rect() { }
         public Rect(int left, int top, int right, int bottom) { }
     }
     public class RectF : Java.Lang.Object
     {
-        public RectF() { }
         public RectF(float left, float top, float right, float bottom) { }
-        public RectF(Rect r) { }
     }
     public class Shader : Java.Lang.Object
     {
-        public enum TileMode { Clamp = 0, Repeat = 1, Mirror = 2 }
+        public enum TileMode { Clamp = 0 }
     }
     public class BitmapShader : Shader
     {
@@ -64,19 +58,16 @@ namespace Android.Graphics
         public bool FilterBitmap { get; set; }
         public bool Dither { get; set; }
         public Color Color { get; set; }
-        public float TextSize { get; set; }
-        public float MeasureText(string text) { return text.Length * TextSize; }
         public Shader SetShader(Shader shader) { return shader; }
         public Xfermode SetXfermode(Xfermode xfermode) { return xfermode; }
     }
     public class Path : Java.Lang.Object
     {
-        public enum Direction { Cw = 0, Ccw = 1 }
+        public enum Direction { Cw = 0 }
         public void AddRoundRect(RectF rect, float[] radii, Direction dir) { }
     }
     public class Canvas : Java.Lang.Object
     {
-        public Canvas() { }
         public Canvas(Bitmap bitmap) { }
         public void DrawARGB(int a, int r, int g, int b) { }
         public void DrawRoundRect(RectF rect, float rx, float ry, Paint paint) { }
@@ -93,11 +84,6 @@ namespace Android.Graphics
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) { return new Bitmap { Width = dstWidth, Height = dstHeight }; }
         public Bitmap Copy(Config config, bool isMutable) { return new Bitmap { Width = Width, Height = Height }; }
     }
-    public class Typeface : Java.Lang.Object
-    {
-        public static Typeface Default { get { return new Typeface(); } }
-    }
-    public enum TypefaceStyle { Normal = 0, Bold = 1 }
 }
 
 namespace Android.Graphics.Drawables
@@ -106,9 +92,6 @@ namespace Android.Graphics.Drawables
     {
         /// <summary>The drawable's resource ("drawable/name"), or what it was made from.</summary>
         public string Name { get; set; }
-        public void SetBounds(int left, int top, int right, int bottom) { }
-        public int IntrinsicWidth { get { return 48; } }
-        public int IntrinsicHeight { get { return 48; } }
     }
     public class ColorDrawable : Drawable
     {
@@ -131,31 +114,7 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Text
 {
-    [Flags]
-    public enum InputTypes { ClassText = 1, ClassNumber = 2, NumberFlagDecimal = 8192, TextVariationPassword = 128, ClassPhone = 3 }
-
-    public interface IEditable
-    {
-        string ToString();
-    }
-
-    class Editable : Java.Lang.Object, IEditable
-    {
-        readonly string text;
-        public Editable(string text) { this.text = text; }
-        public override string ToString() { return text; }
-    }
-
-    public static class TextUtils
-    {
-        public enum TruncateAt { End = 3, Marquee = 4 }
-        public static bool IsEmpty(string str) { return string.IsNullOrEmpty(str); }
-    }
-}
-
-namespace Android.Text.Method
-{
-    public interface IMovementMethod { }
+    class Placeholder { }
 }
 
 namespace Android.Text.Style
@@ -165,7 +124,7 @@ namespace Android.Text.Style
 
 namespace Android.Webkit
 {
-    public enum CacheModes { Default = -1, NoCache = 2 }
+    public enum CacheModes { NoCache = 2 }
 
     public class WebSettings : Java.Lang.Object
     {
@@ -173,9 +132,8 @@ namespace Android.Webkit
         public bool BuiltInZoomControls { get; set; }
         public bool DisplayZoomControls { get; set; }
         public void SetSupportZoom(bool support) { }
-        public enum LayoutAlgorithm { Normal = 0, SingleColumn = 1, NarrowColumns = 2 }
+        public enum LayoutAlgorithm { SingleColumn = 1 }
         public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
         public bool UseWideViewPort { get; set; }
         public bool LoadWithOverviewMode { get; set; }
         public void SetLayoutAlgorithm(LayoutAlgorithm l) { }
@@ -184,35 +142,24 @@ namespace Android.Webkit
     public class WebViewClient : Java.Lang.Object
     {
         public virtual bool ShouldOverrideUrlLoading(WebView view, string url) { return false; }
-        public virtual void OnPageFinished(WebView view, string url) { }
     }
 
-    public class WebChromeClient : Java.Lang.Object
-    {
-        public virtual void OnProgressChanged(WebView view, int newProgress) { }
-    }
+    public class WebChromeClient : Java.Lang.Object { }
 
     /// <summary>Records the URL it is asked to load; loading it "finishes" at once.</summary>
     public class WebView : Android.Widget.FrameLayout
     {
         readonly WebSettings settings = new WebSettings();
-        WebViewClient client;
-        WebChromeClient chrome;
-        public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public WebSettings Settings { get { return settings; } }
-        public string Url { get; private set; }
-        public void SetWebViewClient(WebViewClient c) { client = c; }
-        public void SetWebChromeClient(WebChromeClient c) { chrome = c; }
+        public void SetWebViewClient(WebViewClient c) { }
+        public void SetWebChromeClient(WebChromeClient c) { }
         public bool CanGoBack() { return false; }
         public void GoBack() { }
         public void LoadUrl(string url)
         {
-            Url = url;
             ImageName = url;
             Host.Out.WriteLine("WEBVIEW: " + url);
-            if (chrome != null) chrome.OnProgressChanged(this, 100);
-            if (client != null) client.OnPageFinished(this, url);
         }
     }
 }
@@ -229,7 +176,6 @@ namespace Android.Net
 
     public class NetworkInfo : Java.Lang.Object
     {
-        public bool IsConnected { get { return true; } }
         public bool IsAvailable { get { return true; } }
     }
 
@@ -267,7 +213,6 @@ namespace Com.Bumptech.Glide
     public class RequestManager : Java.Lang.Object
     {
         public RequestBuilder Load(string url) { return new RequestBuilder(url); }
-        public RequestBuilder Load(Java.Lang.Object model) { return new RequestBuilder(model == null ? null : model.ToString()); }
         public RequestBuilder Load(int resourceId) { return new RequestBuilder(Host.NameOf(resourceId).Key + "/" + Host.NameOf(resourceId).Value) { ResourceId = resourceId }; }
     }
 
@@ -292,7 +237,6 @@ namespace Com.Bumptech.Glide.Request
         public static RequestOptions CircleCropTransform() { return new RequestOptions(); }
         public RequestOptions Placeholder(int resourceId) { return this; }
         public RequestOptions Error(int resourceId) { return this; }
-        public RequestOptions Transform(Com.Bumptech.Glide.Load.ITransformation transformation) { return this; }
         public RequestOptions CenterCrop() { return this; }
         public RequestOptions OptionalTransform(Com.Bumptech.Glide.Load.ITransformation transformation) { return this; }
     }
@@ -301,7 +245,6 @@ namespace Com.Bumptech.Glide.Request
 namespace Com.Bumptech.Glide.Load
 {
     public interface ITransformation { }
-    public interface IKey { }
 }
 
 namespace Com.Bumptech.Glide.Load.Engine.Bitmap_recycle
@@ -326,16 +269,12 @@ namespace Com.Ittianyu.Bottomnavigationviewex
     public class BottomNavigationViewEx : Android.Support.Design.Widget.BottomNavigationView
     {
         Android.Support.V4.View.ViewPager pager;
-        public BottomNavigationViewEx(Context context) : base(context) { }
         public BottomNavigationViewEx(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public BottomNavigationViewEx EnableAnimation(bool enable) { return this; }
         public BottomNavigationViewEx EnableShiftingMode(bool enable) { return this; }
         public BottomNavigationViewEx EnableItemShiftingMode(bool enable) { return this; }
-        public BottomNavigationViewEx SetTextVisibility(bool visibility) { return this; }
         public BottomNavigationViewEx SetIconVisibility(bool visibility) { return this; }
-        public BottomNavigationViewEx SetIconSize(float width, float height) { return this; }
         public BottomNavigationViewEx SetTextSize(float sp) { return this; }
-        public int CurrentItem { get { for (int i = 0; i < Menu.Size(); i++) if (Menu.GetItem(i).IsChecked) return i; return 0; } }
         public void SetCurrentItem(int index) { SelectItem(index); }
         public void SetupWithViewPager(Android.Support.V4.View.ViewPager viewPager)
         {
@@ -365,12 +304,10 @@ namespace Microcharts
     public abstract class Chart
     {
         public IEnumerable<Entry> Entries { get; set; }
-        public float LabelTextSize { get; set; }
-        public float Margin { get; set; }
     }
 
-    public enum LineMode { None, Spline, Straight }
-    public enum PointMode { None, Circle, Square }
+    public enum LineMode { Straight = 2 }
+    public enum PointMode { Square = 2 }
 
     public class LineChart : Chart
     {
@@ -391,7 +328,6 @@ namespace Microcharts.Droid
     /// <summary>Holds its chart; the device lists the chart's entries.</summary>
     public class ChartView : Android.Views.View
     {
-        public ChartView(Context context) : base(context) { }
         public ChartView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public Microcharts.Chart Chart { get; set; }
     }

@@ -17,88 +17,41 @@ namespace Android.Support.V4.App
     public class Fragment : Java.Lang.Object
     {
         internal FragmentManager Manager;
-        internal int ContainerId;
         FragmentManager childManager;
 
         public Bundle Arguments { get; set; }
         public FragmentActivity Activity { get { return Manager == null ? null : Manager.Host; } }
         public Context Context { get { return Activity; } }
         public View View { get; private set; }
-        public bool IsAdded { get { return Manager != null; } }
-        public bool IsVisible { get { return View != null && View.IsShown; } }
-        public virtual bool UserVisibleHint { get; set; }
         public string Tag { get; internal set; }
-        public FragmentManager FragmentManager { get { return Manager; } }
         public FragmentManager ChildFragmentManager { get { return childManager ?? (childManager = new FragmentManager(Activity)); } }
         internal FragmentManager ChildManager { get { return childManager; } }
-        public Android.Content.Res.Resources Resources { get { return Activity.Resources; } }
-        public LayoutInflater LayoutInflater { get { return LayoutInflater.From(Activity); } }
 
-        public virtual void OnAttach(Context context) { }
-        public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) { return null; }
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
-        public virtual void OnStart() { }
         public virtual void OnResume() { }
-        public virtual void OnPause() { }
-        public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
-        public virtual void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data) { }
-        public virtual void SetUserVisibleHint(bool isVisibleToUser) { UserVisibleHint = isVisibleToUser; }
-        public virtual void OnHiddenChanged(bool hidden) { }
 
         public void StartActivity(Intent intent) { Activity.StartActivity(intent); }
-        public void StartActivityForResult(Intent intent, int requestCode) { Activity.StartForFragment(this, intent, requestCode); }
-        public string GetString(int resId) { return Activity.GetString(resId); }
 
         /// <summary>Runs the fragment's creation up to a resumed view inside its container.</summary>
         internal void Create(ViewGroup container)
         {
-            OnAttach(Activity);
-            OnCreate(null);
             View = OnCreateView(LayoutInflater.From(Activity), container, null);
-            if (View != null)
-            {
-                OnViewCreated(View, null);
-                if (container != null) container.AddView(View);
-            }
-            OnActivityCreated(null);
-            if (Activity.Started) OnStart();
+            if (View != null && container != null) container.AddView(View);
             if (Activity.Resumed) OnResume();
-        }
-
-        internal void Destroy()
-        {
-            if (Activity.Resumed) OnPause();
-            if (Activity.Started) OnStop();
-            if (View != null)
-            {
-                OnDestroyView();
-                var parent = View.Parent as ViewGroup;
-                if (parent != null) parent.RemoveView(View);
-            }
-            OnDestroy();
-            OnDetach();
-            View = null;
         }
     }
 
     public class DialogFragment : Fragment
     {
         public Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; }
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) { return new Dialog(Activity); }
 
         public virtual void Show(FragmentManager manager, string tag)
         {
-            manager.Attach(this, 0, tag);
+            manager.Attach(this, tag);
             Dialog = OnCreateDialog(null);
             var view = OnCreateView(LayoutInflater.From(Activity), null, null);
             if (view != null) Dialog.SetContentView(view);
-            Dialog.SetCancelable(Cancelable);
             Dialog.Show();
         }
 
@@ -111,9 +64,7 @@ namespace Android.Support.V4.App
         internal readonly List<Fragment> Fragments = new List<Fragment>();
         internal FragmentManager(FragmentActivity host) { Host = host; }
 
-        public FragmentTransaction BeginTransaction() { return new FragmentTransaction(this); }
         public Fragment FindFragmentByTag(string tag) { return Fragments.FirstOrDefault(f => f.Tag == tag); }
-        public Fragment FindFragmentById(int id) { return Fragments.LastOrDefault(f => f.ContainerId == id); }
 
         internal IEnumerable<Fragment> AllFragments()
         {
@@ -123,66 +74,24 @@ namespace Android.Support.V4.App
                 if (f.ChildManager != null) foreach (var c in f.ChildManager.AllFragments()) yield return c;
             }
         }
-        public bool ExecutePendingTransactions() { return true; }
 
-        internal void Attach(Fragment f, int containerId, string tag)
+        internal void Attach(Fragment f, string tag)
         {
             f.Manager = this;
-            f.ContainerId = containerId;
             f.Tag = tag;
             Fragments.Add(f);
         }
 
         internal void Add(Fragment f, ViewGroup container, string tag)
         {
-            Attach(f, container == null ? 0 : container.Id, tag);
+            Attach(f, tag);
             f.Create(container);
         }
-
-        internal void Remove(Fragment f)
-        {
-            if (!Fragments.Remove(f)) return;
-            f.Destroy();
-            f.Manager = null;
-        }
-    }
-
-    public class FragmentTransaction : Java.Lang.Object
-    {
-        readonly FragmentManager manager;
-        readonly List<Action> ops = new List<Action>();
-        internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
-
-        ViewGroup Container(int id) { return (ViewGroup)manager.Host.FindViewById(id); }
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) { return Add(containerViewId, fragment, null); }
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
-        {
-            ops.Add(() => manager.Add(fragment, Container(containerViewId), tag));
-            return this;
-        }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) { return Replace(containerViewId, fragment, null); }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
-        {
-            ops.Add(() =>
-            {
-                foreach (var f in manager.Fragments.Where(f => f.ContainerId == containerViewId).ToList()) manager.Remove(f);
-                manager.Add(fragment, Container(containerViewId), tag);
-            });
-            return this;
-        }
-        public FragmentTransaction Remove(Fragment fragment) { ops.Add(() => manager.Remove(fragment)); return this; }
-        public FragmentTransaction Show(Fragment fragment) { ops.Add(() => { if (fragment.View != null) fragment.View.Visibility = ViewStates.Visible; fragment.OnHiddenChanged(false); }); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { ops.Add(() => { if (fragment.View != null) fragment.View.Visibility = ViewStates.Gone; fragment.OnHiddenChanged(true); }); return this; }
-        public FragmentTransaction AddToBackStack(string name) { return this; }
-        public int Commit() { foreach (var op in ops) op(); ops.Clear(); return 0; }
-        public int CommitAllowingStateLoss() { return Commit(); }
     }
 
     public class FragmentActivity : Android.App.Activity
     {
         FragmentManager manager;
-        internal bool Started;
         internal bool Resumed;
 
         public FragmentManager SupportFragmentManager { get { return manager ?? (manager = new FragmentManager(this)); } }
@@ -193,24 +102,8 @@ namespace Android.Support.V4.App
             return manager == null ? Enumerable.Empty<Fragment>() : manager.AllFragments().ToList();
         }
 
-        internal void StartForFragment(Fragment fragment, Intent intent, int requestCode)
-        {
-            resultFragment = fragment;
-            StartActivityForResult(intent, requestCode);
-        }
-        Fragment resultFragment;
-
-        protected override void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data)
-        {
-            base.OnActivityResult(requestCode, resultCode, data);
-            var f = resultFragment;
-            resultFragment = null;
-            if (f != null) f.OnActivityResult(requestCode, resultCode, data);
-        }
-
         internal override void Resume()
         {
-            Started = true;
             base.Resume();
             Resumed = true;
             foreach (var f in AllFragments()) f.OnResume();
@@ -219,27 +112,7 @@ namespace Android.Support.V4.App
         internal override void Pause()
         {
             Resumed = false;
-            foreach (var f in AllFragments()) f.OnPause();
             base.Pause();
-        }
-
-        internal override void Stop()
-        {
-            Started = false;
-            foreach (var f in AllFragments()) f.OnStop();
-            base.Stop();
-        }
-
-        protected override void OnRestart()
-        {
-            base.OnRestart();
-            foreach (var f in AllFragments()) f.OnStart();
-        }
-
-        internal override void Destroy()
-        {
-            base.Destroy();
-            foreach (var f in AllFragments()) { f.OnDestroyView(); f.OnDestroy(); f.OnDetach(); }
         }
     }
 
@@ -273,14 +146,11 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        internal event Action Changed;
         public abstract int Count { get; }
         public abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object obj);
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) { throw new NotSupportedException(); }
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object obj) { }
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) { return null; }
-        public virtual int GetItemPosition(Java.Lang.Object obj) { return -1; }
-        public void NotifyDataSetChanged() { if (Changed != null) Changed(); }
     }
 
     /// <summary>Shows one page at a time; the current page and its neighbours are created, as with an offscreen limit of 1.</summary>
@@ -304,7 +174,6 @@ namespace Android.Support.V4.View
         PagerAdapter adapter;
         int current;
 
-        public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
@@ -317,7 +186,6 @@ namespace Android.Support.V4.View
             {
                 adapter = value;
                 current = 0;
-                adapter.Changed += Populate;
                 Populate();
             }
         }
@@ -341,7 +209,6 @@ namespace Android.Support.V4.View
 
         public void AddOnPageChangeListener(IOnPageChangeListener listener) { listeners.Add(listener); }
         public void SetOnPageChangeListener(IOnPageChangeListener listener) { listeners.Clear(); listeners.Add(listener); }
-        public void ClearOnPageChangeListeners() { listeners.Clear(); }
 
         void Populate()
         {
@@ -355,12 +222,6 @@ namespace Android.Support.V4.View
             }
             foreach (var c in Children) c.Visibility = pages.ContainsKey(current) && adapter.IsViewFromObject(c, pages[current]) ? ViewStates.Visible : ViewStates.Gone;
         }
-
-        internal string PageTitle(int position)
-        {
-            var t = adapter.GetPageTitleFormatted(position);
-            return t == null ? null : t.ToString();
-        }
     }
 }
 
@@ -368,13 +229,9 @@ namespace Android.Support.V4.Widget
 {
     public class SwipeRefreshLayout : ViewGroup
     {
-        public SwipeRefreshLayout(Context context) : base(context) { }
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public event EventHandler Refresh;
         public bool Refreshing { get; set; }
-        public void SetColorSchemeResources(params int[] colorResIds) { foreach (var c in colorResIds) Context.Resources.GetColor(c); }
-        public void SetColorSchemeColors(params int[] colors) { }
-        public void SetProgressBackgroundColorSchemeResource(int colorRes) { }
 
         /// <summary>A person's pull: shows the spinner and raises Refresh.</summary>
         public void PullToRefresh()
@@ -386,18 +243,13 @@ namespace Android.Support.V4.Widget
 
     public class NestedScrollView : Android.Widget.FrameLayout
     {
-        public NestedScrollView(Context context) : base(context) { }
         public NestedScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }
 
 namespace Android.Support.V4.Content
 {
-    public static class ContextCompat
-    {
-        public static Android.Graphics.Color GetColor(Context context, int id) { return context.Resources.GetColor(id); }
-        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) { return context.Resources.GetDrawable(id); }
-    }
+    class Placeholder { }
 }
 
 namespace Android.Support.V4.Provider
@@ -433,10 +285,6 @@ namespace Android.Support.V7.App
         }
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
         public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetDisplayShowTitleEnabled(bool showTitle) { }
-        public void SetHomeAsUpIndicator(int resId) { }
-        public void Hide() { }
-        public void Show() { }
     }
 
     public class AlertDialog : Android.App.AlertDialog
@@ -458,7 +306,6 @@ namespace Android.Support.V7.App
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
         {
             actionBar = new ActionBar { Toolbar = toolbar };
-            if (toolbar != null && toolbar.Title == null) toolbar.Title = Title;
             if (toolbar != null) toolbar.Owner = this;
         }
     }
@@ -471,39 +318,23 @@ namespace Android.Support.V7.Widget
         internal Android.App.Activity Owner;
         internal readonly MenuBuilder OwnMenu;
 
-        public Toolbar(Context context) : base(context) { OwnMenu = new MenuBuilder(context); }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { OwnMenu = new MenuBuilder(context); }
 
         public string Title { get; set; }
         public IMenu Menu { get { return Owner != null && Owner.OptionsMenu != null ? Owner.OptionsMenu : OwnMenu; } }
 
-        public class MenuItemClickEventArgs : EventArgs
-        {
-            public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
-            public bool Handled { get; set; }
-            public IMenuItem Item { get; private set; }
-        }
-
-        public class NavigationClickEventArgs : EventArgs { }
+        public class MenuItemClickEventArgs : EventArgs { }
 
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
 
         public void InflateMenu(int resId) { new MenuInflater(Context).Inflate(resId, OwnMenu); }
-        public void SetNavigationIcon(int resId) { Context.Resources.GetDrawable(resId); }
-        public void SetTitleTextColor(Android.Graphics.Color color) { }
 
-        /// <summary>A tap on one of the toolbar's own menu items, or on its navigation icon (Android's home id).</summary>
+        /// <summary>A tap on one of the toolbar's own menu items; its navigation icon (Android's home id) is left to the activity.</summary>
         public bool ClickItem(IMenuItem item)
         {
-            if (item.ItemId == Android.Resource.Id.Home)
-            {
-                if (NavigationClick == null) return false;
-                NavigationClick(this, new NavigationClickEventArgs());
-                return true;
-            }
+            if (item.ItemId == Android.Resource.Id.Home) return false;
             if (MenuItemClick == null) return false;
-            MenuItemClick(this, new MenuItemClickEventArgs(true, item));
+            MenuItemClick(this, new MenuItemClickEventArgs());
             return true;
         }
 
@@ -517,13 +348,11 @@ namespace Android.Support.V7.Widget
 
     public class CardView : Android.Widget.FrameLayout
     {
-        public CardView(Context context) : base(context) { }
         public CardView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class RecyclerView : ViewGroup
     {
-        public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -531,10 +360,7 @@ namespace Android.Support.V7.Widget
             protected ViewHolder(View itemView) { ItemView = itemView; }
             public View ItemView { get; private set; }
             internal int Position = -1;
-            public int AdapterPosition { get { return Position; } }
             public int LayoutPosition { get { return Position; } }
-            public int Position_ { get { return Position; } }
-            public int ItemViewType { get; internal set; }
         }
 
         public abstract class Adapter : Java.Lang.Object
@@ -547,36 +373,12 @@ namespace Android.Support.V7.Widget
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public void NotifyDataSetChanged() { if (Changed != null) Changed(); }
-            public void NotifyItemChanged(int position) { NotifyDataSetChanged(); }
-            public void NotifyItemInserted(int position) { NotifyDataSetChanged(); }
-            public void NotifyItemRemoved(int position) { NotifyDataSetChanged(); }
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) { NotifyDataSetChanged(); }
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) { NotifyDataSetChanged(); }
         }
 
-        public abstract class LayoutManager : Java.Lang.Object
-        {
-            internal RecyclerView Owner;
-            public int ItemCount { get { return Owner == null || Owner.adapter == null ? 0 : Owner.adapter.ItemCount; } }
-            public int ChildCount { get { return Owner == null ? 0 : Owner.ChildCount; } }
-            public View GetChildAt(int index) { return Owner == null ? null : Owner.GetChildAt(index); }
-        }
-
-        public abstract class ItemDecoration : Java.Lang.Object { }
-
-        public abstract class OnScrollListener : Java.Lang.Object
-        {
-            public virtual void OnScrollStateChanged(RecyclerView recyclerView, int newState) { }
-            public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy) { }
-        }
-
-        public const int ScrollStateIdle = 0;
+        public abstract class LayoutManager : Java.Lang.Object { }
 
         Adapter adapter;
-        LayoutManager layout;
-        readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
-        public Adapter GetAdapter() { return adapter; }
         public void SetAdapter(Adapter value)
         {
             adapter = value;
@@ -584,15 +386,7 @@ namespace Android.Support.V7.Widget
             Bind();
         }
 
-        public LayoutManager GetLayoutManager() { return layout; }
-        public void SetLayoutManager(LayoutManager value) { layout = value; layout.Owner = this; }
-        public void AddItemDecoration(ItemDecoration decor) { }
-        public void AddOnScrollListener(OnScrollListener listener) { scrollListeners.Add(listener); }
-        public bool HasFixedSize { get; set; }
-        public void SetHasFixedSize(bool hasFixedSize) { HasFixedSize = hasFixedSize; }
-        public bool NestedScrollingEnabled { get; set; }
-        public void ScrollToPosition(int position) { }
-        public void SmoothScrollToPosition(int position) { }
+        public void SetLayoutManager(LayoutManager value) { }
 
         /// <summary>Creates and binds a row for each of the adapter's items.</summary>
         void Bind()
@@ -603,37 +397,21 @@ namespace Android.Support.V7.Widget
             {
                 int type = adapter.GetItemViewType(i);
                 var holder = adapter.OnCreateViewHolder(this, type);
-                holder.ItemViewType = type;
                 holder.Position = i;
                 adapter.OnBindViewHolder(holder, i);
                 AddView(holder.ItemView);
             }
         }
-
-        /// <summary>A person's scroll to the end of the list, as the scroll listeners see it.</summary>
-        public void ScrollToEnd()
-        {
-            foreach (var l in scrollListeners.ToList()) { l.OnScrolled(this, 0, 10); l.OnScrollStateChanged(this, ScrollStateIdle); }
-        }
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Vertical = 1;
-        public const int Horizontal = 0;
-        public LinearLayoutManager(Context context) { Orientation = Vertical; }
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { Orientation = orientation; }
-        public int Orientation { get; set; }
-        public int FindLastVisibleItemPosition() { return ItemCount - 1; }
-        public int FindFirstVisibleItemPosition() { return ItemCount == 0 ? -1 : 0; }
-        public int FindLastCompletelyVisibleItemPosition() { return ItemCount - 1; }
+        public LinearLayoutManager(Context context) { }
     }
 
     public class GridLayoutManager : LinearLayoutManager
     {
-        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { SpanCount = spanCount; }
-        public int SpanCount { get; set; }
+        public GridLayoutManager(Context context, int spanCount) : base(context) { }
     }
 }
 
@@ -647,9 +425,7 @@ namespace Android.Support.Design.Widget
     public class TabLayout : Android.Widget.HorizontalScrollView
     {
         public const int ModeFixed = 1;
-        public const int ModeScrollable = 0;
         public const int GravityFill = 0;
-        public const int GravityCenter = 1;
 
         public class Tab : Java.Lang.Object
         {
@@ -657,8 +433,6 @@ namespace Android.Support.Design.Widget
             public string Text { get; private set; }
             public int Position { get { return Owner.tabs.IndexOf(this); } }
             public Tab SetText(string text) { Text = text; return this; }
-            public Tab SetText(int resId) { Text = Owner.Context.GetString(resId); return this; }
-            public Tab SetIcon(int resId) { Owner.Context.Resources.GetDrawable(resId); return this; }
             public void Select() { Owner.SelectTab(this); }
         }
 
@@ -679,14 +453,10 @@ namespace Android.Support.Design.Widget
 
         readonly List<Tab> tabs = new List<Tab>();
         Tab selected;
-        Android.Support.V4.View.ViewPager pager;
 
-        public TabLayout(Context context) : base(context) { }
         public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
-        public event EventHandler<TabSelectedEventArgs> TabUnselected;
-        public event EventHandler<TabSelectedEventArgs> TabReselected;
 
         public int TabMode { get; set; }
         public int TabGravity { get; set; }
@@ -701,32 +471,12 @@ namespace Android.Support.Design.Widget
             tabs.Add(tab);
             if (setSelected) SelectTab(tab);
         }
-        public void RemoveAllTabs() { tabs.Clear(); selected = null; }
-        public void SetTabTextColors(Android.Graphics.Color normalColor, Android.Graphics.Color selectedColor) { }
-        public void SetSelectedTabIndicatorColor(Android.Graphics.Color color) { }
-
-        public void SetupWithViewPager(Android.Support.V4.View.ViewPager viewPager)
-        {
-            pager = viewPager;
-            tabs.Clear();
-            selected = null;
-            for (int i = 0; i < viewPager.Adapter.Count; i++) tabs.Add(new Tab { Owner = this }.SetText(viewPager.PageTitle(i)));
-            selected = GetTabAt(viewPager.CurrentItem);
-            viewPager.AddOnPageChangeListener(new TabLayoutOnPageChangeListener(this));
-        }
 
         internal void SelectTab(Tab tab)
         {
-            if (tab == selected)
-            {
-                if (TabReselected != null) TabReselected(this, new TabSelectedEventArgs(tab));
-                return;
-            }
-            var old = selected;
+            if (tab == selected) return;
             selected = tab;
-            if (old != null && TabUnselected != null) TabUnselected(this, new TabSelectedEventArgs(old));
             if (TabSelected != null) TabSelected(this, new TabSelectedEventArgs(tab));
-            if (pager != null) pager.CurrentItem = tab.Position;
         }
 
         /// <summary>The tabs' texts, for the device's screen.</summary>
@@ -735,30 +485,15 @@ namespace Android.Support.Design.Widget
 
     public class BottomNavigationView : Android.Widget.FrameLayout
     {
-        public BottomNavigationView(Context context) : base(context) { Menu = new MenuBuilder(context); }
         public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs) { Menu = new MenuBuilder(context); }
 
         public IMenu Menu { get; private set; }
-        public int SelectedItemId { get; set; }
-
-        public class NavigationItemSelectedEventArgs : EventArgs
-        {
-            public NavigationItemSelectedEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
-            public bool Handled { get; set; }
-            public IMenuItem Item { get; private set; }
-        }
-
-        public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
 
         /// <summary>A tap on item N of the bar.</summary>
         public virtual void SelectItem(int index)
         {
-            var item = Menu.GetItem(index);
-            var e = new NavigationItemSelectedEventArgs(true, item);
-            if (NavigationItemSelected != null) NavigationItemSelected(this, e);
-            if (!e.Handled) return;
+            Menu.GetItem(index);
             for (int i = 0; i < Menu.Size(); i++) Menu.GetItem(i).SetChecked(i == index);
-            SelectedItemId = item.ItemId;
         }
 
         internal override void Apply(LayoutAttributes a)
@@ -767,17 +502,5 @@ namespace Android.Support.Design.Widget
             if (a.Get("menu") != null) new MenuInflater(Context).Inflate(Host.IdOf(a.Get("menu")), Menu);
             if (Menu.Size() > 0) Menu.GetItem(0).SetChecked(true);
         }
-    }
-
-    public class AppBarLayout : Android.Widget.LinearLayout
-    {
-        public AppBarLayout(Context context) : base(context) { }
-        public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class CoordinatorLayout : ViewGroup
-    {
-        public CoordinatorLayout(Context context) : base(context) { }
-        public CoordinatorLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

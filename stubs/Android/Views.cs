@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
-using Android.App;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -16,134 +15,63 @@ namespace Android.Views
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
     [Flags]
-    public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17, Start = 8388611, End = 8388613 }
+    public enum GravityFlags { Center = 17 }
 
     [Flags]
-    public enum SoftInput { StateUnspecified = 0, StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32 }
+    public enum SoftInput { StateAlwaysHidden = 3, AdjustPan = 32 }
 
     public enum WindowFeatures { NoTitle = 1 }
 
-    public enum Keycode { Back = 4, Menu = 82 }
+    public enum Keycode { Back = 4 }
 
-    public enum KeyEventActions { Down = 0, Up = 1 }
+    public enum KeyEventActions { Down = 0 }
 
     public class KeyEvent : Java.Lang.Object
     {
-        public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
-        public KeyEventActions Action { get; private set; }
-        public Keycode KeyCode { get; private set; }
-        public int RepeatCount { get { return 0; } }
-    }
-
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
-
-    public class MotionEvent : Java.Lang.Object
-    {
-        public MotionEventActions Action { get; set; }
-        public float GetX() { return 0; }
-        public float GetY() { return 0; }
+        public KeyEvent(KeyEventActions action, Keycode code) { }
     }
 
     public class View : Java.Lang.Object
     {
-        public interface IOnClickListener
-        {
-            void OnClick(View v);
-        }
-
         public class MeasureSpec
         {
             public static int GetMode(int measureSpec) { return measureSpec & unchecked((int)0xC0000000); }
             public static int GetSize(int measureSpec) { return measureSpec & 0x3FFFFFFF; }
-            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) { return size | (int)mode; }
         }
 
         public View(Context context) { Context = context; Visibility = ViewStates.Visible; Enabled = true; Id = -1; }
         public View(Context context, IAttributeSet attrs) : this(context) { }
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { }
-        protected View(IntPtr javaReference, JniHandleOwnership transfer) { Visibility = ViewStates.Visible; Enabled = true; Id = -1; }
 
         public Context Context { get; private set; }
         public virtual int Id { get; set; }
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; }
         public bool Selected { get; set; }
-        public bool Clickable { get; set; }
-        public bool Focusable { get; set; }
-        public bool FocusableInTouchMode { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
-        public float Alpha { get; set; }
         public int Width { get { return MeasuredWidth; } }
         public int Height { get { return MeasuredHeight; } }
         public int MeasuredWidth { get; private set; }
         public int MeasuredHeight { get; private set; }
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
-        public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
         public Android.Graphics.Drawables.Drawable Background { get; set; }
         /// <summary>What an image view shows (a drawable's name or an image URL), for the device's screen.</summary>
         public string ImageName { get; set; }
 
         public event EventHandler Click;
-        public event EventHandler<LongClickEventArgs> LongClick;
-        public event EventHandler<TouchEventArgs> Touch;
-        public event EventHandler<FocusChangeEventArgs> FocusChange;
-
-        public class LongClickEventArgs : EventArgs { public bool Handled { get; set; } }
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; private set; }
-        }
-        public class FocusChangeEventArgs : EventArgs { public bool HasFocus { get; set; } }
-
-        IOnClickListener clickListener;
-        public void SetOnClickListener(IOnClickListener l) { clickListener = l; }
 
         public virtual bool PerformClick()
         {
             if (!Enabled) return false;
-            if (clickListener != null) clickListener.OnClick(this);
             if (Click != null) Click(this, EventArgs.Empty);
-            return clickListener != null || Click != null;
-        }
-
-        public bool PerformLongClick()
-        {
-            if (LongClick == null) return false;
-            LongClick(this, new LongClickEventArgs());
-            return true;
+            return Click != null;
         }
 
         public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
         public View FindViewById(int id) { return FindViewTraversal(id); }
         internal virtual View FindViewTraversal(int id) { return id == Id ? this : null; }
 
-        public View RootView
-        {
-            get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; }
-        }
-
-        public void SetBackgroundColor(Android.Graphics.Color color) { }
-        public void SetBackgroundResource(int resid) { Background = Context.Resources.GetDrawable(resid); }
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
-        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
-        public void SetMinimumHeight(int h) { }
-
         public bool Post(Action action) { Host.Loop.Enqueue(action, 0); return true; }
-        public bool PostDelayed(Action action, long delay) { Host.Loop.Enqueue(action, delay); return true; }
-
-        public void Invalidate() { }
-        public void RequestLayout() { }
-        public bool RequestFocus() { return true; }
-        public void ClearFocus() { }
-        public void StartAnimation(Android.Views.Animations.Animation a) { }
-        public void ClearAnimation() { }
 
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
@@ -155,7 +83,6 @@ namespace Android.Views
         public void Layout(int l, int t, int r, int b) { OnLayout(true, l, t, r, b); }
         protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
         protected virtual void OnFocusChanged(bool gainFocus, FocusSearchDirection direction, Android.Graphics.Rect previouslyFocusedRect) { }
-        public virtual void OnWindowFocusChanged(bool hasWindowFocus) { }
 
         public bool IsShown
         {
@@ -177,8 +104,8 @@ namespace Android.Views
         }
     }
 
-    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
-    public enum FocusSearchDirection { Down = 130, Up = 33 }
+    public enum MeasureSpecMode { Exactly = 1073741824 }
+    public enum FocusSearchDirection { }
 
     public interface IViewParent { }
 
@@ -204,10 +131,8 @@ namespace Android.Views
             if (index < 0 || index > Children.Count) Children.Add(child); else Children.Insert(index, child);
         }
         public void AddView(View child, LayoutParams p) { child.LayoutParameters = p; AddView(child); }
-        public void AddView(View child, int index, LayoutParams p) { child.LayoutParameters = p; AddView(child, index); }
         public virtual void RemoveView(View child) { if (Children.Remove(child)) child.Parent = null; }
         public virtual void RemoveAllViews() { foreach (var c in Children) c.Parent = null; Children.Clear(); }
-        public void RemoveViewAt(int index) { RemoveView(Children[index]); }
 
         internal override View FindViewTraversal(int id)
         {
@@ -221,15 +146,11 @@ namespace Android.Views
         }
 
         protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) { child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec); }
-        protected void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed) { child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec); }
-        protected virtual LayoutParams GenerateDefaultLayoutParams() { return new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent); }
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new MarginLayoutParams(Context, attrs); }
-        protected virtual LayoutParams GenerateLayoutParams(LayoutParams p) { return new MarginLayoutParams(p); }
 
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public int Width;
             public int Height;
@@ -247,7 +168,6 @@ namespace Android.Views
             public MarginLayoutParams(int width, int height) : base(width, height) { }
             public MarginLayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
             public MarginLayoutParams(LayoutParams source) : base(source) { }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 
@@ -265,7 +185,6 @@ namespace Android.Views
         }
 
         public string GetAttributeValue(string name) { return Get(name); }
-        public string GetAttributeValue(string ns, string name) { return Get(name); }
 
         /// <summary>The drawable of "@drawable/x" or "@mipmap/x" (its file must exist); null for a colour.</summary>
         internal Android.Graphics.Drawables.Drawable Drawable(string value)
@@ -376,9 +295,7 @@ namespace Android.Views
         int ItemId { get; }
         string TitleFormatted { get; }
         bool IsChecked { get; }
-        IMenuItem SetVisible(bool visible);
         IMenuItem SetChecked(bool check);
-        IMenuItem SetTitle(string title);
     }
 
     public interface IMenu
@@ -386,22 +303,16 @@ namespace Android.Views
         int Size();
         IMenuItem GetItem(int index);
         IMenuItem FindItem(int id);
-        IMenuItem Add(string title);
-        void Clear();
     }
 
     class MenuItem : Java.Lang.Object, IMenuItem
     {
         public int ItemId { get; set; }
         public string Title;
-        public string Icon;
-        public bool Visible = true;
         public bool Checked;
         public string TitleFormatted { get { return Title; } }
         public bool IsChecked { get { return Checked; } }
-        public IMenuItem SetVisible(bool visible) { Visible = visible; return this; }
         public IMenuItem SetChecked(bool check) { Checked = check; return this; }
-        public IMenuItem SetTitle(string title) { Title = title; return this; }
     }
 
     /// <summary>A menu: items read from the app's menu files.</summary>
@@ -412,8 +323,6 @@ namespace Android.Views
         public int Size() { return Items.Count; }
         public IMenuItem GetItem(int index) { return Items[index]; }
         public IMenuItem FindItem(int id) { return Items.FirstOrDefault(i => i.ItemId == id); }
-        public IMenuItem Add(string title) { var i = new MenuItem { Title = title }; Items.Add(i); return i; }
-        public void Clear() { Items.Clear(); }
     }
 
     public class MenuInflater : Java.Lang.Object
@@ -428,64 +337,27 @@ namespace Android.Views
                 var a = new LayoutAttributes(e, context);
                 var icon = a.Get("icon");
                 if (icon != null) a.Drawable(icon);
-                ((MenuBuilder)menu).Items.Add(new MenuItem { ItemId = a.Get("id") == null ? 0 : Host.IdOf(a.Get("id")), Title = a.Text("title"), Icon = icon });
+                ((MenuBuilder)menu).Items.Add(new MenuItem { ItemId = a.Get("id") == null ? 0 : Host.IdOf(a.Get("id")), Title = a.Text("title") });
             }
         }
     }
 
     public class Window : Java.Lang.Object
     {
-        readonly Context context;
-        internal Window(Context context) { this.context = context; Attributes = new WindowManagerLayoutParams(); }
+        internal Window(Context context) { Attributes = new WindowManagerLayoutParams(); }
         public WindowManagerLayoutParams Attributes { get; set; }
-        public View DecorView { get { var a = context as Activity; return a == null ? null : a.Content; } }
         public void SetGravity(GravityFlags gravity) { }
-        public void SetLayout(int width, int height) { }
         public void SetWindowAnimations(int resId) { Host.NameOf(resId); }
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
-        public void SetBackgroundDrawableResource(int resId) { }
-        public void SetSoftInputMode(SoftInput mode) { }
-        public void AddFlags(WindowManagerFlags flags) { }
-        public void ClearFlags(WindowManagerFlags flags) { }
-        public void SetStatusBarColor(Android.Graphics.Color color) { }
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) { }
     }
 
     [Flags]
-    public enum WindowManagerFlags { Fullscreen = 1024, TranslucentStatus = 67108864, DrawsSystemBarBackgrounds = -2147483648 }
+    public enum WindowManagerFlags { Fullscreen = 1024 }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams
     {
         public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
-        public GravityFlags Gravity;
-        public float Alpha;
-        public float DimAmount;
-        public int X;
-        public int Y;
     }
-
-    public interface IWindowManager
-    {
-        Display DefaultDisplay { get; }
-    }
-
-    class WindowManagerImpl : Java.Lang.Object, IWindowManager
-    {
-        public Display DefaultDisplay { get { return new Display(); } }
-    }
-
-    /// <summary>A 1080 x 1920 phone screen.</summary>
-    public class Display : Java.Lang.Object
-    {
-        public int Width { get { return 1080; } }
-        public int Height { get { return 1920; } }
-        public void GetMetrics(DisplayMetrics metrics) { }
-    }
-}
-
-namespace Android.Views.Animations
-{
-    public class Animation : Java.Lang.Object { }
 }
 
 namespace Android.Util
@@ -493,45 +365,17 @@ namespace Android.Util
     public interface IAttributeSet
     {
         string GetAttributeValue(string name);
-        string GetAttributeValue(string ns, string name);
     }
 
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels = 1080;
-        public int HeightPixels = 1920;
         public float Density = 3f;
-        public float ScaledDensity = 3f;
     }
-
-    public static class Log
-    {
-        public static int Debug(string tag, string msg) { return Write("D", tag, msg); }
-        public static int Info(string tag, string msg) { return Write("I", tag, msg); }
-        public static int Error(string tag, string msg) { return Write("E", tag, msg); }
-        public static int Warn(string tag, string msg) { return Write("W", tag, msg); }
-        public static int Verbose(string tag, string msg) { return Write("V", tag, msg); }
-        static int Write(string level, string tag, string msg) { Host.Out.WriteLine("LOG " + level + "/" + tag + ": " + msg); return 0; }
-    }
-
-    public static class TypedValue
-    {
-        public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics)
-        {
-            return unit == ComplexUnitType.Dip ? value * metrics.Density : unit == ComplexUnitType.Sp ? value * metrics.ScaledDensity : value;
-        }
-    }
-
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
 
     public class SparseBooleanArray : Java.Lang.Object
     {
         readonly SortedDictionary<int, bool> values = new SortedDictionary<int, bool>();
         public void Put(int key, bool value) { values[key] = value; }
         public bool Get(int key) { bool v; return values.TryGetValue(key, out v) && v; }
-        public void Clear() { values.Clear(); }
-        public int Size() { return values.Count; }
-        public int KeyAt(int index) { return values.Keys.ElementAt(index); }
-        public bool ValueAt(int index) { return values.Values.ElementAt(index); }
     }
 }

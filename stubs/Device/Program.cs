@@ -68,6 +68,11 @@ namespace Device
                 if (parts[0] != "wait") Host.Loop.RunUntilIdle(parts[0] == "screen" ? 0 : 300);
                 return ok;
             }
+            catch (ArgumentException e)
+            {
+                output.WriteLine("ERROR: " + e.Message);
+                return false;
+            }
             catch (Exception e)
             {
                 output.WriteLine("CRASH: " + (e is TargetInvocationException ? e.InnerException : e));
