@@ -378,4 +378,9 @@ namespace Android.Util
         public void Put(int key, bool value) { values[key] = value; }
         public bool Get(int key) { bool v; return values.TryGetValue(key, out v) && v; }
     }
+
+    public static class Log
+    {
+        public static int Info(string tag, string msg) { Host.Out.WriteLine("LOG I/" + tag + ": " + msg); return 0; }
+    }
 }
