@@ -190,7 +190,7 @@ namespace SylaDor.actJava.tagview
                             childView.Selected = true;
                             if (mOnTagSelectListener != null)
                             {
-                                mOnTagSelectListener.onItemSelect(flowTagLayout, new List<int>());
+                                mOnTagSelectListener.onItemSelect(flowTagLayout, new List<int> { finalI });
                             }
                         }
                     }
