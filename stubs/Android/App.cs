@@ -75,8 +75,9 @@ namespace Android.App
         {
             if (intent.Component == null)
             {
-                Host.Out.WriteLine("INTENT: " + intent.Data);
-                return;
+                // no app on this device handles a URI (no QQ, no browser): Android's ActivityNotFoundException
+                Host.Out.WriteLine("INTENT: " + intent.Data + " (no app handles it)");
+                throw new Java.Lang.RuntimeException("No Activity found to handle Intent { dat=" + intent.Data + " }");
             }
             Host.Loop.Enqueue(() =>
             {
