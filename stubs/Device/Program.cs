@@ -95,7 +95,7 @@ namespace Device
                 case "page": return Page(Find(a[0]), int.Parse(a[1]));
                 case "refresh": ((SwipeRefreshLayout)Find(a[0])).PullToRefresh(); return true;
                 case "back":
-                    var dialog = Host.Dialogs.LastOrDefault();
+                    var dialog = Dialogs().LastOrDefault();
                     if (dialog != null) dialog.Back();
                     else if (Host.Top != null) Host.Top.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back));
                     return true;
@@ -113,11 +113,18 @@ namespace Device
             }
         }
 
-        /// <summary>The window on top: the last open dialog, else the top activity's content.</summary>
+        /// <summary>The open dialogs of the activity on top (a dialog of an activity underneath is hidden with it).</summary>
+        static IEnumerable<Dialog> Dialogs()
+        {
+            return Host.Dialogs.Where(d => d.Content != null && (d.Context == Host.Top || !(d.Context is Activity)));
+        }
+
+        /// <summary>The window on top, which takes the taps: the last open dialog, else the top activity's content.</summary>
         static IEnumerable<View> Windows()
         {
-            foreach (var d in Enumerable.Reverse(Host.Dialogs)) if (d.Content != null) yield return d.Content;
-            if (Host.Top != null && Host.Top.Content != null) yield return Host.Top.Content;
+            var dialog = Dialogs().LastOrDefault();
+            if (dialog != null) yield return dialog.Content;
+            else if (Host.Top != null && Host.Top.Content != null) yield return Host.Top.Content;
         }
 
         View Find(string name)
@@ -216,7 +223,7 @@ namespace Device
             foreach (var menu in menus.Where(m => m != null && m.Size() > 0).Distinct())
                 output.WriteLine("MENU: " + string.Join(", ", Enumerable.Range(0, menu.Size()).Select(i => menu.GetItem(i)).Select(i => Host.IdName(i.ItemId) + " \"" + i.TitleFormatted + "\"")));
             if (top.Content != null) PrintView(top.Content, 1);
-            foreach (var d in Host.Dialogs)
+            foreach (var d in Dialogs())
             {
                 output.WriteLine("DIALOG:");
                 if (d.Content != null) PrintView(d.Content, 1);
