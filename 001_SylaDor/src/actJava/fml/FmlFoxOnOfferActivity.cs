@@ -122,7 +122,7 @@ namespace SylaDor.actJava.actFamily
                         mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnFeedGasClick);
                     };
                 }
-                else if (foxBase._sta == -1)
+                else if (foxBase._sta == -2)
                 {
                     cancel_on_offer.Text = "取消生育";
                     cancel_on_offer.Visibility = ViewStates.Visible;
