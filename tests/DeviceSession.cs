@@ -14,7 +14,7 @@ namespace SylaDor.Tests
 
         static SylaDorServer.GameServer Start()
         {
-            var server = new SylaDorServer.GameServer();
+            var server = new SylaDorServer.GameServer(timeScale: 10);
             Environment.SetEnvironmentVariable("SYLADOR_SERVER", server.BaseAddress);
             return server;
         }
