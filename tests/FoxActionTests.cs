@@ -167,12 +167,7 @@ namespace SylaDor.Tests
         [Fact]
         public void ReadyFoxGoesToTheMarriageMarket()
         {
-            // The birth page compares the fox's next action time with the device's own clock: foxes minted with the
-            // server's clock a year back are ready whatever other tests advanced it.
-            TestServer.Instance.Advance(TimeSpan.FromDays(-365));
-            DeviceSession device;
-            try { device = FamilyTests.Synced(out _); }
-            finally { TestServer.Instance.Advance(TimeSpan.FromDays(365)); }
+            var device = FamilyTests.Synced(out _);
             device.Do("tap recyclerView 0", "wait", "page bnve 3", "wait", "tap ffpb_status");
             Assert.Contains("message TextView \"是否前往相亲？\"", device.Screen());
             device.Do("tap button1", "wait");

@@ -53,10 +53,11 @@ namespace SylaDorServer
             lock (gate) return phone != null && state.Codes.TryGetValue(phone, out var c) ? c : null;
         }
 
-        /// <summary>Moves the server's clock forward (tests: cooldowns, travels and blocks end without waiting).</summary>
+        /// <summary>Lets game time pass (tests: cooldowns, travels and blocks end without waiting); the clock itself stays
+        /// the device's, so what the app compares with its own clock agrees.</summary>
         public void Advance(TimeSpan time)
         {
-            lock (gate) { state.Offset += time; state.Tick(); }
+            lock (gate) { state.Shift(time); state.Tick(); }
         }
 
         /// <summary>The operations this server answers, as "UserCtrl.Op" / "FoxCtrl.Op".</summary>

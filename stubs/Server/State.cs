@@ -70,7 +70,7 @@ namespace SylaDorServer
     {
         public readonly JObject Seed;
         public readonly double TimeScale;
-        public TimeSpan Offset = TimeSpan.Zero;
+        public readonly List<(int Id, DateTime At, string DepositEther)> Auctions = new List<(int, DateTime, string)>();
         public Action<string> Log = s => { };
 
         public readonly List<User> Users = new List<User>();
@@ -126,8 +126,22 @@ namespace SylaDorServer
             using (var r = new StreamReader(s, Encoding.UTF8)) return r.ReadToEnd();
         }
 
-        // ---- clock: real time (plus what a test advanced); game durations run TimeScale times faster ----
-        public DateTime Now => DateTime.Now + Offset;
+        // ---- clock: real time, the device's own; game durations run TimeScale times faster ----
+        public DateTime Now => DateTime.Now;
+
+        /// <summary>Lets a span of time pass for the game (tests): every recorded time moves that far into the past.</summary>
+        public void Shift(TimeSpan time)
+        {
+            foreach (var u in Users) { u.RegTime -= time; u.LastLogTime -= time; }
+            foreach (var f in Foxes.Values) { f.NextAction -= time; f.Born -= time; }
+            foreach (var l in Listings.Values) l.Start -= time;
+            foreach (var t in Txs) { t.AddTime -= time; t.MinedAt -= time; }
+            foreach (var f in Feeds) f.Time -= time;
+            foreach (var t in Travels) { t.Start -= time; t.End -= time; }
+            foreach (var i in Incomes) i.Time -= time;
+            foreach (var i in Invites) i.Time -= time;
+            for (int i = 0; i < Auctions.Count; i++) Auctions[i] = (Auctions[i].Id, Auctions[i].At - time, Auctions[i].DepositEther);
+        }
         public TimeSpan GameMinutes(double minutes) => TimeSpan.FromMinutes(minutes / TimeScale);
         public static long Unix(DateTime t) => new DateTimeOffset(t).ToUnixTimeSeconds();
         public TimeSpan CooldownOf(int index)

@@ -10,13 +10,12 @@ namespace SylaDorServer
     public class UserOps
     {
         readonly State s;
-        readonly List<(int Id, DateTime At, string DepositEther)> auctions = new List<(int, DateTime, string)>();
 
         public UserOps(State state)
         {
             s = state;
             foreach (var a in s.Seed["auctions"] ?? new JArray())
-                auctions.Add(((int)a["id"], s.Now.Date.AddDays((double)a["inDays"]).AddHours((double)a["hour"]), (string)a["depositEther"]));
+                s.Auctions.Add(((int)a["id"], s.Now.Date.AddDays((double)a["inDays"]).AddHours((double)a["hour"]), (string)a["depositEther"]));
         }
 
         public void Register(Dictionary<string, Func<SoapRequest, Outs>> ops)
@@ -146,7 +145,7 @@ namespace SylaDorServer
         // ---- auctions ----
         Outs GetPM(SoapRequest r)
         {
-            var open = auctions.Where(a => a.At.AddHours(2) > s.Now).OrderBy(a => a.At).ToList();
+            var open = s.Auctions.Where(a => a.At.AddHours(2) > s.Now).OrderBy(a => a.At).ToList();
             return new Outs().Add("count", open.Count).Add("dateTime", open.Count > 0 ? open[0].At : s.Now);
         }
 
