@@ -119,8 +119,6 @@ namespace Android.Views
 
         public int ChildCount { get { return Children.Count; } }
 
-        /// <summary>Called once a layout file has given the group its children.</summary>
-        internal virtual void Inflated() { }
         public View GetChildAt(int index) { return index >= 0 && index < Children.Count ? Children[index] : null; }
 
         public virtual void AddView(View child) { AddView(child, -1); }
@@ -249,7 +247,6 @@ namespace Android.Views
             if (group != null)
             {
                 foreach (var c in e.Elements()) group.AddView(Build(c));
-                group.Inflated();
             }
             else if (e.Elements().Any()) throw new InflateException(e.Name.LocalName + " is not a ViewGroup");
             return view;

@@ -166,17 +166,6 @@ namespace Android.Widget
     {
         public abstract T this[int position] { get; }
     }
-
-    public class AdapterView : ViewGroup
-    {
-        public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        /// <summary>A tap on row N: the item click, as a person's tap on a list row gives it.</summary>
-        public bool PerformItemClick(View view, int position, long id)
-        {
-            return false;
-        }
-    }
 }
 
 namespace Android.Database

@@ -166,8 +166,6 @@ namespace Device
             View row = pager != null ? ((ViewGroup)pager).GetChildAt(pager.CurrentItem == n ? IndexOfShown(pager) : n) : ((ViewGroup)list).GetChildAt(n);
             if (row == null) throw new ArgumentException(listName + " has no row " + n);
             if (rest.Length > 1) return Tap(FindShown(row, rest[1]) ?? throw new ArgumentException("No view " + rest[1] + " in row " + n));
-            var adapterView = list as AdapterView;
-            if (adapterView != null && adapterView.PerformItemClick(row, n, n)) return true;
             return Tap(row);
         }
 
@@ -234,7 +232,7 @@ namespace Device
         {
             if (v.Visibility != ViewStates.Visible) return;
             string text = Describe(v);
-            bool list = v is RecyclerView || v is AdapterView;
+            bool list = v is RecyclerView;
             if (text != null || v.Id != -1) output.WriteLine(new string(' ', depth * 2) + (v.Id != -1 ? Host.IdName(v.Id) + " " : "") + v.GetType().Name + (text ?? ""));
             var g = v as ViewGroup;
             if (g == null) return;

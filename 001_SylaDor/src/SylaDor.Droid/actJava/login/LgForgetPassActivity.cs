@@ -130,7 +130,7 @@ namespace SylaDor.actJava.login
             return base.OnOptionsItemSelected(item);
         }
 
-        private class MyTimer : CountDownTimer
+        internal class MyTimer : CountDownTimer
         {
             private TextView tv;
             public MyTimer(long time, long scud, TextView tv) : base(time, scud)

@@ -97,7 +97,7 @@ namespace SylaDor.actJava.login
             }
             FoxDialogUtils.closeDialog(mDialog);
             Toast.MakeText(this, "验证码已发送，请注意查收!", ToastLength.Short).Show();
-            MyTimer myTime = new MyTimer(60000, 1000, getIdentifycode);
+            LgForgetPassActivity.MyTimer myTime = new LgForgetPassActivity.MyTimer(60000, 1000, getIdentifycode);
             myTime.Start();
         }
 
@@ -162,27 +162,6 @@ namespace SylaDor.actJava.login
         {
             Finish();
             return base.OnOptionsItemSelected(item);
-        }
-
-        private class MyTimer : CountDownTimer
-        {
-            private TextView tv;
-            public MyTimer(long time, long scud, TextView tv) : base(time, scud)
-            {
-                this.tv = tv;
-            }
-
-            public override void OnFinish()
-            {
-                tv.Enabled = true;
-                tv.Text = "重新获取";
-            }
-
-            public override void OnTick(long millisUntilFinished)
-            {
-                tv.Enabled = false;
-                tv.Text = "重新获取(" + millisUntilFinished / 1000 + ")";
-            }
         }
     }
 }
