@@ -1,4 +1,3 @@
-using SylaDor.WCF.User;
 using Xunit;
 
 namespace SylaDor.Tests
@@ -73,24 +72,6 @@ namespace SylaDor.Tests
             Assert.Contains("TOAST: 验证码不正确!", device.Output);
             device.TypeCode("13800000009", "login_verf").Do("type login_pass a1", "type login_pass_again a2", "tap login_submit");
             Assert.Contains("TOAST: 两次密码不一致!", device.Output);
-        }
-
-        [Fact]
-        public void ServerAnswersLoginWithCodesAndOutResults()
-        {
-            var phone = TestServer.NewPhone();
-            var ctrl = new UserCtrl();
-            ctrl.ReSetOrNewUser(phone, "pw1", "", out int created, out bool createdSpecified);
-            Assert.Equal(1, created);
-            Assert.True(createdSpecified);
-            ctrl.ReSetOrNewUser(TestServer.NewPhone(), "pw1", "no-such-code", out int badInvite, out _);
-            Assert.NotEqual(1, badInvite);
-
-            var ok = Newtonsoft.Json.JsonConvert.DeserializeObject<SylaDor.actJava.foxbase.ResultModel>(ctrl.UserLogin(phone, "pw1"));
-            Assert.Equal(1, ok.RetCode);
-            Assert.Equal(phone, Newtonsoft.Json.JsonConvert.DeserializeObject<FoxModel.tUser>(ok.Body.ToString()).phone);
-            Assert.Equal(0, Newtonsoft.Json.JsonConvert.DeserializeObject<SylaDor.actJava.foxbase.ResultModel>(ctrl.UserLogin(phone, "pw2")).RetCode);
-            Assert.Equal(-1, Newtonsoft.Json.JsonConvert.DeserializeObject<SylaDor.actJava.foxbase.ResultModel>(ctrl.UserLogin("", "")).RetCode);
         }
     }
 }

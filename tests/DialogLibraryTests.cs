@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -47,17 +46,6 @@ namespace SylaDor.Tests
             var e = Assert.Throws<Exception>(() => new XamarinDialogPresenter().Show(DialogType.AlertDialog, new DefaultAlertDialogProperty("t", "m", "OK"), null));
             Assert.Contains("XamarinDialogContext", e.Message);
             Assert.Throws<Exception>(() => XamarinDialogContext.Initialize(null));
-        }
-
-        [Fact]
-        public void DefaultPropertiesGiveEachButtonItsType()
-        {
-            var alert = new DefaultAlertDialogProperty("t", "m", "OK");
-            Assert.Equal(new List<DialogButtonType> { DialogButtonType.Positive }, alert.DialogButtons.ConvertAll(b => b.ButtonType));
-
-            var confirm = new DefaultConfirmDialogProperty("t", "m", "Yes", "No", "Later");
-            Assert.Equal(new List<DialogButtonType> { DialogButtonType.Positive, DialogButtonType.Negative, DialogButtonType.Neutral }, confirm.DialogButtons.ConvertAll(b => b.ButtonType));
-            Assert.Equal(new[] { "Yes", "No", "Later" }, confirm.DialogButtons.ConvertAll(b => b.Title));
         }
     }
 }

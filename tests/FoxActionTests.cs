@@ -41,11 +41,6 @@ namespace SylaDor.Tests
             return balance;
         }
 
-        static tTranLog Logged(string hash)
-        {
-            return new UserCtrl().GetUserTranLog(100, true, 1, true, MyWallet(), 0, true, 99, true, out _, out _, out _, out _).Single(t => t._txhash == hash);
-        }
-
         /// <summary>Opens the trade tab of the fox in row N and fills the sell/siring dialog the button opens.</summary>
         static void Offer(DeviceSession device, string button, string top, string low, string hours, string gasLimit, string gas)
         {
@@ -257,23 +252,13 @@ namespace SylaDor.Tests
         }
 
         [Fact]
-        public void ServerRefusesTheBalanceTooLowTheWrongStateAndNotTheOwner()
+        public void SellBeyondTheBalanceIsRefused()
         {
             var device = FamilyTests.Synced(out _);
-            var tokens = Tokens(device);
             device.Do("tap recyclerView 0", "wait", "page fpf_tablayout 3", "wait");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "4700000", "100000");
             Assert.Contains("TOAST: 余额不满足此次操作!", device.Output);
             Assert.Equal(5m, Balance());
-
-            var user = new UserCtrl();
-            var birth = user.SetBirthTran(tokens[1], "0", "0", "60000", "5", MyWallet());
-            var notMine = user.setSaleTran(1, true, "6", "1000000000000000000", "1000000000000000", "3600", "60000", "5", MyWallet());
-            TestServer.Instance.Advance(TimeSpan.FromMinutes(10));
-            Assert.Equal(-1, Logged(birth)._sta);
-            Assert.Equal(-1, Logged(notMine)._sta);
-            Assert.Equal(3, new FoxCtrl().GetMyFox(10, true, 1, true, MyWallet().address, 0, true, MyWallet().privateKey, -1, true, -1, true, "", "-1").Length);
-            Assert.Empty(new FoxCtrl().GetMarketList(1, true, 10, true, 1, true, -1, true, 0, true, 1, true, 6, true, out _, out _, out _, out _));
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Android.Runtime;
+using SylaDor.actJava.utils;
 using SylaDor.WCF.Fox;
 using SylaDor.WCF.User;
 using Xunit;
@@ -43,20 +45,44 @@ namespace SylaDor.Tests
 
         static decimal[] Numbers(string screen, string id) { return Shown(screen, id, "([\\d.]+)(?:ETH)?").Select(decimal.Parse).ToArray(); }
 
-        /// <summary>Puts the three starter foxes of each of some new wallets on sale through the server's own operations.</summary>
-        static void StartersOnSale(int wallets)
+        /// <summary>A new wallet with its starter foxes synced, through the server's own operations.</summary>
+        static SylaDor.WCF.User.AccountModel NewWallet(out tFoxBase[] foxes)
         {
             var users = new UserCtrl();
+            var key = Nethereum.Signer.EthECKey.GenerateKey();
+            var wallet = new SylaDor.WCF.User.AccountModel { address = key.GetPublicAddress(), privateKey = key.GetPrivateKey() };
+            var count = int.Parse(users.GetFoxCount(wallet));
+            for (var i = 0; i < count; i++) users.ReRreashFox(wallet, i, true, out _, out _);
+            foxes = new FoxCtrl().GetMyFox(10, true, 1, true, wallet.address, 0, true, wallet.privateKey, -1, true, -1, true, "", "-1");
+            return wallet;
+        }
+
+        /// <summary>Puts the three starter foxes of each of some new wallets on sale.</summary>
+        static void StartersOnSale(int wallets)
+        {
             for (var n = 0; n < wallets; n++)
             {
-                var key = Nethereum.Signer.EthECKey.GenerateKey();
-                var wallet = new SylaDor.WCF.User.AccountModel { address = key.GetPublicAddress(), privateKey = key.GetPrivateKey() };
-                var count = int.Parse(users.GetFoxCount(wallet));
-                for (var i = 0; i < count; i++) users.ReRreashFox(wallet, i, true, out _, out _);
-                foreach (var fox in new FoxCtrl().GetMyFox(10, true, 1, true, wallet.address, 0, true, wallet.privateKey, -1, true, -1, true, "", "-1"))
-                    users.setSaleTran(1, true, fox._tokenid, "300000000000000000", "100000000000000000", "36000", "60000", "5", wallet);
+                var wallet = NewWallet(out var foxes);
+                foreach (var fox in foxes)
+                    new UserCtrl().setSaleTran(1, true, fox._tokenid, "300000000000000000", "100000000000000000", "36000", "60000", "5", wallet);
             }
         }
+
+        /// <summary>A new wallet whose first starter fox is on offer (1 sale from 0.3 ETH, 2 siring from 0.05 ETH); returns that fox's token id.</summary>
+        static string OfferedBy(int stype, out SylaDor.WCF.User.AccountModel owner)
+        {
+            owner = NewWallet(out var foxes);
+            new UserCtrl().setSaleTran(stype, true, foxes[0]._tokenid, stype == 1 ? "300000000000000000" : "50000000000000000", "10000000000000000", "36000", "60000", "5", owner);
+            return foxes[0]._tokenid;
+        }
+
+        static decimal Balance(SylaDor.WCF.User.AccountModel wallet)
+        {
+            new UserCtrl().GetUserBalance(wallet.address, wallet, out var balance, out _);
+            return balance;
+        }
+
+        const string OrderNumber = "loading_txt TextView \"0x[0-9a-f]{64}\"";
 
         [Fact]
         public void SalesListShowsTheSeedListingsAndAFoxTheUserPutsOnSale()
@@ -188,6 +214,60 @@ namespace SylaDor.Tests
             Assert.Contains("TITLE: 狐狸属性-资料", data);
             Assert.Equal(new[] { "#4", "3代", "60", "4次" }, Shown(data, "fox_data_right").Take(4));
             Assert.Contains("fox_data_left TextView \"毛色\"", data);
+        }
+
+        [Fact]
+        public void BuyingAFoxOnSalePaysTheSellerAndListsItAmongMyFoxes()
+        {
+            var id = OfferedBy(1, out var seller);
+            var before = Balance(seller);
+            var device = FamilyTests.Synced(out _).Do("page bnve 1", "refresh marcket_swipe_refresh_layout", "wait", "tap fox_mar_vp1_recyclerview 0", "wait");
+            var details = device.Screen();
+            Assert.Contains("fox_buy Button \"购买\"", details);
+            Assert.DoesNotContain("fox_deal ", details);
+            var price = decimal.Parse(Shown(details, "fox_deal_price", "([\\d.]+) ETH")[0]);
+
+            device.Do("tap fox_buy", "type fdvp_gas_limit 100", "type fdvp_gas 5", "tap fdvp_pay");
+            Assert.Contains("TOAST: Gas Limit为50000到4700000之间!", device.Output);
+            device.Do("type fdvp_gas_limit 60000", "tap fdvp_pay", "wait");
+            Assert.Matches(OrderNumber, device.Screen());
+            Assert.Equal(before + price, Balance(seller));
+
+            device.Do("tap dialog_cannel_btn", "back", "page bnve 0", "refresh swiperefreshlayout", "wait");
+            Assert.Contains("代 #" + id + "\"", device.Screen());
+            device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
+            Assert.Contains("fox_top_status TextView \"[购买]\"", device.Screen());
+        }
+
+        [Fact]
+        public void ASiringOfferPairsThePickedFoxAndPaysItsOwner()
+        {
+            var sire = OfferedBy(2, out var owner);
+            var before = Balance(owner);
+            var device = FamilyTests.Synced(out _);
+            var matron = Regex.Matches(device.Screen(), "tv_item_fox_generation TextView \"\\d+代 #(\\d+)\"")[2].Groups[1].Value;
+            device.Do("page bnve 1", "page tabs 1", "refresh fragment_main_refreshlayout", "wait", "tap fragment_main_recyclerview 0", "wait");
+            var details = device.Screen();
+            Assert.Contains("fox_deal Button \"相亲\"", details);
+            Assert.DoesNotContain("fox_buy ", details);
+            var price = decimal.Parse(Shown(details, "fox_deal_price", "([\\d.]+) ETH")[0]);
+
+            device.Do("tap fox_deal", "wait");
+            Assert.Contains("TITLE: 选择狐狸", device.Screen());
+            device.Do("tap Recy 2", "wait");
+            var dialog = device.Screen();
+            Assert.Contains("ACTIVITY: SylaDor.actJava.foxThreeDimensional.FoxPropertyActivity", dialog);
+            Assert.Contains("fdvp_birth_handwork_status TextView \"" + sire + "\"", dialog);
+            Assert.Contains("fdvp_fox_name_mother TextView \"团子\"", dialog);
+            device.Do("type fdvp_gas_limit 60000", "type fdvp_gas 5", "tap fdvp_pay", "wait");
+            Assert.Matches(OrderNumber, device.Screen());
+            Assert.Equal(before + price, Balance(owner));
+            var mother = new FoxCtrl().ViewFox(int.Parse(matron), true, PCH.readLocalWalletData(Host.Top)[0]);
+            Assert.True(mother._isgestating);
+            Assert.Equal(sire, mother._siringwithid.ToString());
+
+            device.Do("tap dialog_cannel_btn", "back", "page bnve 3", "tap fm_recyclerView 2", "wait");
+            Assert.Contains("fox_top_status TextView \"[购买生育]\"", device.Screen());
         }
     }
 }

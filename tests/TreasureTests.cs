@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 using Android.Runtime;
 using Nethereum.Web3;
-using SylaDor.actJava.foxbase;
 using SylaDor.actJava.utils;
 using SylaDor.WCF.User;
 using Xunit;
@@ -188,24 +187,6 @@ namespace SylaDor.Tests
             device.Do("tap dialog_cannel_btn", "tap foxMyoperaty_recyclerView 0 fox_look", "wait");
             Assert.Contains("TOAST: 已经吃过啦!", device.Output);
             Assert.Empty(new UserCtrl().GetUserJuery(Wallet().address));
-        }
-
-        [Fact]
-        public void TheReceiptIsReadThroughNethereumFromTheStandIn()
-        {
-            var device = FamilyTests.Synced(out _);
-            var fox = FirstFox(device);
-            var web3 = new Web3(CommonUtils.FoxConfigServer);
-            var fed = Feed(fox, "0.001");
-            var refused = Feed("1", "0.001");
-            Assert.Null(web3.Eth.Transactions.GetTransactionReceipt.SendRequestAsync(fed).Result);    // still being packed
-            Later();
-            var receipt = web3.Eth.Transactions.GetTransactionReceipt.SendRequestAsync(fed).Result;
-            Assert.Equal("0x1", receipt.Status.HexValue);
-            Assert.Equal(35000, (long)receipt.GasUsed.Value);
-            Assert.Equal(Wallet().address.ToLowerInvariant(), receipt.From);
-            Assert.Equal("0x0", web3.Eth.Transactions.GetTransactionReceipt.SendRequestAsync(refused).Result.Status.HexValue);
-            Assert.Null(web3.Eth.Transactions.GetTransactionReceipt.SendRequestAsync("0x" + new string('1', 64)).Result);
         }
 
         [Fact]

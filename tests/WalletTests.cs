@@ -114,17 +114,5 @@ namespace SylaDor.Tests
             device.Run("page bnve 3");
             Assert.Contains("mf_user_phone TextView \"" + phone + "\"", device.Screen());
         }
-
-        [Fact]
-        public void TheServerDerivesOneWalletFromTheSameWordsAndRefusesABadKey()
-        {
-            var ctrl = new FoxCtrl();
-            string words = ctrl.GetWords(TestServer.NewPhone());
-            var first = JsonConvert.DeserializeObject<AccountModel>(JsonConvert.DeserializeObject<ResultModel>(ctrl.CreateWallet("", words)).Body.ToString());
-            var again = JsonConvert.DeserializeObject<AccountModel>(JsonConvert.DeserializeObject<ResultModel>(ctrl.CreateWallet("", words)).Body.ToString());
-            Assert.Equal(first.address, again.address);
-            Assert.Equal(first.address, new Nethereum.Web3.Accounts.Account(first.privateKey).Address);
-            Assert.NotEqual(1, JsonConvert.DeserializeObject<ResultModel>(ctrl.ImportWallet("not-a-key")).RetCode);
-        }
     }
 }

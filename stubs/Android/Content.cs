@@ -93,6 +93,12 @@ namespace Android.Content
             object v;
             return extras.TryGetValue(name, out v) ? v as string ?? v.ToString() : null;
         }
+
+        public int GetIntExtra(string name, int defaultValue)
+        {
+            object v;
+            return extras.TryGetValue(name, out v) && v is int ? (int)v : defaultValue;
+        }
     }
 
     public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }

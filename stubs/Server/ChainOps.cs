@@ -1,4 +1,4 @@
-// Stand-in for the game server: UserCtrl's chain transactions (sell, siring, breed, birth, feed, travel, gem, auction deposit).
+// Stand-in for the game server: UserCtrl's chain transactions (sell, buy, siring, breed, birth, feed, travel, gem, auction deposit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +23,7 @@ namespace SylaDorServer
         {
             ops["setSaleTran"] = SetSale;
             ops["SetCannelSale"] = CancelSale;
+            ops["SetBuyTran"] = Buy;
             ops["SetBreedTran"] = Breed;
             ops["SetBirthTran"] = Birth;
             ops["SetFeedTran"] = Feed;
@@ -108,6 +109,28 @@ namespace SylaDorServer
                 if (no != null) return no;
                 s.Listings.Remove(fox.Id);
                 fox.Sta = 0;
+                return null;
+            }));
+        }
+
+        /// <summary>Buys a fox on someone else's sale offer (购买): a value of at least its price now goes to the seller, the fox to the buyer, idle.</summary>
+        Outs Buy(SoapRequest r)
+        {
+            var fox = s.FoxById(r.Str("tokenid"));
+            var value = WeiArg(r, "value");
+            return Result("SetBuyTran", Send(r, 3, r.Str("tokenid"), value, 45000, null, (w, tx) =>
+            {
+                var listing = fox != null && s.Listings.TryGetValue(fox.Id, out var l) && l.Type == 1 ? l : null;
+                var no = (fox == null ? "no such fox" : null)
+                    ?? (listing == null ? "fox #" + fox.Id + " is not on sale" : null)
+                    ?? (string.Equals(fox.Owner, w.Address, StringComparison.OrdinalIgnoreCase) ? "fox #" + fox.Id + " is the sender's own" : null)
+                    ?? (value < s.PriceNow(listing) ? "the value is below the price" : null);
+                if (no != null) return no;
+                s.WalletOf(fox.Owner).Balance += value;
+                s.Listings.Remove(fox.Id);
+                fox.Owner = w.Address;
+                fox.Sta = 0;
+                w.Synced.Add(fox.Id);
                 return null;
             }));
         }

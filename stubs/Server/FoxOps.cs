@@ -132,7 +132,7 @@ namespace SylaDorServer
         }
 
         // ---- market ----
-        /// <summary>Listings of a type (1 sale, 2 siring): generation (-1 all), property = what to sort by (0 time listed, 1 price, 2 成长, 3 运气, 4 战斗), paixu 0 ascending else descending, tokenid 0 = all.</summary>
+        /// <summary>Listings of a type (1 sale, 2 siring): generation (-1 all), property = what to sort by (0 time listed, 1 price, 2 成长, 3 运气, 4 战斗), paixu 0 ascending else descending, tokenid 0 = all. Cprice, the price now, is rounded up: paying it covers the price.</summary>
         Outs GetMarketList(SoapRequest r)
         {
             var type = r.Int("stype");
@@ -154,7 +154,7 @@ namespace SylaDorServer
             var page = UserOps.Page(sorted, r.Int("pageSize"), r.Int("pageIndex"), out var pages, out var count);
             var list = page.Select(x => new Dto("MarketModel")
             {
-                ["Cprice"] = Math.Round(State.Ether(s.PriceNow(x.L)), 6), ["Endprice"] = State.Ether(x.L.EndWei), ["Endtime"] = x.L.Start.AddSeconds(x.L.Seconds),
+                ["Cprice"] = Math.Ceiling(State.Ether(s.PriceNow(x.L)) * 1000000) / 1000000, ["Endprice"] = State.Ether(x.L.EndWei), ["Endtime"] = x.L.Start.AddSeconds(x.L.Seconds),
                 ["Fight"] = x.F.Attrs[2], ["Geneation"] = x.F.Generation, ["Genes"] = x.F.Genes, ["Grow"] = x.F.Attrs[0], ["Lucky"] = x.F.Attrs[1],
                 ["Picture"] = x.F.Image, ["Startprice"] = State.Ether(x.L.StartWei), ["Tokenid"] = (int)x.F.Id,
             }).ToList();

@@ -783,6 +783,18 @@ namespace SylaDor.WCF.User {
             return ((string)(results[0]));
         }
         
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IUserCtrl/SetBuyTran", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string SetBuyTran([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string tokenid, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string value, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string gasLimit, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string gas, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] AccountModel model) {
+            object[] results = this.Invoke("SetBuyTran", new object[] {
+                        tokenid,
+                        value,
+                        gasLimit,
+                        gas,
+                        model});
+            return ((string)(results[0]));
+        }
+        
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IUserCtrl/SetBirthTran", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
         public string SetBirthTran([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string tokenid, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string value, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string value2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string gasLimit, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string gas, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] AccountModel model) {
