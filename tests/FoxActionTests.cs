@@ -14,12 +14,12 @@ namespace SylaDor.Tests
     /// <summary>A fox's actions on the idle fox screen and the fox on offer, against the server stand-in.</summary>
     public class FoxActionTests
     {
-        const string OrderNumber = "loading_txt TextView \"0x[0-9a-f]{64}\"";
+        internal const string OrderNumber = "loading_txt TextView \"0x[0-9a-f]{64}\"";
 
         static Wallet MyWallet() { return PCH.readLocalUserWalletData(Host.Top)[0]; }
 
         /// <summary>The token ids of the my-foxes rows, in order.</summary>
-        static string[] Tokens(DeviceSession device)
+        internal static string[] Tokens(DeviceSession device)
         {
             return Regex.Matches(device.Screen(), "tv_item_fox_generation TextView \"\\d+代 #(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         }
@@ -48,7 +48,7 @@ namespace SylaDor.Tests
                 "type fdbh_gas_limit " + gasLimit, "type fdbh_gas " + gas, "tap fanc_sale", "wait");
         }
 
-        static void PayGas(DeviceSession device) { device.Do("type fdvp_gas_limit 60000", "type fdvp_gas 5", "tap fdvp_pay", "wait"); }
+        internal static void PayGas(DeviceSession device) { device.Do("type fdvp_gas_limit 60000", "type fdvp_gas 5", "tap fdvp_pay", "wait"); }
 
         static void BackToMyFoxes(DeviceSession device) { device.Do("tap dialog_cannel_btn", "back", "refresh swiperefreshlayout", "wait"); }
 

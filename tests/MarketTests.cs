@@ -82,8 +82,6 @@ namespace SylaDor.Tests
             return balance;
         }
 
-        const string OrderNumber = "loading_txt TextView \"0x[0-9a-f]{64}\"";
-
         [Fact]
         public void SalesListShowsTheSeedListingsAndAFoxTheUserPutsOnSale()
         {
@@ -230,7 +228,7 @@ namespace SylaDor.Tests
             device.Do("tap fox_buy", "type fdvp_gas_limit 100", "type fdvp_gas 5", "tap fdvp_pay");
             Assert.Contains("TOAST: Gas Limit为50000到4700000之间!", device.Output);
             device.Do("type fdvp_gas_limit 60000", "tap fdvp_pay", "wait");
-            Assert.Matches(OrderNumber, device.Screen());
+            Assert.Matches(FoxActionTests.OrderNumber, device.Screen());
             Assert.Equal(before + price, Balance(seller));
 
             device.Do("tap dialog_cannel_btn", "back", "page bnve 0", "refresh swiperefreshlayout", "wait");
@@ -245,7 +243,7 @@ namespace SylaDor.Tests
             var sire = OfferedBy(2, out var owner);
             var before = Balance(owner);
             var device = FamilyTests.Synced(out _);
-            var matron = Regex.Matches(device.Screen(), "tv_item_fox_generation TextView \"\\d+代 #(\\d+)\"")[2].Groups[1].Value;
+            var matron = FoxActionTests.Tokens(device)[2];
             device.Do("page bnve 1", "page tabs 1", "refresh fragment_main_refreshlayout", "wait", "tap fragment_main_recyclerview 0", "wait");
             var details = device.Screen();
             Assert.Contains("fox_deal Button \"相亲\"", details);
@@ -259,8 +257,8 @@ namespace SylaDor.Tests
             Assert.Contains("ACTIVITY: SylaDor.actJava.foxThreeDimensional.FoxPropertyActivity", dialog);
             Assert.Contains("fdvp_birth_handwork_status TextView \"" + sire + "\"", dialog);
             Assert.Contains("fdvp_fox_name_mother TextView \"团子\"", dialog);
-            device.Do("type fdvp_gas_limit 60000", "type fdvp_gas 5", "tap fdvp_pay", "wait");
-            Assert.Matches(OrderNumber, device.Screen());
+            FoxActionTests.PayGas(device);
+            Assert.Matches(FoxActionTests.OrderNumber, device.Screen());
             Assert.Equal(before + price, Balance(owner));
             var mother = new FoxCtrl().ViewFox(int.Parse(matron), true, PCH.readLocalWalletData(Host.Top)[0]);
             Assert.True(mother._isgestating);
