@@ -48,6 +48,7 @@ namespace SylaDor.Tests
         /// <summary>A new wallet with its starter foxes synced, through the server's own operations.</summary>
         static SylaDor.WCF.User.AccountModel NewWallet(out tFoxBase[] foxes)
         {
+            Assert.NotNull(TestServer.Instance);
             var users = new UserCtrl();
             var key = Nethereum.Signer.EthECKey.GenerateKey();
             var wallet = new SylaDor.WCF.User.AccountModel { address = key.GetPublicAddress(), privateKey = key.GetPrivateKey() };
