@@ -142,5 +142,11 @@ namespace SylaDor.actJava.foxThreeDimensional
             getOrder(() => userCtrl.SetBreedTran(bean.Tokenid + "", foxReturn._tokenid, Web3.Convert.ToWei(bean.Cprice, UnitConversion.EthUnit.Ether) + "",
                 gas_limit, gas, PCH.readLocalUserWalletData(this)[0]));
         }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            this.Finish();
+            return base.OnOptionsItemSelected(item);
+        }
     }
 }
