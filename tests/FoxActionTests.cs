@@ -35,9 +35,9 @@ namespace SylaDor.Tests
             return Regex.Matches(device.Output, "TOAST: (.*)").Cast<Match>().Select(m => m.Groups[1].Value).Skip(skip).ToArray();
         }
 
-        static decimal Balance()
+        internal static decimal Balance(Wallet wallet)
         {
-            new UserCtrl().GetUserBalance(MyWallet().address, MyWallet(), out var balance, out _);
+            new UserCtrl().GetUserBalance(wallet.address, wallet, out var balance, out _);
             return balance;
         }
 
@@ -111,7 +111,7 @@ namespace SylaDor.Tests
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "60000", "4");
             Assert.Equal(new[] { "最高价: 请输入一个正确的数字", "最低价: 请输入一个正确的数字", "持续时间为1-24小时!", "最低价不得高于最高价!",
                 "Gas Limit: 请输入一个正确的数字", "Gas: 请输入一个正确的数字", "Gas Limit为50000到4700000之间!", "Gas必须大等于5!" }, Toasts(device, before));
-            Assert.Equal(5m, Balance());
+            Assert.Equal(5m, Balance(MyWallet()));
         }
 
         [Fact]
@@ -186,7 +186,7 @@ namespace SylaDor.Tests
             var screen = device.Screen();
             Assert.Matches(OrderNumber, screen);
             Assert.Contains("fox_vagrancy_content TextView \"喂食了0.0100eth,魅力增加了\"", screen);
-            Assert.Equal(5m - 0.01m - 35000 * 5e-9m, Balance());
+            Assert.Equal(5m - 0.01m - 35000 * 5e-9m, Balance(MyWallet()));
         }
 
         [Fact]
@@ -194,9 +194,9 @@ namespace SylaDor.Tests
         {
             var device = FamilyTests.Synced(out _);
             var tokens = Tokens(device);
-            var all = Web3.Convert.ToWei(Balance());
+            var all = Web3.Convert.ToWei(Balance(MyWallet()));
             new UserCtrl().SetFeedTran(tokens[0], (all - 35000 * 5000000000L).ToString(), "35000", "5", MyWallet());
-            Assert.Equal(0m, Balance());
+            Assert.Equal(0m, Balance(MyWallet()));
             device.Do("tap recyclerView 1", "wait", "page bnve 1", "wait", "type ffpf_feed_price 0.01", "tap ffpf_feed_linear", "wait");
             Assert.Contains("TOAST: 余额不足，当前余额为0.00000ETH!", device.Output);
         }
@@ -258,7 +258,7 @@ namespace SylaDor.Tests
             device.Do("tap recyclerView 0", "wait", "page fpf_tablayout 3", "wait");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "4700000", "100000");
             Assert.Contains("TOAST: 余额不满足此次操作!", device.Output);
-            Assert.Equal(5m, Balance());
+            Assert.Equal(5m, Balance(MyWallet()));
         }
     }
 }

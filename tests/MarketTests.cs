@@ -77,12 +77,6 @@ namespace SylaDor.Tests
             return foxes[0]._tokenid;
         }
 
-        static decimal Balance(SylaDor.WCF.User.AccountModel wallet)
-        {
-            new UserCtrl().GetUserBalance(wallet.address, wallet, out var balance, out _);
-            return balance;
-        }
-
         [Fact]
         public void SalesListShowsTheSeedListingsAndAFoxTheUserPutsOnSale()
         {
@@ -219,7 +213,7 @@ namespace SylaDor.Tests
         public void BuyingAFoxOnSalePaysTheSellerAndListsItAmongMyFoxes()
         {
             var id = OfferedBy(1, out var seller);
-            var before = Balance(seller);
+            var before = FoxActionTests.Balance(seller);
             var device = FamilyTests.Synced(out _).Do("page bnve 1", "refresh marcket_swipe_refresh_layout", "wait", "tap fox_mar_vp1_recyclerview 0", "wait");
             var details = device.Screen();
             Assert.Contains("fox_buy Button \"购买\"", details);
@@ -230,7 +224,7 @@ namespace SylaDor.Tests
             Assert.Contains("TOAST: Gas Limit为50000到4700000之间!", device.Output);
             device.Do("type fdvp_gas_limit 60000", "tap fdvp_pay", "wait");
             Assert.Matches(FoxActionTests.OrderNumber, device.Screen());
-            Assert.Equal(before + price, Balance(seller));
+            Assert.Equal(before + price, FoxActionTests.Balance(seller));
 
             device.Do("tap dialog_cannel_btn", "back", "page bnve 0", "refresh swiperefreshlayout", "wait");
             Assert.Contains("代 #" + id + "\"", device.Screen());
@@ -242,7 +236,7 @@ namespace SylaDor.Tests
         public void ASiringOfferPairsThePickedFoxAndPaysItsOwner()
         {
             var sire = OfferedBy(2, out var owner);
-            var before = Balance(owner);
+            var before = FoxActionTests.Balance(owner);
             var device = FamilyTests.Synced(out _);
             var matron = FoxActionTests.Tokens(device)[2];
             device.Do("page bnve 1", "page tabs 1", "refresh fragment_main_refreshlayout", "wait", "tap fragment_main_recyclerview 0", "wait");
@@ -260,7 +254,7 @@ namespace SylaDor.Tests
             Assert.Contains("fdvp_fox_name_mother TextView \"团子\"", dialog);
             FoxActionTests.PayGas(device);
             Assert.Matches(FoxActionTests.OrderNumber, device.Screen());
-            Assert.Equal(before + price, Balance(owner));
+            Assert.Equal(before + price, FoxActionTests.Balance(owner));
             var mother = new FoxCtrl().ViewFox(int.Parse(matron), true, PCH.readLocalWalletData(Host.Top)[0]);
             Assert.True(mother._isgestating);
             Assert.Equal(sire, mother._siringwithid.ToString());

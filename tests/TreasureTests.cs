@@ -74,12 +74,12 @@ namespace SylaDor.Tests
 
             Feed(fox, "0.05");
             var earned = Earned();
-            var balance = Balance();
+            var balance = FoxActionTests.Balance(Wallet());
             device.Do("tap treasure_withdraw", "wait");
             Assert.Equal(earned - 0.001m, Offered(device), 6);     // 3 % is below 0.001: the least fee
             device.Do("tap button1", "wait");
             Assert.Contains("TOAST: 提现成功!", device.Output);
-            Assert.Equal(balance + earned - 0.001m, Balance());
+            Assert.Equal(balance + earned - 0.001m, FoxActionTests.Balance(Wallet()));
 
             Feed(fox, "0.05");
             Feed(fox, "0.05");
@@ -90,12 +90,6 @@ namespace SylaDor.Tests
             Assert.Equal(1, taken);
             device.Do("tap button1", "wait");
             Assert.Contains("TOAST: 不满足提现要求!", device.Output);
-        }
-
-        static decimal Balance()
-        {
-            new UserCtrl().GetUserBalance(Wallet().address, Wallet(), out decimal balance, out _);
-            return balance;
         }
 
         /// <summary>The amount the withdraw confirmation offers after the fee.</summary>
