@@ -176,12 +176,13 @@ namespace Android.Net
 
     public class NetworkInfo : Java.Lang.Object
     {
-        public bool IsAvailable { get { return true; } }
+        public bool IsAvailable { get { return ConnectivityManager.Connected; } }
     }
 
-    /// <summary>The device is always connected.</summary>
+    /// <summary>The device is connected unless a test turns its network off.</summary>
     public class ConnectivityManager : Java.Lang.Object
     {
+        public static bool Connected = true;
         public NetworkInfo ActiveNetworkInfo { get { return new NetworkInfo(); } }
     }
 }

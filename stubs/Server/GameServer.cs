@@ -26,6 +26,8 @@ namespace SylaDorServer
         public int Port { get; }
         /// <summary>Where the served operations and the "SMS" lines go; null = silent.</summary>
         public TextWriter Log { get; set; }
+        /// <summary>While set, every request is answered 503, as by a server that is down (tests: failed requests).</summary>
+        public bool Down { get; set; }
 
         /// <param name="port">0 = a free loopback port.</param>
         /// <param name="seedFile">null = seed.json beside the assembly (or the copy built into it).</param>
@@ -102,7 +104,8 @@ namespace SylaDorServer
             var path = ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
             try
             {
-                if (ctx.Request.HttpMethod != "POST")
+                if (Down) Send(ctx, 503, "text/plain", Encoding.UTF8.GetBytes("down"));
+                else if (ctx.Request.HttpMethod != "POST")
                     Send(ctx, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("SylaDor game server stand-in: POST SOAP to UserCtrl.svc / FoxCtrl.svc, JSON-RPC to rpc\n"));
                 else if (path == "/userctrl.svc") Soap(ctx, "UserCtrl", userOps);
                 else if (path == "/foxctrl.svc") Soap(ctx, "FoxCtrl", foxOps);
