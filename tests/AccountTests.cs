@@ -35,7 +35,9 @@ namespace SylaDor.Tests
             var login = next.Screen();
             Assert.Contains("LgLoginActivity", login);
             Assert.Contains("account_edit_ls EditText \"" + phone + "\"", login);
-            Assert.Contains("pwd_edit_ls EditText \"abc123\"", login);
+            Assert.DoesNotContain("abc123", login);
+            foreach (var prefs in System.IO.Directory.GetFiles(System.IO.Path.Combine(device.DataDir, "shared_prefs")))
+                Assert.DoesNotContain(">abc123<", System.IO.File.ReadAllText(prefs));
         }
 
         [Fact]
@@ -43,8 +45,12 @@ namespace SylaDor.Tests
         {
             var phone = TestServer.NewPhone();
             var device = Register(phone, "abc123");
-            device.Do("tap forget_pwd_ls", "type mobil_edit_een " + phone, "tap get_code_een", "wait");
+            device.Do("tap forget_pwd_ls", "type mobil_edit_een " + phone, "type code_edit_een 0", "tap submit_btn_een");
+            Assert.Contains("TOAST: 验证码不正确!", device.Output);
+            device.Do("tap get_code_een", "wait", "type mobil_edit_een 13800000009");
             device.TypeCode(phone, "code_edit_een").Do("tap submit_btn_een");
+            Assert.Contains("LgForgetPassActivity", device.Screen());
+            device.Do("type mobil_edit_een " + phone, "tap submit_btn_een");
             Assert.Contains("LgForgetPassNextActivity", device.Screen());
             device.Do("type pwd_een xyz789", "type repwd_een xyz789", "tap submit_btn_een", "wait");
             Assert.Contains("TOAST: 修改密码成功!", device.Output);
@@ -68,9 +74,13 @@ namespace SylaDor.Tests
 
             device.Do("menu regist", "tap identify_code");
             Assert.Contains("TOAST: 手机号不得为空!", device.Output);
-            device.Do("type login_account 13800000009", "tap identify_code", "wait", "type login_verf 1", "tap login_submit");
+            device.Do("type login_account 13800000009", "type login_verf 0", "type login_pass a1", "type login_pass_again a1", "tap login_submit");
             Assert.Contains("TOAST: 验证码不正确!", device.Output);
-            device.TypeCode("13800000009", "login_verf").Do("type login_pass a1", "type login_pass_again a2", "tap login_submit");
+            device.Do("tap identify_code", "wait", "type login_verf 1", "tap login_submit");
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(device.Output, "TOAST: 验证码不正确!").Count);
+            device.TypeCode("13800000009", "login_verf").Do("type login_account 13800000008", "tap login_submit");
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(device.Output, "TOAST: 验证码不正确!").Count);
+            device.Do("type login_account 13800000009", "type login_pass_again a2", "tap login_submit");
             Assert.Contains("TOAST: 两次密码不一致!", device.Output);
         }
     }

@@ -104,12 +104,13 @@ namespace SylaDor.Tests
             Offer(device, "ffpdl_sell", "abc", "0.1", "24", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "", "24", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "25", "60000", "5");
+            Offer(device, "ffpdl_sell", "0.5", "0.1", "x", "60000", "5");
             Offer(device, "ffpdl_sell", "0.1", "0.5", "24", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "6e4", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "60000", "x");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "4700001", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "60000", "4");
-            Assert.Equal(new[] { "最高价: 请输入一个正确的数字", "最低价: 请输入一个正确的数字", "持续时间为1-24小时!", "最低价不得高于最高价!",
+            Assert.Equal(new[] { "最高价: 请输入一个正确的数字", "最低价: 请输入一个正确的数字", "持续时间为1-24小时!", "持续时间为1-24小时!", "最低价不得高于最高价!",
                 "Gas Limit: 请输入一个正确的数字", "Gas: 请输入一个正确的数字", "Gas Limit为50000到4700000之间!", "Gas必须大等于5!" }, Toasts(device, before));
             Assert.Equal(5m, Balance(MyWallet()));
         }

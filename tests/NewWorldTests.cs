@@ -66,12 +66,15 @@ namespace SylaDor.Tests
             device.Do("tap fdvp_pay", "wait");
             Assert.Contains("TOAST: 交易正在打包中,您可以前往操作查看状态更新！", device.Output);
             Assert.Matches("loading_txt TextView \"0x[0-9a-f]{64}\"", device.Screen());
+            device.Do("tap dialog_cannel_btn", "tap btn_pay_deposit");
+            Assert.DoesNotContain("确定缴纳保证金吗", device.Screen());
+            Assert.Contains("TOAST: 保证金已缴纳，打包中，请等待哦！", device.Output);
 
             // the deposit is not mined yet: coming back shows it pending
-            device.Do("tap dialog_cannel_btn", "back", "tap im_btn_sales_room", "wait", "tap btn_auction_in", "wait");
+            device.Do("back", "tap im_btn_sales_room", "wait", "tap btn_auction_in", "wait");
             Assert.Contains("btn_pay_deposit Button \"交易正在打包中,请等待！\"", device.Screen());
             device.Run("tap btn_pay_deposit");
-            Assert.Contains("TOAST: 保证金已缴纳，打包中，请等待哦！", device.Output);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(device.Output, "TOAST: 保证金已缴纳，打包中，请等待哦！").Count);
 
             TestServer.Instance.Advance(TimeSpan.FromMinutes(1));
             device.Do("back", "tap im_btn_sales_room", "wait", "tap btn_auction_in", "wait");

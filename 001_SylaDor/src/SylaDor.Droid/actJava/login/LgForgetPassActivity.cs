@@ -23,6 +23,7 @@ namespace SylaDor.actJava.login
         EditText telephoneEt;
         EditText identifyCodeEt;
         int Code;
+        string codeMobil;
         Dialog mDialog;
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -88,6 +89,7 @@ namespace SylaDor.actJava.login
                 return;
             }
 
+            codeMobil = mobel_str;
             FoxDialogUtils.closeDialog(mDialog);
             Toast.MakeText(this, "验证码已发送，请注意查收!", ToastLength.Short).Show();
             setIdentifyCodeTextView();
@@ -113,7 +115,7 @@ namespace SylaDor.actJava.login
                 Toast.MakeText(this, "请输入验证码!", ToastLength.Short).Show();
                 return;
             }
-            if(Code.ToString()!= identifyCodeEt.Text)
+            if(Code.ToString()!= identifyCodeEt.Text || codeMobil != telephoneEt.Text)
             {
                 Toast.MakeText(this, "验证码不正确!", ToastLength.Short).Show();
                 return;

@@ -131,7 +131,7 @@ namespace SylaDor.actJava.login
         {
             var count = PCH.readLocalWalletCount(this, user.phone);
             PCH.saveLoginInfo(this, user);
-            PCH.putXmlStr(this, "_passwdno", mLoginPass.Text.Trim());
+            PCH.passwdno = mLoginPass.Text.Trim();
 
             FoxDialogUtils.closeDialog(mDialog);
             if (count > 0)

@@ -28,6 +28,7 @@ namespace SylaDor.actJava.login
         EditText inviteEt;
         Button mSubmit;
         int Code;
+        string codeMobil;
         Dialog mDialog;
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -95,6 +96,7 @@ namespace SylaDor.actJava.login
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
+            codeMobil = mobel_str;
             FoxDialogUtils.closeDialog(mDialog);
             Toast.MakeText(this, "验证码已发送，请注意查收!", ToastLength.Short).Show();
             LgForgetPassActivity.MyTimer myTime = new LgForgetPassActivity.MyTimer(60000, 1000, getIdentifycode);
@@ -115,7 +117,7 @@ namespace SylaDor.actJava.login
                 Toast.MakeText(this, "请输入验证码!", ToastLength.Short).Show();
                 return;
             }
-            if (Code.ToString() != identifyCodeEt.Text)
+            if (Code.ToString() != identifyCodeEt.Text || codeMobil != mobel_str)
             {
                 Toast.MakeText(this, "验证码不正确!", ToastLength.Short).Show();
                 return;

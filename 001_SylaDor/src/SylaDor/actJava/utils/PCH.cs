@@ -17,6 +17,11 @@ namespace SylaDor.actJava.utils
 {
     public class PCH
     {
+        /// <summary>
+        /// 登录时输入的密码，只留在内存中（创建、导入钱包用）
+        /// </summary>
+        public static string passwdno;
+
         public static string getXmlStr(Context context, string key)
         {
             ISharedPreferences preference = PreferenceManager.GetDefaultSharedPreferences(context);

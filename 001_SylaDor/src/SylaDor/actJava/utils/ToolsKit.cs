@@ -143,7 +143,7 @@ namespace SylaDor.actJava.utils
                     Toast.MakeText(contex, "最低价: 请输入一个正确的数字", ToastLength.Short).Show();
                     return false;
                 }
-                if (int.Parse(time)>24 ||int.Parse(time)<0 )
+                if (!int.TryParse(time, out int hours) || hours>24 ||hours<0 )
                 {
                     Toast.MakeText(contex, "持续时间为1-24小时!", ToastLength.Short).Show();
                     return false;

@@ -120,7 +120,7 @@ namespace SylaDor.actJava.wallet
             string result = null;
             try
             {
-                result = await Task.Run(() => { return foxService.CreateWallet(PCH.getXmlStr(this, "_passwdno") , helpWords); });
+                result = await Task.Run(() => { return foxService.CreateWallet(PCH.passwdno , helpWords); });
             }
             catch (Exception e)
             {

@@ -78,7 +78,7 @@ namespace SylaDor.actJava.wallet
             var result = "";
             try
             {
-                result = await Task.Run<string>(() => foxService.CreateWallet(PCH.getXmlStr(this, "_passwdno"), helpWords));
+                result = await Task.Run<string>(() => foxService.CreateWallet(PCH.passwdno, helpWords));
             }
             catch (Exception e)
             {

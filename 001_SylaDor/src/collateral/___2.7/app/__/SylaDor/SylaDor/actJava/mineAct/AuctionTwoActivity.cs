@@ -172,6 +172,7 @@ namespace SylaDor.actJava.mineAct
                 return;
             mDialogDealOrder = FoxDialogUtils.createDealOrderDialog(this, orderNUm);
             btn_pay_deposit.Text = "交易正在打包中,请等待！";
+            getPaimaiStaResult = 0;
             ToastUtils.toastShow(this, "交易正在打包中,您可以前往操作查看状态更新！", "");
         }
 
