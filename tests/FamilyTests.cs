@@ -71,6 +71,74 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void ASyncThatFailsClosesItsLoadingStopsAndCanBeStartedAgain()
+        {
+            var device = WalletTests.WithWallet(out _);
+            TestServer.Instance.Down = true;
+            try { device.Do("menu async", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            Assert.DoesNotContain("iv_loading_img", device.Screen());
+
+            System.Threading.Thread.Sleep(550);   // the app's double-tap guard
+            device.Do("menu async", "wait");
+            Assert.Contains("fds_birth TextView \"3\"", device.Screen());
+            int before = Regex.Matches(device.Output, "TOAST: 请求数据异常！").Count;
+            TestServer.Instance.Down = true;
+            try { device.Do("tap fds_sync_status", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            Assert.Equal(before + 1, Regex.Matches(device.Output, "TOAST: 请求数据异常！").Count);
+            Assert.Contains("fds_sync_status TextView \"点击同步\"", device.Screen());
+
+            device.Do("tap fds_sync_status", "wait");
+            Assert.Contains("TOAST: 已同步完所有狐狸，正在刷新列表！", device.Output);
+            Assert.Equal(3, Rows(device.Screen()));
+        }
+
+        [Fact]
+        public void OfflineTheMyFoxesPageStopsItsSpinnerAndLoadsMoreFromTheSamePage()
+        {
+            var device = WalletTests.LoggedIn(out _);
+            device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("tap recyclerView 10", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+
+            var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
+            Assert.Contains("pageIndex=2,", Assert.Single(requests));
+            Assert.Equal(11, Rows(device.Screen()));
+
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("refresh swiperefreshlayout", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            var screen = device.Screen();
+            Assert.DoesNotContain("refreshing", screen);
+            Assert.Equal(11, Rows(screen));
+        }
+
+        [Fact]
+        public void WhenTheServerFailsTheMyFoxesPageShowsItAndLoadMoreCanBeRetried()
+        {
+            var device = WalletTests.LoggedIn(out _);
+            device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
+            TestServer.Instance.Down = true;
+            try { device.Do("tap recyclerView 10", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+
+            var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
+            Assert.Contains("pageIndex=2,", Assert.Single(requests));
+            Assert.Equal(11, Rows(device.Screen()));
+
+            TestServer.Instance.Down = true;
+            try { device.Do("refresh swiperefreshlayout", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            var screen = device.Screen();
+            Assert.Equal(0, Rows(screen));
+            Assert.Contains("fox_no_default LinearLayout", screen);
+        }
+
+        [Fact]
         public void WithoutFoxesTheHeaderLinksTheIntroductionThenTheInvitation()
         {
             var device = WalletTests.WithWallet(out _);

@@ -309,6 +309,7 @@ namespace SylaDor.actJava.mainFrg
             }
             catch (Exception e)
             {
+                FoxDialogUtils.closeDialog(dialog);
                 fds_sync_status.Text = "点击同步";
                 fds_sync_status.Enabled = true;
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
@@ -359,6 +360,7 @@ namespace SylaDor.actJava.mainFrg
                         fds_sync_status.Text = "点击同步";
                         fds_sync_status.Enabled = true;
                         ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
+                        return;
                     }
                 } while (wei < 1);
                 syncNum = i;
@@ -655,9 +657,12 @@ namespace SylaDor.actJava.mainFrg
         {
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
-                if (pageindex != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (step != 1)
                 {
-                    pageindex--;
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Android.Widget.Toast.MakeText(Activity, "请检查网络是否连接!", Android.Widget.ToastLength.Short).Show();
                 return;
@@ -722,6 +727,12 @@ namespace SylaDor.actJava.mainFrg
                     _swipeRefreshLayout.Refreshing = false;
 
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                 return;
 
