@@ -440,7 +440,6 @@ namespace SylaDor.actJava.utils
                 loadingDialog.Dismiss();
                 return;
             }
-            loadingDialog.Dismiss();
             SyncWait.Text = allNum;
             for (int i = 0; i < int.Parse(allNum); i++)
             {
@@ -457,6 +456,8 @@ namespace SylaDor.actJava.utils
                     catch (Exception njex)
                     {
                         ToastUtils.toastShow(context, "请求数据异常！", njex.Message);
+                        loadingDialog.Dismiss();
+                        return;
                     }
                 }
                 hasSycn.Text = (i + 1) + "";
