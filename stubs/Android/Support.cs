@@ -151,6 +151,7 @@ namespace Android.Support.V4.View
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) { throw new NotSupportedException(); }
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object obj) { }
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) { return null; }
+        public string GetPageTitle(int position) { var title = GetPageTitleFormatted(position); return title == null ? null : title.ToString(); }
     }
 
     /// <summary>Shows one page at a time; the current page and its neighbours are created, as with an offscreen limit of 1.</summary>

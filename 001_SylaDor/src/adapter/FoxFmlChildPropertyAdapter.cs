@@ -34,9 +34,9 @@ namespace SylaDor.actJava.adapter
         {
             get { return TabItemCount; }
         }
-        public string GetPageTitle(int position)
+        public override Java.Lang.ICharSequence GetPageTitleFormatted(int position)
         {
-            return this.tabList[position].Item1;
+            return new Java.Lang.String(this.tabList[position].Item1);
         }
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {

@@ -47,9 +47,9 @@ namespace SylaDor.actJava.adapter
             }
         }
 
-        public string GetPageTitle(int position)
+        public override Java.Lang.ICharSequence GetPageTitleFormatted(int position)
         {
-            return tabList[position].Item1;
+            return new Java.Lang.String(tabList[position].Item1);
         }
 
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
