@@ -47,6 +47,7 @@ namespace Android.Views
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; }
         public bool Selected { get; set; }
+        public virtual bool IsFocused { get { return false; } }
         public Java.Lang.Object Tag { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }

@@ -23,7 +23,7 @@ namespace  SylaDor.actJava.customUi
         {
             base.OnFocusChanged(true, direction, previouslyFocusedRect);
         }
-        public bool IsFocused
+        public override bool IsFocused
         {
             get
             {
