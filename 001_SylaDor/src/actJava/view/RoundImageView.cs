@@ -102,7 +102,7 @@ namespace SylaDor.actJava.customUi
             Android.Graphics.Bitmap output = Android.Graphics.Bitmap.CreateBitmap(sbmp.Width, sbmp.Height, Android.Graphics.Bitmap.Config.Argb8888);
             Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(output);
             Android.Graphics.Rect src = new Android.Graphics.Rect(0, 0, sbmp.Width, sbmp.Height);
-            RectF r = new RectF(left, top, sbmp.Width + right, sbmp.Height + bottom);
+            RectF r = new RectF(left, top, sbmp.Width - right, sbmp.Height - bottom);
             Android.Graphics.Paint paint = new Android.Graphics.Paint();
             paint.AntiAlias = true;//设置画笔无锯齿    
             paint.FilterBitmap = true;
