@@ -1,4 +1,5 @@
 using System;
+using Android.Runtime;
 using Newtonsoft.Json;
 using SylaDor.actJava.foxbase;
 using SylaDor.WCF.User;
@@ -112,13 +113,18 @@ namespace SylaDor.Tests
         }
 
         [Fact]
-        public void TheIntroductionRowOpensItsWebPageAndBackClosesIt()
+        public void TheIntroductionRowOpensItsWebPageBackReturnsFromAFollowedLinkThenClosesIt()
         {
             var device = WalletTests.WithWallet(out _);
             device.Do("page bnve 3", "tap fm_recyclerView 5", "wait");
             var web = device.Screen();
             Assert.Contains("ACTIVITY: SylaDor.actJava.webview.WebActivity", web);
             Assert.Contains("TITLE: 小怪狐介绍", web);
+            Assert.Contains("wv_web WebView image=https://h5.app.example/#tab1", web);
+            Host.Top.FindViewById<Android.Webkit.WebView>(Resource.Id.wv_web).FollowLink("https://h5.app.example/#tab2");
+            device.Do("back", "wait");
+            web = device.Screen();
+            Assert.Contains("ACTIVITY: SylaDor.actJava.webview.WebActivity", web);
             Assert.Contains("wv_web WebView image=https://h5.app.example/#tab1", web);
             device.Do("back", "wait");
             Assert.Contains("ACTIVITY: SylaDor.MainActivity", device.Screen());

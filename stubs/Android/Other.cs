@@ -146,18 +146,23 @@ namespace Android.Webkit
 
     public class WebChromeClient : Java.Lang.Object { }
 
-    /// <summary>Records the URL it is asked to load; loading it "finishes" at once.</summary>
+    /// <summary>Records the URLs it is asked to load, as its page history; loading one "finishes" at once.</summary>
     public class WebView : Android.Widget.FrameLayout
     {
         readonly WebSettings settings = new WebSettings();
+        readonly List<string> history = new List<string>();
+        WebViewClient client;
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public WebSettings Settings { get { return settings; } }
-        public void SetWebViewClient(WebViewClient c) { }
+        public void SetWebViewClient(WebViewClient c) { client = c; }
         public void SetWebChromeClient(WebChromeClient c) { }
-        public bool CanGoBack() { return false; }
-        public void GoBack() { }
+        public bool CanGoBack() { return history.Count > 1; }
+        public void GoBack() { history.RemoveAt(history.Count - 1); ImageName = history[history.Count - 1]; Host.Out.WriteLine("WEBVIEW: " + ImageName); }
+        /// <summary>A tap on a link in the page: the client may take it, else the view loads it.</summary>
+        public void FollowLink(string url) { if (client == null || !client.ShouldOverrideUrlLoading(this, url)) LoadUrl(url); }
         public void LoadUrl(string url)
         {
+            history.Add(url);
             ImageName = url;
             Host.Out.WriteLine("WEBVIEW: " + url);
         }

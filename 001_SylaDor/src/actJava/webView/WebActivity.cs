@@ -61,7 +61,7 @@ namespace SylaDor.actJava.webview
         {
             if (keyCode == Keycode.Back && this.webview != null && this.webview.CanGoBack())
             {
-                this.Finish();
+                this.webview.GoBack();
                 return true;
             }
             return base.OnKeyDown(keyCode, e);
