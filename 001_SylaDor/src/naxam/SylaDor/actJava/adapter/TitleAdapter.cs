@@ -39,27 +39,27 @@ namespace SylaDor.actJava.adapter
             {
                 holder = new TitleView();
                 convertView = mInflater.Inflate(Resource.Layout.item_act_search, null);
-                if (items != null && items.Count > 0)
-                {
-                    var model = items[position];
-                    holder.actSearchView = convertView.FindViewById<TextView>(Resource.Id.actSearchText);
-                    holder.actSearchView.Text = model.Key;
-                    if (model.IsCheck)
-                    {
-                        holder.actSearchView.Background = context.GetDrawable(Resource.Drawable.act_search_thin_orange_bg);
-                        holder.actSearchView.SetTextColor(Color.ParseColor("#635F68"));
-    
-                    }
-                    else
-                    {
-                        holder.actSearchView.SetTextColor(Color.ParseColor("#FFB278"));
-                        holder.actSearchView.Background = context.GetDrawable(Resource.Drawable.act_search_text_transparen_bg);
-                    }
-                }
+                holder.actSearchView = convertView.FindViewById<TextView>(Resource.Id.actSearchText);
                 convertView.Tag = holder;
             }
             else
                 holder = (TitleView)convertView.Tag;
+            if (items != null && items.Count > 0)
+            {
+                var model = items[position];
+                holder.actSearchView.Text = model.Key;
+                if (model.IsCheck)
+                {
+                    holder.actSearchView.Background = context.GetDrawable(Resource.Drawable.act_search_thin_orange_bg);
+                    holder.actSearchView.SetTextColor(Color.ParseColor("#635F68"));
+    
+                }
+                else
+                {
+                    holder.actSearchView.SetTextColor(Color.ParseColor("#FFB278"));
+                    holder.actSearchView.Background = context.GetDrawable(Resource.Drawable.act_search_text_transparen_bg);
+                }
+            }
             return convertView;
         }
         public class TitleView : Java.Lang.Object
