@@ -85,5 +85,18 @@ namespace SylaDor.Tests
             Assert.Equal("0,1", Selected(layout));
             Assert.Equal(new[] { "select 0,1,2", "select 0,1" }, listener.Heard);
         }
+
+        [Fact]
+        public void AfterClearingAllATapSelectsAFormerlySelectedTagAgain()
+        {
+            var listener = new Listener();
+            var layout = Layout(FlowTagLayout.FLOW_TAG_CHECKED_MULTI, listener, 1, 2);
+            layout.clearAllOption();
+            Assert.Equal("", Selected(layout));
+
+            layout.GetChildAt(1).PerformClick();
+            Assert.Equal("1", Selected(layout));
+            Assert.Equal(new[] { "select 1" }, listener.Heard);
+        }
     }
 }

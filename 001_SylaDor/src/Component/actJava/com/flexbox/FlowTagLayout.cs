@@ -229,6 +229,7 @@ namespace SylaDor.actJava.tagview
             {
                 if (mCheckedTagArray.Get(i))
                 {
+                    mCheckedTagArray.Put(i, false);
                     GetChildAt(i).Selected = false;
                 }
             }
