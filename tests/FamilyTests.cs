@@ -17,12 +17,12 @@ namespace SylaDor.Tests
         }
 
         /// <summary>The seed's wallet with eleven foxes (stubs/Server/seed.json).</summary>
-        const string ManyFoxesKey = "0xcd62f368615b63f2f5e6b7cbdd67716a5601efc636240584437ac2d0f1822293";
+        internal const string ManyFoxesKey = "0xcd62f368615b63f2f5e6b7cbdd67716a5601efc636240584437ac2d0f1822293";
 
         static int Rows(string screen) { return Regex.Matches(screen, "tv_item_fox_name ").Count; }
 
         /// <summary>Runs the commands with the server's log captured; returns the GetMyFox requests they made.</summary>
-        static string[] MyFoxRequests(DeviceSession device, params string[] commands)
+        internal static string[] MyFoxRequests(DeviceSession device, params string[] commands)
         {
             var log = new StringWriter();
             TestServer.Instance.Log = log;

@@ -61,6 +61,54 @@ namespace SylaDor.Tests
             Assert.Equal(fox, gems[0]._tokenid);
         }
 
+        /// <summary>The seed's wallet with eleven foxes; ends on the picker of a mate for its first fox: ten foxes and the footer.</summary>
+        static DeviceSession MatePicker()
+        {
+            var device = WalletTests.LoggedIn(out _);
+            device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + FamilyTests.ManyFoxesKey, "tap btn_secret_leadin", "wait",
+                "tap recyclerView 0", "wait", "page fpf_tablayout 3", "wait", "tap ffpdl_birth", "wait");
+            Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+            return device;
+        }
+
+        [Fact]
+        public void PickingAFoxOfflineStopsTheSpinnerAndLoadsTheNextPageOnceOnline()
+        {
+            var device = MatePicker();
+            Android.Net.ConnectivityManager.Connected = false;
+            try
+            {
+                device.Do("tap Recy 10", "wait");
+                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            var requests = FamilyTests.MyFoxRequests(device, "tap Recy 10", "wait");
+            Assert.Contains("pageIndex=2,", Assert.Single(requests));
+            Assert.Contains("footer_text_view TextView \"没有更多数据\"", device.Screen());
+
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("refresh swipeRefresh", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            Assert.DoesNotContain(" refreshing", device.Screen());
+        }
+
+        [Fact]
+        public void PickingAFoxWhileTheServerIsDownLetsLoadMoreBeRetriedAndRefreshShowsNoFoxes()
+        {
+            var device = MatePicker();
+            TestServer.Instance.Down = true;
+            try
+            {
+                device.Do("tap Recy 10", "wait");
+                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+                device.Do("refresh swipeRefresh", "wait");
+            }
+            finally { TestServer.Instance.Down = false; }
+            var screen = device.Screen();
+            Assert.DoesNotContain("iff_fox_name", screen);
+            Assert.DoesNotContain(" refreshing", screen);
+        }
+
         [Fact]
         public void WithdrawRefusesBelowTheMinimumChargesTheFeeAndSaysWhenNotEligible()
         {
