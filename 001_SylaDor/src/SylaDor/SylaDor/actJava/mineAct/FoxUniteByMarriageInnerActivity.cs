@@ -531,7 +531,7 @@ namespace SylaDor.actJava.mineAct
             tFoxBase[] li;
             try
             {
-                 li = await Task.Run(() => foxserver.GetMyFox(pageSize, true, pageIndex1, true, PCH.readLocalUserWalletData(this)[0].address, tag == "other" ? 0 : int.Parse(tokenId), true, PCH.readLocalUserWalletData(this)[0].privateKey,isGestating,true,isready,true,sta,genes));
+                 li = await Task.Run(() => foxserver.GetMyFox(pageSize, true, pageIndex1, true, PCH.readLocalUserWalletData(this)[0].address, tag == "other" ? 0 : int.Parse(tokenId), true, PCH.readLocalUserWalletData(this)[0].address,isGestating,true,isready,true,sta,genes));
             }
             catch (Exception e)
             {
