@@ -57,6 +57,22 @@ namespace SylaDor.actJava.adapter
             {
                 var item = Android.Views.LayoutInflater.From(mContext).Inflate(Resource.Layout.foxMyOperateItemLayout, parent, false);
                 MyOperatingRecordHolder holder = new MyOperatingRecordHolder(item, OnLookClick);
+                holder.fox_copy.Click += (a, b) =>
+                {
+                    if (PerfectClick.check())
+                    {
+                        return;
+                    }
+                    try
+                    {
+                        var mClipboard = (Android.Content.ClipboardManager)mContext.GetSystemService(Android.Content.Context.ClipboardService);
+                        mClipboard.Text = mArr[holder.LayoutPosition]._txhash;
+                        Toast.MakeText(mContext, "已复制成功，已复制到剪切板!", ToastLength.Short).Show();
+                    }
+                    catch (Exception ee)
+                    {
+                    }
+                };
                 return holder;
             }
             else if (viewType == VIEW_HEADER)
@@ -82,24 +98,6 @@ namespace SylaDor.actJava.adapter
                 HEViewHolder.fox_top_name.Text ="#"+ mArr[position]._tokenid + "狐狸";
                 HEViewHolder.fox_order.Text = mArr[position]._txhash ?? "";
                 HEViewHolder.fox_status.Text = "[" + getStatus(mArr[position]._sta, HEViewHolder.fox_status) + "]";
-               
-                
-                HEViewHolder.fox_copy.Click += (a, b) =>
-                {
-                    if (PerfectClick.check())
-                    {
-                        return;
-                    }
-                    try
-                    {
-                        var mClipboard = (Android.Content.ClipboardManager)mContext.GetSystemService(Android.Content.Context.ClipboardService);
-                        mClipboard.Text = mArr[position]._txhash;
-                        Toast.MakeText(mContext, "已复制成功，已复制到剪切板!", ToastLength.Short).Show();
-                    }
-                    catch (Exception ee)
-                    {
-                    }
-                };
             }
             else if (holder is MyOperatingRecordHeadHolder)
             {
