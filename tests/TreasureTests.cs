@@ -179,6 +179,46 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void OperationsPageOfflineOrServerDownLetsLoadMoreBeRetriedAndStopsTheSpinner()
+        {
+            var device = FamilyTests.Synced(out _);
+            var fox = FirstFox(device);
+            var first = Feed(fox, "0.001");
+            for (int i = 0; i < 10; i++) Feed(fox, "0.001");
+            Later();
+            device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
+            Android.Net.ConnectivityManager.Connected = false;
+            try
+            {
+                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            TestServer.Instance.Down = true;
+            try
+            {
+                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+            var list = device.Screen();
+            Assert.Equal(11, Regex.Matches(list, "fox_top_status TextView \"\\[喂养\\]\"").Count);
+            Assert.Contains("fox_order TextView \"" + first + "\"", list);
+
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            Assert.DoesNotContain(" refreshing", device.Screen());
+            TestServer.Instance.Down = true;
+            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            list = device.Screen();
+            Assert.Contains("fox_recyle_top_head_text TextView \"暂无数据\"", list);
+            Assert.DoesNotContain("fox_look", list);
+        }
+
+        [Fact]
         public void TypeAndStatusFiltersNarrowTheLog()
         {
             var device = FamilyTests.Synced(out _);

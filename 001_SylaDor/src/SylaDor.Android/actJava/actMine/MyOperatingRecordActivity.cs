@@ -235,9 +235,12 @@ namespace SylaDor.actJava.mineAct
         {
             if (!ToolsKit.isNetWorkConnected(this))
             {
-                if (pageIndex1 != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (step != 1)
                 {
-                    pageIndex1--;
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Android.Widget.Toast.MakeText(this, "请检查网络是否连接!", Android.Widget.ToastLength.Short).Show();
                 return;
@@ -285,6 +288,12 @@ namespace SylaDor.actJava.mineAct
                     _swipeRefreshLayout.Refreshing = false;
 
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
