@@ -507,13 +507,14 @@ namespace SylaDor.actJava.mineAct
 
         private async void lookEatGemResult(int position)
         {
+            string[] calls = null;
             try
             {
                 await Task.Run(() =>
                 {
                     userCtrl.UseJuery(foxs[position]._txhash, PCH.readLocalUserWalletData(this)[0].address,
                         out addedscour, out _, out oldscour, out _, out textcn, out _);
-
+                    calls = foxCtrl.GetCalls(foxs[position]._tokenid);
                 });
 
 
@@ -525,8 +526,6 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
-
-            var calls = foxCtrl.GetCalls(foxs[position]._tokenid);
 
             var oldfox = new tFoxBase();
 
