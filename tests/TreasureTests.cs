@@ -174,7 +174,7 @@ namespace SylaDor.Tests
             device.Do("tap foxMyoperaty_recyclerView 0 fox_look", "wait");
             var dialog = device.Screen();
             Assert.Contains("dialog_oper_tv TextView \"[喂养] #" + fox + "狐狸\"", dialog);
-            Assert.Contains("dialog_gas_tv TextView \"GAS 0.000035 eth\"", dialog);
+            Assert.Contains("dialog_gas_tv TextView \"GAS 0.00035 eth\"", dialog);      // 35000 gas used at 10 gwei
             Assert.Contains("dialog_order_status_tv TextView \"交易状态 [交易完成]\"", dialog);
         }
 

@@ -423,10 +423,10 @@ namespace SylaDor.actJava.mineAct
                 {
                     if (TransactionReceipt.Status.HexValue == "0x1")
                     {
-                        var vv = TransactionReceipt.GasUsed.Value;
+                        var vv = TransactionReceipt.GasUsed.Value * TransactionReceipt.EffectiveGasPrice.Value;
                         try
                         {
-                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(vv, Nethereum.Util.UnitConversion.EthUnit.Gwei);
+                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(vv, Nethereum.Util.UnitConversion.EthUnit.Ether);
                         }
                         catch (Exception)
                         {
