@@ -61,6 +61,54 @@ namespace SylaDor.Tests
             Assert.Equal(fox, gems[0]._tokenid);
         }
 
+        /// <summary>The seed's wallet with eleven foxes; ends on the picker of a mate for its first fox: ten foxes and the footer.</summary>
+        static DeviceSession MatePicker()
+        {
+            var device = WalletTests.LoggedIn(out _);
+            device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + FamilyTests.ManyFoxesKey, "tap btn_secret_leadin", "wait",
+                "tap recyclerView 0", "wait", "page fpf_tablayout 3", "wait", "tap ffpdl_birth", "wait");
+            Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+            return device;
+        }
+
+        [Fact]
+        public void PickingAFoxOfflineStopsTheSpinnerAndLoadsTheNextPageOnceOnline()
+        {
+            var device = MatePicker();
+            Android.Net.ConnectivityManager.Connected = false;
+            try
+            {
+                device.Do("tap Recy 10", "wait");
+                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            var requests = FamilyTests.MyFoxRequests(device, "tap Recy 10", "wait");
+            Assert.Contains("pageIndex=2,", Assert.Single(requests));
+            Assert.Contains("footer_text_view TextView \"没有更多数据\"", device.Screen());
+
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("refresh swipeRefresh", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            Assert.DoesNotContain(" refreshing", device.Screen());
+        }
+
+        [Fact]
+        public void PickingAFoxWhileTheServerIsDownLetsLoadMoreBeRetriedAndRefreshShowsNoFoxes()
+        {
+            var device = MatePicker();
+            TestServer.Instance.Down = true;
+            try
+            {
+                device.Do("tap Recy 10", "wait");
+                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+                device.Do("refresh swipeRefresh", "wait");
+            }
+            finally { TestServer.Instance.Down = false; }
+            var screen = device.Screen();
+            Assert.DoesNotContain("iff_fox_name", screen);
+            Assert.DoesNotContain(" refreshing", screen);
+        }
+
         [Fact]
         public void WithdrawRefusesBelowTheMinimumChargesTheFeeAndSaysWhenNotEligible()
         {
@@ -126,8 +174,48 @@ namespace SylaDor.Tests
             device.Do("tap foxMyoperaty_recyclerView 0 fox_look", "wait");
             var dialog = device.Screen();
             Assert.Contains("dialog_oper_tv TextView \"[喂养] #" + fox + "狐狸\"", dialog);
-            Assert.Contains("dialog_gas_tv TextView \"GAS 0.000035 eth\"", dialog);
+            Assert.Contains("dialog_gas_tv TextView \"GAS 0.00035 eth\"", dialog);      // 35000 gas used at 10 gwei
             Assert.Contains("dialog_order_status_tv TextView \"交易状态 [交易完成]\"", dialog);
+        }
+
+        [Fact]
+        public void OperationsPageOfflineOrServerDownLetsLoadMoreBeRetriedAndStopsTheSpinner()
+        {
+            var device = FamilyTests.Synced(out _);
+            var fox = FirstFox(device);
+            var first = Feed(fox, "0.001");
+            for (int i = 0; i < 10; i++) Feed(fox, "0.001");
+            Later();
+            device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
+            Android.Net.ConnectivityManager.Connected = false;
+            try
+            {
+                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            TestServer.Instance.Down = true;
+            try
+            {
+                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+            var list = device.Screen();
+            Assert.Equal(11, Regex.Matches(list, "fox_top_status TextView \"\\[喂养\\]\"").Count);
+            Assert.Contains("fox_order TextView \"" + first + "\"", list);
+
+            Android.Net.ConnectivityManager.Connected = false;
+            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            Assert.DoesNotContain(" refreshing", device.Screen());
+            TestServer.Instance.Down = true;
+            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
+            finally { TestServer.Instance.Down = false; }
+            list = device.Screen();
+            Assert.Contains("fox_recyle_top_head_text TextView \"暂无数据\"", list);
+            Assert.DoesNotContain("fox_look", list);
         }
 
         [Fact]

@@ -235,9 +235,12 @@ namespace SylaDor.actJava.mineAct
         {
             if (!ToolsKit.isNetWorkConnected(this))
             {
-                if (pageIndex1 != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (step != 1)
                 {
-                    pageIndex1--;
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Android.Widget.Toast.MakeText(this, "请检查网络是否连接!", Android.Widget.ToastLength.Short).Show();
                 return;
@@ -285,6 +288,12 @@ namespace SylaDor.actJava.mineAct
                     _swipeRefreshLayout.Refreshing = false;
 
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
@@ -414,10 +423,10 @@ namespace SylaDor.actJava.mineAct
                 {
                     if (TransactionReceipt.Status.HexValue == "0x1")
                     {
-                        var vv = TransactionReceipt.GasUsed.Value;
+                        var vv = TransactionReceipt.GasUsed.Value * TransactionReceipt.EffectiveGasPrice.Value;
                         try
                         {
-                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(vv, Nethereum.Util.UnitConversion.EthUnit.Gwei);
+                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(vv, Nethereum.Util.UnitConversion.EthUnit.Ether);
                         }
                         catch (Exception)
                         {
@@ -498,13 +507,14 @@ namespace SylaDor.actJava.mineAct
 
         private async void lookEatGemResult(int position)
         {
+            string[] calls = null;
             try
             {
                 await Task.Run(() =>
                 {
                     userCtrl.UseJuery(foxs[position]._txhash, PCH.readLocalUserWalletData(this)[0].address,
                         out addedscour, out _, out oldscour, out _, out textcn, out _);
-
+                    calls = foxCtrl.GetCalls(foxs[position]._tokenid);
                 });
 
 
@@ -516,8 +526,6 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
-
-            var calls = foxCtrl.GetCalls(foxs[position]._tokenid);
 
             var oldfox = new tFoxBase();
 
