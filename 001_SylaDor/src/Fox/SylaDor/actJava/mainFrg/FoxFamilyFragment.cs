@@ -710,7 +710,7 @@ namespace SylaDor.actJava.mainFrg
                 li = await Task.Run(() =>
                 {
                     return foxCtrl.GetMyFox(pagesize, true, pageindex, true,
-                    address, 0, true, PCH.readLocalWalletKey(Activity), isGestating, true, isready, true, sta,genes);
+                    address, 0, true, address, isGestating, true, isready, true, sta,genes);
                 });
             }
             catch (Exception e)
