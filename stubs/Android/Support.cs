@@ -360,6 +360,7 @@ namespace Android.Support.V7.Widget
             protected ViewHolder(View itemView) { ItemView = itemView; }
             public View ItemView { get; private set; }
             internal int Position = -1;
+            internal int ViewType;
             public int LayoutPosition { get { return Position; } }
         }
 
@@ -378,28 +379,34 @@ namespace Android.Support.V7.Widget
         public abstract class LayoutManager : Java.Lang.Object { }
 
         Adapter adapter;
+        List<ViewHolder> holders = new List<ViewHolder>();
 
         public void SetAdapter(Adapter value)
         {
             adapter = value;
+            holders.Clear();
             if (adapter != null) adapter.Changed += Bind;
             Bind();
         }
 
         public void SetLayoutManager(LayoutManager value) { }
 
-        /// <summary>Creates and binds a row for each of the adapter's items.</summary>
+        /// <summary>Binds a row for each of the adapter's items, reusing the row shown at that position when it has the same view type.</summary>
         void Bind()
         {
             RemoveAllViews();
             if (adapter == null) return;
+            var old = holders;
+            holders = new List<ViewHolder>();
             for (int i = 0; i < adapter.ItemCount; i++)
             {
                 int type = adapter.GetItemViewType(i);
-                var holder = adapter.OnCreateViewHolder(this, type);
+                var holder = i < old.Count && old[i].ViewType == type ? old[i] : adapter.OnCreateViewHolder(this, type);
+                holder.ViewType = type;
                 holder.Position = i;
                 adapter.OnBindViewHolder(holder, i);
                 AddView(holder.ItemView);
+                holders.Add(holder);
             }
         }
     }
