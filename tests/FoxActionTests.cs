@@ -252,6 +252,52 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void HarvestPagesOnAfterNoNetworkOrAFailedRequest()
+        {
+            var device = FamilyTests.Synced(out _);
+            var token = Tokens(device)[0];
+            var user = new UserCtrl();
+            for (int i = 0; i < 20; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
+            user.SetTrvelTran(token, "1000000000000000", "60000", "5", MyWallet());
+            TestServer.Instance.Advance(TimeSpan.FromHours(2));
+
+            device.Do("tap recyclerView 0", "wait", "page bnve 4", "wait");
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap foxlist_recyclerView 20");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Do("tap foxlist_recyclerView 20", "wait");
+            Assert.Equal(21, Regex.Matches(device.Screen(), "fox_harvest_leibie").Count);
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("tap foxlist_recyclerView 21", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh foxlist_swipeRefreshLayout");
+                Assert.DoesNotContain("refreshing", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("refresh foxlist_swipeRefreshLayout", "wait");
+                var screen = device.Screen();
+                Assert.DoesNotContain("refreshing", screen);
+                Assert.DoesNotContain("fox_harvest_leibie", screen);
+                Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            }
+            finally { TestServer.Instance.Down = false; }
+        }
+
+        [Fact]
         public void SellBeyondTheBalanceIsRefused()
         {
             var device = FamilyTests.Synced(out _);
