@@ -230,6 +230,56 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void WanderListKeepsOneOpenHandlerAndPagesOnAfterNoNetworkOrAFailedRequest()
+        {
+            var device = FamilyTests.Synced(out _);
+            var token = Tokens(device)[1];
+            for (int i = 0; i < 11; i++)
+            {
+                new UserCtrl().SetTrvelTran(token, "1000000000000000", "60000", "5", MyWallet());
+                TestServer.Instance.Advance(TimeSpan.FromHours(2));
+            }
+            device.Do("tap recyclerView 1", "wait", "page bnve 2", "wait", "refresh swipeRefreshLayout", "wait");
+            device.Do("tap recyclerView 0 fox_vagrancy_open", "wait", "back");
+            var screen = device.Screen();
+            Assert.DoesNotContain("MyTreasureActivity", screen);
+            Assert.Equal(10, Regex.Matches(screen, "fox_vagrancy_content").Count);
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap recyclerView 10");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Do("tap recyclerView 10", "wait");
+            Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("tap recyclerView 11", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh swipeRefreshLayout");
+                Assert.DoesNotContain("refreshing", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("refresh swipeRefreshLayout", "wait");
+                screen = device.Screen();
+                Assert.DoesNotContain("refreshing", screen);
+                Assert.DoesNotContain("fox_vagrancy_content", screen);
+                Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            }
+            finally { TestServer.Instance.Down = false; }
+        }
+
+        [Fact]
         public void HarvestListsTheIncomesPaged()
         {
             var device = FamilyTests.Synced(out _);

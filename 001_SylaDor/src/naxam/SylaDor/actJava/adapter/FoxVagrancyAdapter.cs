@@ -59,10 +59,6 @@ namespace SylaDor.actJava.adapter
                 if (mData[position]._sta == 4)
                 {
                     h.fox_vagrancy_open.Visibility = ViewStates.Visible;
-                    h.fox_vagrancy_open.Click += (a, b) =>
-                    {
-                        mContext.StartActivity(new Intent(mContext, typeof(SylaDor.actJava.mineAct.MyTreasureActivity)));
-                    };
                     h.fox_vagrancy_gift.Visibility = ViewStates.Visible;
                     h.fox_vagrancy_gift.Text = NewFoxCom.StatusHelper.GetTravleBackSta(mData[position].backtype);
                 }
@@ -112,6 +108,10 @@ namespace SylaDor.actJava.adapter
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_vagrancy, parent, false);
                 FoxVagrancyHolder viewHolder = new FoxVagrancyHolder(view, OnClick);
+                viewHolder.fox_vagrancy_open.Click += (a, b) =>
+                {
+                    mContext.StartActivity(new Intent(mContext, typeof(SylaDor.actJava.mineAct.MyTreasureActivity)));
+                };
                 return viewHolder;
             }
             else if (viewType == VIEW_HEADER)

@@ -293,7 +293,13 @@ namespace SylaDor.actJava.mainFrg
         {
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
-                pageIndex--;
+                _swipeRefreshLayout.Refreshing = false;
+                if (foxs.Count > 0 && foxs[foxs.Count - 1]._id == 2)
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
+                }
                 Toast.MakeText(this.Activity, "请检查网络是否连接!", ToastLength.Short).Show();
                 return;
             }
@@ -336,6 +342,12 @@ namespace SylaDor.actJava.mainFrg
                     foxs.Add(first);
                     _swipeRefreshLayout.Refreshing = false;
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(Activity, "请求数据异常！", ex.Message);
                 return;
             }
