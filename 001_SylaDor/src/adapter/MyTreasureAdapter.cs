@@ -57,6 +57,19 @@ namespace SylaDor.actJava.adapter
             {
                 var item = Android.Views.LayoutInflater.From(mContext).Inflate(Resource.Layout.foxMyTreasureItemLayout, parent, false);
                 MyTreasureHolder holder = new MyTreasureHolder(item, OnClick);
+                holder.fox_do.Click += (a, b) =>
+                {
+                    if (PerfectClick.check())
+                    {
+                        return;
+                    }
+                    PCH.putXmlStr(mContext, "position", holder.LayoutPosition+"");
+                    Intent intent = new Intent(mContext, typeof(FoxUniteByMarriageInnerActivity));
+                    intent.PutExtra("tokenid", "0");
+                    intent.PutExtra("tag", "my");
+                    intent.PutExtra("title", "选择狐狸");
+                    this.mContext.StartActivity(intent);
+                };
                 return holder;
             }
             else if (viewType == VIEW_HEADER)
@@ -74,19 +87,6 @@ namespace SylaDor.actJava.adapter
                 GliderImageLoaderUtil.loadWholeImg(mContext, "https://img.assets.example/bw/" + mArr[position]._imgurl + "?imageView/3/w/79", HEViewHolder.market_right_img);
                 HEViewHolder.fox_title.Text = mArr[position]._textcn + "X" + mArr[position]._jherycount;
                 HEViewHolder.fox_marks.Text = mArr[position]._introcn +mArr[position]._minscore+"-"+ mArr[position]._maxscore;
-                HEViewHolder.fox_do.Click += (a, b) =>
-                {
-                    if (PerfectClick.check())
-                    {
-                        return;
-                    }
-                    PCH.putXmlStr(mContext, "position", position+"");
-                    Intent intent = new Intent(mContext, typeof(FoxUniteByMarriageInnerActivity));
-                    intent.PutExtra("tokenid", "0");
-                    intent.PutExtra("tag", "my");
-                    intent.PutExtra("title", "选择狐狸");
-                    this.mContext.StartActivity(intent);
-                };
 
             }
             else if (holder is MyTreasureHeadHolder)
