@@ -202,5 +202,33 @@ namespace SylaDor.Tests
             device.Do("refresh fox_invite_swipe", "wait");
             Assert.Single(Regex.Matches(device.Screen(), "fox_text TextView \"" + invitee + "\""));
         }
+
+        [Fact]
+        public void InviteListRefreshStopsWithoutNetworkAndEmptiesOnAFailedRequest()
+        {
+            var device = WalletTests.WithWallet(out _);
+            var code = (PCH.getXmlInt(Host.Top, "_id") + 500000).ToString();
+            var invitee = TestServer.NewPhone();
+            AccountTests.Register(invitee, "abc123", code);
+            device = new DeviceSession(device.DataDir).Do("tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait",
+                "menu fox_invite_list", "wait");
+            Assert.Contains("fox_text TextView \"" + invitee + "\"", device.Screen());
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh fox_invite_swipe");
+                Assert.DoesNotContain("refreshing", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("refresh fox_invite_swipe", "wait");
+                var screen = device.Screen();
+                Assert.DoesNotContain(invitee, screen);
+                Assert.Contains("fox_recyle_top_head_text TextView \"暂无已邀请的好友\"", screen);
+            }
+            finally { TestServer.Instance.Down = false; }
+        }
     }
 }

@@ -97,9 +97,12 @@ namespace SylaDor.actJava.mineAct
         {
             if (!ToolsKit.isNetWorkConnected(this))
             {
-                if (pageIndex1 != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (foxs.Count > 0 && foxs[foxs.Count - 1]._id == 2)
                 {
-                    pageIndex1--;
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._invitedphone = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Toast.MakeText(this, "请检查网络是否连接!", ToastLength.Short).Show();
                 return;
@@ -127,6 +130,12 @@ namespace SylaDor.actJava.mineAct
                     foxs.Add(tFoxBase);
                     _swipeRefreshLayout.Refreshing = false;
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._invitedphone = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
