@@ -231,6 +231,56 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void WanderListKeepsOneOpenHandlerAndPagesOnAfterNoNetworkOrAFailedRequest()
+        {
+            var device = FamilyTests.Synced(out _);
+            var token = Tokens(device)[1];
+            for (int i = 0; i < 11; i++)
+            {
+                new UserCtrl().SetTrvelTran(token, "1000000000000000", "60000", "5", MyWallet());
+                TestServer.Instance.Advance(TimeSpan.FromHours(2));
+            }
+            device.Do("tap recyclerView 1", "wait", "page bnve 2", "wait", "refresh swipeRefreshLayout", "wait");
+            device.Do("tap recyclerView 0 fox_vagrancy_open", "wait", "back");
+            var screen = device.Screen();
+            Assert.DoesNotContain("MyTreasureActivity", screen);
+            Assert.Equal(10, Regex.Matches(screen, "fox_vagrancy_content").Count);
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap recyclerView 10");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Do("tap recyclerView 10", "wait");
+            Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("tap recyclerView 11", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh swipeRefreshLayout");
+                Assert.DoesNotContain("refreshing", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("refresh swipeRefreshLayout", "wait");
+                screen = device.Screen();
+                Assert.DoesNotContain("refreshing", screen);
+                Assert.DoesNotContain("fox_vagrancy_content", screen);
+                Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            }
+            finally { TestServer.Instance.Down = false; }
+        }
+
+        [Fact]
         public void HarvestListsTheIncomesPaged()
         {
             var device = FamilyTests.Synced(out _);
@@ -250,6 +300,52 @@ namespace SylaDor.Tests
             screen = device.Screen();
             Assert.Equal(21, Regex.Matches(screen, "fox_harvest_leibie").Count);
             Assert.Matches("fox_harvest_weiyang TextView \"0.0010\"\\s+fox_harvest_shengyu TextView \"0.0005\"\\s+fox_harvest_baoji TextView \"1.00\"", screen);
+        }
+
+        [Fact]
+        public void HarvestPagesOnAfterNoNetworkOrAFailedRequest()
+        {
+            var device = FamilyTests.Synced(out _);
+            var token = Tokens(device)[0];
+            var user = new UserCtrl();
+            for (int i = 0; i < 20; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
+            user.SetTrvelTran(token, "1000000000000000", "60000", "5", MyWallet());
+            TestServer.Instance.Advance(TimeSpan.FromHours(2));
+
+            device.Do("tap recyclerView 0", "wait", "page bnve 4", "wait");
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap foxlist_recyclerView 20");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Do("tap foxlist_recyclerView 20", "wait");
+            Assert.Equal(21, Regex.Matches(device.Screen(), "fox_harvest_leibie").Count);
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("tap foxlist_recyclerView 21", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { TestServer.Instance.Down = false; }
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh foxlist_swipeRefreshLayout");
+                Assert.DoesNotContain("refreshing", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+            try
+            {
+                TestServer.Instance.Down = true;
+                device.Do("refresh foxlist_swipeRefreshLayout", "wait");
+                var screen = device.Screen();
+                Assert.DoesNotContain("refreshing", screen);
+                Assert.DoesNotContain("fox_harvest_leibie", screen);
+                Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            }
+            finally { TestServer.Instance.Down = false; }
         }
 
         [Fact]
