@@ -349,6 +349,30 @@ namespace SylaDor.Tests
         }
 
         [Fact]
+        public void FeedListPagesOnAfterNoNetworkOrAFailedRequest()
+        {
+            var device = FamilyTests.Synced(out _);
+            var token = Tokens(device)[0];
+            var user = new UserCtrl();
+            for (int i = 0; i < 11; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
+
+            device.Do("tap recyclerView 0", "wait", "page bnve 1", "wait");
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap recyclerViewff 10");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+                Android.Net.ConnectivityManager.Connected = true;
+                TestServer.Instance.Down = true;
+                device.Do("tap recyclerViewff 10", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            }
+            finally { Android.Net.ConnectivityManager.Connected = true; TestServer.Instance.Down = false; }
+            device.Do("tap recyclerViewff 10", "wait");
+            Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
+        }
+
+        [Fact]
         public void SellBeyondTheBalanceIsRefused()
         {
             var device = FamilyTests.Synced(out _);

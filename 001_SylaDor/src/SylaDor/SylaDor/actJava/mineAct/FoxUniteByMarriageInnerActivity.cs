@@ -483,7 +483,7 @@ namespace SylaDor.actJava.mineAct
             if (!ToolsKit.isNetWorkConnected(this))
             {
                 _swipeRefreshLayout.Refreshing = false;
-                if (step != 1)
+                if (foxs.Count > 0 && foxs[foxs.Count - 1]._id == 2)
                 {
                     foxs[foxs.Count - 1]._id = 1;
                     foxs[foxs.Count - 1]._tokenid = "查看更多";

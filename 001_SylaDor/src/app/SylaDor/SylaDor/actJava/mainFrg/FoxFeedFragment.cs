@@ -208,9 +208,12 @@ namespace SylaDor.actJava.mainFrg
         {
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
-                if (pageIndex != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (foxs.Count > 0 && foxs[foxs.Count - 1]._id == 2)
                 {
-                    pageIndex--;
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Toast.MakeText(Activity, "请检查网络是否连接!", ToastLength.Short).Show();
                 return;
@@ -249,6 +252,12 @@ namespace SylaDor.actJava.mainFrg
                     foxs.Add(ap);
                     _swipeRefreshLayout.Refreshing = false;
                 }
+                else
+                {
+                    foxs[foxs.Count - 1]._id = 1;
+                    foxs[foxs.Count - 1]._tokenid = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                 return;
             }
