@@ -58,14 +58,14 @@ namespace SylaDor.Tests
             return wallet;
         }
 
-        /// <summary>Puts the three starter foxes of each of some new wallets on sale.</summary>
-        static void StartersOnSale(int wallets)
+        /// <summary>Puts the three starter foxes of each of some new wallets on offer (1 sale, 2 siring).</summary>
+        static void StartersOnSale(int wallets, int stype = 1)
         {
             for (var n = 0; n < wallets; n++)
             {
                 var wallet = NewWallet(out var foxes);
                 foreach (var fox in foxes)
-                    new UserCtrl().setSaleTran(1, true, fox._tokenid, "300000000000000000", "100000000000000000", "36000", "60000", "5", wallet);
+                    new UserCtrl().setSaleTran(stype, true, fox._tokenid, "300000000000000000", "100000000000000000", "36000", "60000", "5", wallet);
             }
         }
 
@@ -182,6 +182,55 @@ namespace SylaDor.Tests
             list = device.Screen();
             Assert.Equal(ids.Take(10), Ids(list));
             Assert.Contains("footer_text_view TextView \"查看更多\"", list);
+        }
+
+        /// <summary>A load-more with the device offline puts the footer back to "查看更多" and the next load asks for the next page;
+        /// with the server down a load-more does the same and a refresh shows the error row; offline a refresh stops its spinner.</summary>
+        static void FailedLoadsLeaveTheListUsable(DeviceSession device, string list, string refresh)
+        {
+            var ids = Ids(device.Screen());
+            try
+            {
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("tap " + list + " " + ids.Length + " foot_container");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+                Android.Net.ConnectivityManager.Connected = true;
+                Assert.Contains("pageIndex=2,", Requests(device, "tap " + list + " " + ids.Length + " foot_container", "wait"));
+                var more = Ids(device.Screen());
+                Assert.Equal(ids, more.Take(ids.Length));
+
+                TestServer.Instance.Down = true;
+                device.Do("tap " + list + " " + more.Length + " foot_container", "wait");
+                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+                device.Do("refresh " + refresh, "wait");
+                var failed = device.Screen();
+                Assert.DoesNotContain(" refreshing", failed);
+                Assert.Contains("nff_no_data_tv", failed);
+                Assert.Empty(Ids(failed));
+
+                Android.Net.ConnectivityManager.Connected = false;
+                device.Do("refresh " + refresh);
+                Assert.DoesNotContain(" refreshing", device.Screen());
+            }
+            finally
+            {
+                Android.Net.ConnectivityManager.Connected = true;
+                TestServer.Instance.Down = false;
+            }
+        }
+
+        [Fact]
+        public void SalesListStaysUsableWhenOfflineOrTheServerFails()
+        {
+            StartersOnSale(3);
+            FailedLoadsLeaveTheListUsable(Market(), "fox_mar_vp1_recyclerview", "marcket_swipe_refresh_layout");
+        }
+
+        [Fact]
+        public void MarriageListStaysUsableWhenOfflineOrTheServerFails()
+        {
+            StartersOnSale(4, 2);
+            FailedLoadsLeaveTheListUsable(Market().Do("page tabs 1", "refresh fragment_main_refreshlayout", "wait"), "fragment_main_recyclerview", "fragment_main_refreshlayout");
         }
 
         [Fact]

@@ -345,9 +345,12 @@ namespace SylaDor.actJava.mainFrg
         {
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
-                if (pageIndex1 != 1)
+                _swipeRefreshLayout.Refreshing = false;
+                if (step != 1)
                 {
-                    pageIndex1--;
+                    foxs[foxs.Count - 1].Fight = 1;
+                    foxs[foxs.Count - 1].Picture = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 Toast.MakeText(Activity, "请检查网络是否连接!", ToastLength.Short).Show();
             }
@@ -402,6 +405,12 @@ namespace SylaDor.actJava.mainFrg
                     foxs.Add(bean2);
                     _swipeRefreshLayout.Refreshing = false;
                 }
+                else
+                {
+                    foxs[foxs.Count - 1].Fight = 1;
+                    foxs[foxs.Count - 1].Picture = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                 return;
             }

@@ -438,8 +438,13 @@ namespace SylaDor.actJava.mainFrg
         {
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
-                if (pageIndex1 != 1)
-                    pageIndex1--;
+                _swipeRefreshLayout.Refreshing = false;
+                if (step != 1)
+                {
+                    foxs[foxs.Count - 1].Fight = 1;
+                    foxs[foxs.Count - 1].Picture = "查看更多";
+                    _myRecyclerAdapter.NotifyDataSetChanged();
+                }
                 Toast.MakeText(Activity, "请检查网络是否连接!", ToastLength.Short).Show();
                 return;
             }
@@ -505,6 +510,12 @@ namespace SylaDor.actJava.mainFrg
 
                     _swipeRefreshLayout.Refreshing = false;
                 }
+                else
+                {
+                    foxs[foxs.Count - 1].Fight = 1;
+                    foxs[foxs.Count - 1].Picture = "查看更多";
+                }
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                 return;
             }
