@@ -439,7 +439,7 @@ namespace SylaDor.actJava.mainFrg
             if (!ToolsKit.isNetWorkConnected(Activity))
             {
                 _swipeRefreshLayout.Refreshing = false;
-                if (step != 1)
+                if (foxs.Count > 0 && foxs[foxs.Count - 1].Fight == 2)
                 {
                     foxs[foxs.Count - 1].Fight = 1;
                     foxs[foxs.Count - 1].Picture = "查看更多";
