@@ -279,7 +279,7 @@ namespace SylaDor.Tests
             var invitee = TestServer.NewPhone();
             Assert.Contains("TOAST: 注册成功!", AccountTests.Register(invitee, "abc123", code).Output);
 
-            device = new DeviceSession(device.DataDir).Do("tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait");
+            device = new DeviceSession(device.DataDir).Do("type pwd_edit_ls abc123", "tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait");
             var invites = device.Screen();
             Assert.Contains("fox_invite_surplus_num TextView \"x10\"", invites);
             Assert.Contains("fox_invite_surplus_person TextView \"9\"", invites);
@@ -298,7 +298,7 @@ namespace SylaDor.Tests
             var code = (PCH.getXmlInt(Host.Top, "_id") + 500000).ToString();
             var invitee = TestServer.NewPhone();
             AccountTests.Register(invitee, "abc123", code);
-            device = new DeviceSession(device.DataDir).Do("tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait",
+            device = new DeviceSession(device.DataDir).Do("type pwd_edit_ls abc123", "tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait",
                 "menu fox_invite_list", "wait");
             Assert.Contains("fox_text TextView \"" + invitee + "\"", device.Screen());
             try

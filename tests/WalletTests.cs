@@ -76,7 +76,7 @@ namespace SylaDor.Tests
             device.Do("back", "wait");
             Assert.Contains("(no activity: the app has closed)", device.Screen());
 
-            device = new DeviceSession(device.DataDir).Do("tap submit_btn_ls", "wait");
+            device = new DeviceSession(device.DataDir).Do("type pwd_edit_ls abc123", "tap submit_btn_ls", "wait");
             Assert.Contains("WalletCreateActivity", device.Screen());
             device.Do("tap btn_leadin_wallet", "tap btn_secret_leadin");
             Assert.Contains("TOAST: 请输入您的秘钥!", device.Output);
