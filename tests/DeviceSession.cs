@@ -57,6 +57,22 @@ namespace SylaDor.Tests
             return this;
         }
 
+        /// <summary>Runs the commands with the device's network off.</summary>
+        public DeviceSession Offline(params string[] commands)
+        {
+            Android.Net.ConnectivityManager.Connected = false;
+            try { return Do(commands); }
+            finally { Android.Net.ConnectivityManager.Connected = true; }
+        }
+
+        /// <summary>Runs the commands while the server is down, so each request the app makes fails.</summary>
+        public DeviceSession ServerDown(params string[] commands)
+        {
+            TestServer.Instance.Down = true;
+            try { return Do(commands); }
+            finally { TestServer.Instance.Down = false; }
+        }
+
         /// <summary>Types the code the server last texted to the phone into the view.</summary>
         public DeviceSession TypeCode(string phone, string id) { return Run("type " + id + " " + TestServer.Instance.LastCode(phone)); }
 

@@ -74,18 +74,14 @@ namespace SylaDor.Tests
         public void ASyncThatFailsClosesItsLoadingStopsAndCanBeStartedAgain()
         {
             var device = WalletTests.WithWallet(out _);
-            TestServer.Instance.Down = true;
-            try { device.Do("menu async", "wait"); }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("menu async", "wait");
             Assert.DoesNotContain("iv_loading_img", device.Screen());
 
             System.Threading.Thread.Sleep(550);   // the app's double-tap guard
             device.Do("menu async", "wait");
             Assert.Contains("fds_birth TextView \"3\"", device.Screen());
             int before = Regex.Matches(device.Output, "TOAST: 请求数据异常！").Count;
-            TestServer.Instance.Down = true;
-            try { device.Do("tap fds_sync_status", "wait"); }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("tap fds_sync_status", "wait");
             Assert.Equal(before + 1, Regex.Matches(device.Output, "TOAST: 请求数据异常！").Count);
             Assert.Contains("fds_sync_status TextView \"点击同步\"", device.Screen());
 
@@ -99,18 +95,14 @@ namespace SylaDor.Tests
         {
             var device = WalletTests.LoggedIn(out _);
             device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
-            Android.Net.ConnectivityManager.Connected = false;
-            try { device.Do("tap recyclerView 10", "wait"); }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("tap recyclerView 10", "wait");
             Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
 
             var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
             Assert.Contains("pageIndex=2,", Assert.Single(requests));
             Assert.Equal(11, Rows(device.Screen()));
 
-            Android.Net.ConnectivityManager.Connected = false;
-            try { device.Do("refresh swiperefreshlayout", "wait"); }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("refresh swiperefreshlayout", "wait");
             var screen = device.Screen();
             Assert.DoesNotContain("refreshing", screen);
             Assert.Equal(11, Rows(screen));
@@ -121,18 +113,14 @@ namespace SylaDor.Tests
         {
             var device = WalletTests.LoggedIn(out _);
             device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
-            TestServer.Instance.Down = true;
-            try { device.Do("tap recyclerView 10", "wait"); }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("tap recyclerView 10", "wait");
             Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
 
             var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
             Assert.Contains("pageIndex=2,", Assert.Single(requests));
             Assert.Equal(11, Rows(device.Screen()));
 
-            TestServer.Instance.Down = true;
-            try { device.Do("refresh swiperefreshlayout", "wait"); }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("refresh swiperefreshlayout", "wait");
             var screen = device.Screen();
             Assert.Equal(0, Rows(screen));
             Assert.Contains("fox_no_default LinearLayout", screen);

@@ -245,39 +245,19 @@ namespace SylaDor.Tests
             var screen = device.Screen();
             Assert.DoesNotContain("MyTreasureActivity", screen);
             Assert.Equal(10, Regex.Matches(screen, "fox_vagrancy_content").Count);
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("tap recyclerView 10");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("tap recyclerView 10");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
             device.Do("tap recyclerView 10", "wait");
             Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
-            try
-            {
-                TestServer.Instance.Down = true;
-                device.Do("tap recyclerView 11", "wait");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { TestServer.Instance.Down = false; }
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("refresh swipeRefreshLayout");
-                Assert.DoesNotContain("refreshing", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
-            try
-            {
-                TestServer.Instance.Down = true;
-                device.Do("refresh swipeRefreshLayout", "wait");
-                screen = device.Screen();
-                Assert.DoesNotContain("refreshing", screen);
-                Assert.DoesNotContain("fox_vagrancy_content", screen);
-                Assert.Contains("top_text TextView \"暂无数据\"", screen);
-            }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("tap recyclerView 11", "wait");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.Offline("refresh swipeRefreshLayout");
+            Assert.DoesNotContain("refreshing", device.Screen());
+            device.ServerDown("refresh swipeRefreshLayout", "wait");
+            screen = device.Screen();
+            Assert.DoesNotContain("refreshing", screen);
+            Assert.DoesNotContain("fox_vagrancy_content", screen);
+            Assert.Contains("top_text TextView \"暂无数据\"", screen);
         }
 
         [Fact]
@@ -313,39 +293,19 @@ namespace SylaDor.Tests
             TestServer.Instance.Advance(TimeSpan.FromHours(2));
 
             device.Do("tap recyclerView 0", "wait", "page bnve 4", "wait");
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("tap foxlist_recyclerView 20");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("tap foxlist_recyclerView 20");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
             device.Do("tap foxlist_recyclerView 20", "wait");
             Assert.Equal(21, Regex.Matches(device.Screen(), "fox_harvest_leibie").Count);
-            try
-            {
-                TestServer.Instance.Down = true;
-                device.Do("tap foxlist_recyclerView 21", "wait");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { TestServer.Instance.Down = false; }
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("refresh foxlist_swipeRefreshLayout");
-                Assert.DoesNotContain("refreshing", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
-            try
-            {
-                TestServer.Instance.Down = true;
-                device.Do("refresh foxlist_swipeRefreshLayout", "wait");
-                var screen = device.Screen();
-                Assert.DoesNotContain("refreshing", screen);
-                Assert.DoesNotContain("fox_harvest_leibie", screen);
-                Assert.Contains("top_text TextView \"暂无数据\"", screen);
-            }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("tap foxlist_recyclerView 21", "wait");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.Offline("refresh foxlist_swipeRefreshLayout");
+            Assert.DoesNotContain("refreshing", device.Screen());
+            device.ServerDown("refresh foxlist_swipeRefreshLayout", "wait");
+            var screen = device.Screen();
+            Assert.DoesNotContain("refreshing", screen);
+            Assert.DoesNotContain("fox_harvest_leibie", screen);
+            Assert.Contains("top_text TextView \"暂无数据\"", screen);
         }
 
         [Fact]
@@ -357,17 +317,10 @@ namespace SylaDor.Tests
             for (int i = 0; i < 11; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
 
             device.Do("tap recyclerView 0", "wait", "page bnve 1", "wait");
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("tap recyclerViewff 10");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-                Android.Net.ConnectivityManager.Connected = true;
-                TestServer.Instance.Down = true;
-                device.Do("tap recyclerViewff 10", "wait");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; TestServer.Instance.Down = false; }
+            device.Offline("tap recyclerViewff 10");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.ServerDown("tap recyclerViewff 10", "wait");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
             device.Do("tap recyclerViewff 10", "wait");
             Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
         }

@@ -189,34 +189,22 @@ namespace SylaDor.Tests
         static void FailedLoadsLeaveTheListUsable(DeviceSession device, string list, string refresh)
         {
             var ids = Ids(device.Screen());
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("tap " + list + " " + ids.Length + " foot_container");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-                Android.Net.ConnectivityManager.Connected = true;
-                Assert.Contains("pageIndex=2,", Requests(device, "tap " + list + " " + ids.Length + " foot_container", "wait"));
-                var more = Ids(device.Screen());
-                Assert.Equal(ids, more.Take(ids.Length));
+            device.Offline("tap " + list + " " + ids.Length + " foot_container");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            Assert.Contains("pageIndex=2,", Requests(device, "tap " + list + " " + ids.Length + " foot_container", "wait"));
+            var more = Ids(device.Screen());
+            Assert.Equal(ids, more.Take(ids.Length));
 
-                TestServer.Instance.Down = true;
-                device.Do("tap " + list + " " + more.Length + " foot_container", "wait");
-                Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-                device.Do("refresh " + refresh, "wait");
-                var failed = device.Screen();
-                Assert.DoesNotContain(" refreshing", failed);
-                Assert.Contains("nff_no_data_tv", failed);
-                Assert.Empty(Ids(failed));
+            device.ServerDown("tap " + list + " " + more.Length + " foot_container", "wait");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.ServerDown("refresh " + refresh, "wait");
+            var failed = device.Screen();
+            Assert.DoesNotContain(" refreshing", failed);
+            Assert.Contains("nff_no_data_tv", failed);
+            Assert.Empty(Ids(failed));
 
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("refresh " + refresh);
-                Assert.DoesNotContain(" refreshing", device.Screen());
-            }
-            finally
-            {
-                Android.Net.ConnectivityManager.Connected = true;
-                TestServer.Instance.Down = false;
-            }
+            device.Offline("refresh " + refresh);
+            Assert.DoesNotContain(" refreshing", device.Screen());
         }
 
         [Fact]

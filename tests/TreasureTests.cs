@@ -75,20 +75,13 @@ namespace SylaDor.Tests
         public void PickingAFoxOfflineStopsTheSpinnerAndLoadsTheNextPageOnceOnline()
         {
             var device = MatePicker();
-            Android.Net.ConnectivityManager.Connected = false;
-            try
-            {
-                device.Do("tap Recy 10", "wait");
-                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("tap Recy 10", "wait");
+            Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
             var requests = FamilyTests.MyFoxRequests(device, "tap Recy 10", "wait");
             Assert.Contains("pageIndex=2,", Assert.Single(requests));
             Assert.Contains("footer_text_view TextView \"没有更多数据\"", device.Screen());
 
-            Android.Net.ConnectivityManager.Connected = false;
-            try { device.Do("refresh swipeRefresh", "wait"); }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("refresh swipeRefresh", "wait");
             Assert.DoesNotContain(" refreshing", device.Screen());
         }
 
@@ -96,14 +89,9 @@ namespace SylaDor.Tests
         public void PickingAFoxWhileTheServerIsDownLetsLoadMoreBeRetriedAndRefreshShowsNoFoxes()
         {
             var device = MatePicker();
-            TestServer.Instance.Down = true;
-            try
-            {
-                device.Do("tap Recy 10", "wait");
-                Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
-                device.Do("refresh swipeRefresh", "wait");
-            }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("tap Recy 10", "wait");
+            Assert.Contains("foot_container LinearLayout\n              footer_text_view TextView \"查看更多\"", device.Screen());
+            device.ServerDown("refresh swipeRefresh", "wait");
             var screen = device.Screen();
             Assert.DoesNotContain("iff_fox_name", screen);
             Assert.DoesNotContain(" refreshing", screen);
@@ -187,32 +175,18 @@ namespace SylaDor.Tests
             for (int i = 0; i < 10; i++) Feed(fox, "0.001");
             Later();
             device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
-            Android.Net.ConnectivityManager.Connected = false;
-            try
-            {
-                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
-                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
-            TestServer.Instance.Down = true;
-            try
-            {
-                device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
-                Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
-            }
-            finally { TestServer.Instance.Down = false; }
+            device.Offline("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+            Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
+            device.ServerDown("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
+            Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
             device.Do("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
             var list = device.Screen();
             Assert.Equal(11, Regex.Matches(list, "fox_top_status TextView \"\\[喂养\\]\"").Count);
             Assert.Contains("fox_order TextView \"" + first + "\"", list);
 
-            Android.Net.ConnectivityManager.Connected = false;
-            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
+            device.Offline("refresh foxMyoperat_swipe_refresh_layout", "wait");
             Assert.DoesNotContain(" refreshing", device.Screen());
-            TestServer.Instance.Down = true;
-            try { device.Do("refresh foxMyoperat_swipe_refresh_layout", "wait"); }
-            finally { TestServer.Instance.Down = false; }
+            device.ServerDown("refresh foxMyoperat_swipe_refresh_layout", "wait");
             list = device.Screen();
             Assert.Contains("fox_recyle_top_head_text TextView \"暂无数据\"", list);
             Assert.DoesNotContain("fox_look", list);
@@ -301,22 +275,12 @@ namespace SylaDor.Tests
             device = new DeviceSession(device.DataDir).Do("type pwd_edit_ls abc123", "tap submit_btn_ls", "wait", "page bnve 3", "tap fm_recyclerView 3", "wait",
                 "menu fox_invite_list", "wait");
             Assert.Contains("fox_text TextView \"" + invitee + "\"", device.Screen());
-            try
-            {
-                Android.Net.ConnectivityManager.Connected = false;
-                device.Do("refresh fox_invite_swipe");
-                Assert.DoesNotContain("refreshing", device.Screen());
-            }
-            finally { Android.Net.ConnectivityManager.Connected = true; }
-            try
-            {
-                TestServer.Instance.Down = true;
-                device.Do("refresh fox_invite_swipe", "wait");
-                var screen = device.Screen();
-                Assert.DoesNotContain(invitee, screen);
-                Assert.Contains("fox_recyle_top_head_text TextView \"暂无已邀请的好友\"", screen);
-            }
-            finally { TestServer.Instance.Down = false; }
+            device.Offline("refresh fox_invite_swipe");
+            Assert.DoesNotContain("refreshing", device.Screen());
+            device.ServerDown("refresh fox_invite_swipe", "wait");
+            var screen = device.Screen();
+            Assert.DoesNotContain(invitee, screen);
+            Assert.Contains("fox_recyle_top_head_text TextView \"暂无已邀请的好友\"", screen);
         }
     }
 }
