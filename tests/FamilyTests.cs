@@ -90,18 +90,25 @@ namespace SylaDor.Tests
             Assert.Equal(3, Rows(device.Screen()));
         }
 
-        [Fact]
-        public void OfflineTheMyFoxesPageStopsItsSpinnerAndLoadsMoreFromTheSamePage()
+        /// <summary>The seed's eleven foxes with a load-more that <paramref name="fail"/> makes fail: the footer can be tapped
+        /// again and the retry asks for page 2; ends with all eleven listed.</summary>
+        static DeviceSession AfterAFailedLoadMore(System.Func<DeviceSession, string[], DeviceSession> fail)
         {
             var device = WalletTests.LoggedIn(out _);
             device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
-            device.Offline("tap recyclerView 10", "wait");
+            fail(device, new[] { "tap recyclerView 10", "wait" });
             Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
 
             var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
             Assert.Contains("pageIndex=2,", Assert.Single(requests));
             Assert.Equal(11, Rows(device.Screen()));
+            return device;
+        }
 
+        [Fact]
+        public void OfflineTheMyFoxesPageStopsItsSpinnerAndLoadsMoreFromTheSamePage()
+        {
+            var device = AfterAFailedLoadMore((d, commands) => d.Offline(commands));
             device.Offline("refresh swiperefreshlayout", "wait");
             var screen = device.Screen();
             Assert.DoesNotContain("refreshing", screen);
@@ -111,15 +118,7 @@ namespace SylaDor.Tests
         [Fact]
         public void WhenTheServerFailsTheMyFoxesPageShowsItAndLoadMoreCanBeRetried()
         {
-            var device = WalletTests.LoggedIn(out _);
-            device.Do("tap btn_leadin_wallet", "type wallet_secret_leadin_edittext " + ManyFoxesKey, "tap btn_secret_leadin", "wait");
-            device.ServerDown("tap recyclerView 10", "wait");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-
-            var requests = MyFoxRequests(device, "tap recyclerView 10", "wait");
-            Assert.Contains("pageIndex=2,", Assert.Single(requests));
-            Assert.Equal(11, Rows(device.Screen()));
-
+            var device = AfterAFailedLoadMore((d, commands) => d.ServerDown(commands));
             device.ServerDown("refresh swiperefreshlayout", "wait");
             var screen = device.Screen();
             Assert.Equal(0, Rows(screen));

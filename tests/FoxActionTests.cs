@@ -260,8 +260,8 @@ namespace SylaDor.Tests
             Assert.Contains("top_text TextView \"暂无数据\"", screen);
         }
 
-        [Fact]
-        public void HarvestListsTheIncomesPaged()
+        /// <summary>A synced fox with twenty feeds and a travel behind it; ends on its harvest page.</summary>
+        static DeviceSession HarvestPage()
         {
             var device = FamilyTests.Synced(out _);
             var token = Tokens(device)[0];
@@ -271,6 +271,13 @@ namespace SylaDor.Tests
             TestServer.Instance.Advance(TimeSpan.FromHours(2));
 
             device.Do("tap recyclerView 0", "wait", "page bnve 4", "wait");
+            return device;
+        }
+
+        [Fact]
+        public void HarvestListsTheIncomesPaged()
+        {
+            var device = HarvestPage();
             var screen = device.Screen();
             Assert.Equal(20, Regex.Matches(screen, "fox_harvest_leibie").Count);
             Assert.Matches("fox_harvest_leibie TextView \"流浪\"\\s+fox_harvest_weiyang TextView \"0.0010\"\\s+fox_harvest_shengyu TextView \"0.0000\"\\s+"
@@ -285,14 +292,7 @@ namespace SylaDor.Tests
         [Fact]
         public void HarvestPagesOnAfterNoNetworkOrAFailedRequest()
         {
-            var device = FamilyTests.Synced(out _);
-            var token = Tokens(device)[0];
-            var user = new UserCtrl();
-            for (int i = 0; i < 20; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
-            user.SetTrvelTran(token, "1000000000000000", "60000", "5", MyWallet());
-            TestServer.Instance.Advance(TimeSpan.FromHours(2));
-
-            device.Do("tap recyclerView 0", "wait", "page bnve 4", "wait");
+            var device = HarvestPage();
             device.Offline("tap foxlist_recyclerView 20");
             Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
             device.Do("tap foxlist_recyclerView 20", "wait");

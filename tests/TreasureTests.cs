@@ -136,15 +136,22 @@ namespace SylaDor.Tests
             return decimal.Parse(m.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
-        [Fact]
-        public void OperationsPageRefreshCopyAHashAndLookAtTheReceipt()
+        /// <summary>A synced user who fed the first fox eleven times (first: the first feed's hash); ends on my operations.</summary>
+        static DeviceSession Operations(out string fox, out string first)
         {
             var device = FamilyTests.Synced(out _);
-            var fox = FirstFox(device);
-            var first = Feed(fox, "0.001");
+            fox = FirstFox(device);
+            first = Feed(fox, "0.001");
             for (int i = 0; i < 10; i++) Feed(fox, "0.001");
             Later();
             device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
+            return device;
+        }
+
+        [Fact]
+        public void OperationsPageRefreshCopyAHashAndLookAtTheReceipt()
+        {
+            var device = Operations(out var fox, out var first);
             var list = device.Screen();
             Assert.Equal(10, Regex.Matches(list, "fox_top_status TextView \"\\[喂养\\]\"").Count);
             Assert.Contains("footer_load_text TextView \"查看更多\"", list);
@@ -169,12 +176,7 @@ namespace SylaDor.Tests
         [Fact]
         public void OperationsPageOfflineOrServerDownLetsLoadMoreBeRetriedAndStopsTheSpinner()
         {
-            var device = FamilyTests.Synced(out _);
-            var fox = FirstFox(device);
-            var first = Feed(fox, "0.001");
-            for (int i = 0; i < 10; i++) Feed(fox, "0.001");
-            Later();
-            device.Do("page bnve 3", "tap fm_recyclerView 2", "wait");
+            var device = Operations(out _, out var first);
             device.Offline("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
             Assert.Contains("footer_load_text TextView \"查看更多\"", device.Screen());
             device.ServerDown("tap foxMyoperaty_recyclerView 10 foot_container", "wait");
