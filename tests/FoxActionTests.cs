@@ -230,6 +230,26 @@ namespace SylaDor.Tests
             Assert.Contains("fox_title TextView \"成长宝石X1\"", screen);
         }
 
+        /// <summary>A paged list (rows marked rowId, the footer at row footer) through a load-more offline, one that works and one
+        /// with the server down, then a refresh offline and one with the server down: the footer stays tappable, the retry adds the
+        /// next page, the spinner stops and a failed refresh leaves only the empty header.</summary>
+        static void FailedLoadsLeaveTheListUsable(DeviceSession device, string list, int footer, string refresh, string rowId)
+        {
+            device.Offline("tap " + list + " " + footer);
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.Do("tap " + list + " " + footer, "wait");
+            Assert.Equal(footer + 1, Regex.Matches(device.Screen(), rowId).Count);
+            device.ServerDown("tap " + list + " " + (footer + 1), "wait");
+            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
+            device.Offline("refresh " + refresh);
+            Assert.DoesNotContain("refreshing", device.Screen());
+            device.ServerDown("refresh " + refresh, "wait");
+            var screen = device.Screen();
+            Assert.DoesNotContain("refreshing", screen);
+            Assert.DoesNotContain(rowId, screen);
+            Assert.Contains("top_text TextView \"暂无数据\"", screen);
+        }
+
         [Fact]
         public void WanderListKeepsOneOpenHandlerAndPagesOnAfterNoNetworkOrAFailedRequest()
         {
@@ -245,19 +265,7 @@ namespace SylaDor.Tests
             var screen = device.Screen();
             Assert.DoesNotContain("MyTreasureActivity", screen);
             Assert.Equal(10, Regex.Matches(screen, "fox_vagrancy_content").Count);
-            device.Offline("tap recyclerView 10");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.Do("tap recyclerView 10", "wait");
-            Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
-            device.ServerDown("tap recyclerView 11", "wait");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.Offline("refresh swipeRefreshLayout");
-            Assert.DoesNotContain("refreshing", device.Screen());
-            device.ServerDown("refresh swipeRefreshLayout", "wait");
-            screen = device.Screen();
-            Assert.DoesNotContain("refreshing", screen);
-            Assert.DoesNotContain("fox_vagrancy_content", screen);
-            Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            FailedLoadsLeaveTheListUsable(device, "recyclerView", 10, "swipeRefreshLayout", "fox_vagrancy_content");
         }
 
         /// <summary>A synced fox with twenty feeds and a travel behind it; ends on its harvest page.</summary>
@@ -292,20 +300,7 @@ namespace SylaDor.Tests
         [Fact]
         public void HarvestPagesOnAfterNoNetworkOrAFailedRequest()
         {
-            var device = HarvestPage();
-            device.Offline("tap foxlist_recyclerView 20");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.Do("tap foxlist_recyclerView 20", "wait");
-            Assert.Equal(21, Regex.Matches(device.Screen(), "fox_harvest_leibie").Count);
-            device.ServerDown("tap foxlist_recyclerView 21", "wait");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.Offline("refresh foxlist_swipeRefreshLayout");
-            Assert.DoesNotContain("refreshing", device.Screen());
-            device.ServerDown("refresh foxlist_swipeRefreshLayout", "wait");
-            var screen = device.Screen();
-            Assert.DoesNotContain("refreshing", screen);
-            Assert.DoesNotContain("fox_harvest_leibie", screen);
-            Assert.Contains("top_text TextView \"暂无数据\"", screen);
+            FailedLoadsLeaveTheListUsable(HarvestPage(), "foxlist_recyclerView", 20, "foxlist_swipeRefreshLayout", "fox_harvest_leibie");
         }
 
         [Fact]
@@ -317,12 +312,7 @@ namespace SylaDor.Tests
             for (int i = 0; i < 11; i++) user.SetFeedTran(token, "1000000000000000", "60000", "5", MyWallet());
 
             device.Do("tap recyclerView 0", "wait", "page bnve 1", "wait");
-            device.Offline("tap recyclerViewff 10");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.ServerDown("tap recyclerViewff 10", "wait");
-            Assert.Contains("footer_text_view TextView \"查看更多\"", device.Screen());
-            device.Do("tap recyclerViewff 10", "wait");
-            Assert.Equal(11, Regex.Matches(device.Screen(), "fox_vagrancy_content").Count);
+            FailedLoadsLeaveTheListUsable(device, "recyclerViewff", 10, "srl_view", "fox_vagrancy_content");
         }
 
         [Fact]
