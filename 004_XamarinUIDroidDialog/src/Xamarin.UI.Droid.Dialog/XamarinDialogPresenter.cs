@@ -41,7 +41,7 @@ namespace Xamarin.UI.Droid.Dialog
         {
             if (XamarinDialogContext.CurrentContext == null)
             {
-                throw new System.Exception("Must call XamarinDialogContext.Initizlize() before showing dialog.");
+                throw new System.Exception("Must call XamarinDialogContext.Initialize() before showing dialog.");
             }
 
             var builder = !_builders.ContainsKey(builderKey) ? _builders[DefaultBuilder] : _builders[builderKey];

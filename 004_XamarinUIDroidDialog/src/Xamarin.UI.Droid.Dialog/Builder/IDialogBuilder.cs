@@ -5,6 +5,6 @@ namespace Xamarin.UI.Droid.Dialog.Builder
 {
     public interface IDialogBuilder
     {
-        DialogFragment Build(DialogType diaogType, IDialogProperty dialogProperty, IDialogActionDelegate actionDelegate);
+        DialogFragment Build(DialogType dialogType, IDialogProperty dialogProperty, IDialogActionDelegate actionDelegate);
     }
 }

@@ -13,11 +13,11 @@ namespace Xamarin.UI.Droid.Dialog.Builder
         {
         }
 
-        public Android.Support.V4.App.DialogFragment Build(DialogType diaogType, IDialogProperty dialogProperty, IDialogActionDelegate actionDelegate)
+        public Android.Support.V4.App.DialogFragment Build(DialogType dialogType, IDialogProperty dialogProperty, IDialogActionDelegate actionDelegate)
         {
             var customDialogFragment = new SystemDialogFragment();
             customDialogFragment.DialogProperty = dialogProperty;
-            customDialogFragment.DialogType = diaogType;
+            customDialogFragment.DialogType = dialogType;
             customDialogFragment.DialogDelegate = actionDelegate;
 
             return customDialogFragment;
@@ -35,8 +35,7 @@ namespace Xamarin.UI.Droid.Dialog.Builder
             {
                 if (DialogProperty != null)
                 {
-                    var currentDialog = DialogType;
-                    switch (currentDialog)
+                    switch (DialogType)
                     {
                         case DialogType.AlertDialog:
                             var builder = new AlertDialog.Builder(Context);
@@ -78,13 +77,13 @@ namespace Xamarin.UI.Droid.Dialog.Builder
             }
 
 
-            protected void BuildDialogButtons(AlertDialog.Builder builder, List<IDialogButtonProperty> buttonPropperties)
+            protected void BuildDialogButtons(AlertDialog.Builder builder, List<IDialogButtonProperty> buttonProperties)
             {
                 bool positiveAdded = false;
                 bool negativeAdded = false;
                 bool neutralAdded = false;
 
-                foreach (var item in buttonPropperties)
+                foreach (var item in buttonProperties)
                 {
                     switch (item.ButtonType)
                     {
