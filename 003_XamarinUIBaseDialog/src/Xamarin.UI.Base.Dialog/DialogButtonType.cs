@@ -1,7 +1,7 @@
 namespace Xamarin.UI.Base.Dialog
 {
 	/// <summary>
-	/// Describe the different typed of a button
+	/// Describe the different types of a button
 	/// </summary>
 	public enum DialogButtonType
 	{

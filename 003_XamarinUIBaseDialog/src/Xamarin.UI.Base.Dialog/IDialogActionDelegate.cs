@@ -6,7 +6,7 @@ namespace Xamarin.UI.Base.Dialog
 	public interface IDialogActionDelegate
 	{
 		/// <summary>
-		/// Notfies when one of the buttons in the dialog was tapped
+		/// Notifies when one of the buttons in the dialog was tapped
 		/// </summary>
 		/// <param name="buttonTitle">The title of the button tapped</param>
 		/// <param name="dialogProperty">The dialog's properties present on the view</param>
