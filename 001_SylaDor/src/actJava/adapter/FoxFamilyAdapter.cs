@@ -250,8 +250,7 @@ namespace SylaDor.actJava.adapter
             if (viewType == VIEW_ITEM)
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_family_and, parent, false);
-                var vh = new FoxFamilyHolder(view, OnClick);
-                return vh;
+                return new FoxFamilyHolder(view, OnClick);
             }
             else if (viewType == VIEW_HEADER)
             {

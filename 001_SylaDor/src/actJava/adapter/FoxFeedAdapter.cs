@@ -109,8 +109,7 @@ namespace SylaDor.actJava.adapter
             if (viewType == VIEW_ITEM)
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_vagrancy, parent, false);
-                FoxFeedHolder viewHolder = new FoxFeedHolder(view, OnClick);
-                return viewHolder;
+                return new FoxFeedHolder(view, OnClick);
             }
             else if (viewType == VIEW_HEADER)
             {

@@ -40,8 +40,7 @@ namespace SylaDor.actJava.adapter
         }
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
-            var result = base.InstantiateItem(container, position);
-            return result;
+            return base.InstantiateItem(container, position);
         }
         public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object objectValue)
         {

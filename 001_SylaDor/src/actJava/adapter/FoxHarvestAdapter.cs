@@ -132,8 +132,7 @@ namespace SylaDor.actJava.adapter
             if (viewType == VIEW_ITEM)
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_income_record, parent, false);
-                FoxHarvestHolder viewHolder = new FoxHarvestHolder(view, OnClick);
-                return viewHolder;
+                return new FoxHarvestHolder(view, OnClick);
             }
             else if (viewType == VIEW_HEADER)
             {

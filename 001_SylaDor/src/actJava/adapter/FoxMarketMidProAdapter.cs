@@ -68,8 +68,7 @@ namespace SylaDor.actJava.adapter
             if (viewType == VIEW_ITEM)
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_act_search, parent, false);
-                FoxMarketMidProHolder viewHolder = new FoxMarketMidProHolder(view, OnClick);
-                return viewHolder;
+                return new FoxMarketMidProHolder(view, OnClick);
             }
             return null;
         }

@@ -122,8 +122,7 @@ namespace SylaDor.actJava.adapter
             if (viewType == VIEW_ITEM)
             {
                 View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_market_vp, parent, false);
-                var vh = new FoxMarketVpRightHolder(view, OnClick);
-                return vh;
+                return new FoxMarketVpRightHolder(view, OnClick);
             }
             else if (viewType == VIEW_HEADER)
             {

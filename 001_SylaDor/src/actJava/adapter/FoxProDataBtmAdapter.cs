@@ -54,8 +54,7 @@ namespace SylaDor.actJava.adapter
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_pro_data_change, parent, false);
-            FoxProDataBtmHolder viewHolder = new FoxProDataBtmHolder(view, OnClick);
-            return viewHolder;
+            return new FoxProDataBtmHolder(view, OnClick);
         }
 
         void OnClick(int position)

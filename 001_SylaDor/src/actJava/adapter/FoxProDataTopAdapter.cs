@@ -54,8 +54,7 @@ namespace SylaDor.actJava.adapter
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_pro_data, parent, false);
-            FoxProDataTopHolder viewHolder = new FoxProDataTopHolder(view, OnClick);
-            return viewHolder;
+            return new FoxProDataTopHolder(view, OnClick);
         }
 
         void OnClick(int position)

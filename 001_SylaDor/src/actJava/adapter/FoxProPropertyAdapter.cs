@@ -66,8 +66,7 @@ namespace SylaDor.actJava.adapter
         public override Android.Support.V7.Widget.RecyclerView.ViewHolder OnCreateViewHolder(Android.Views.ViewGroup parent, int viewType)
         {
             var item = Android.Views.LayoutInflater.From(mContext).Inflate(Resource.Layout.foxPropertyItemLayout, parent, false);
-            var vh = new FoxProPropertyHolder(item, OnClick);
-            return vh;
+            return new FoxProPropertyHolder(item, OnClick);
 
         }
 

@@ -33,8 +33,7 @@ namespace SylaDor.actJava.adapter
             var itemView = LayoutInflater.From(parent.Context).
                         Inflate(Resource.Layout.foxMineChoiceLayout, parent, false);
 
-            var vh = new ChoiceViewHolder(itemView, OnClick);
-            return vh;
+            return new ChoiceViewHolder(itemView, OnClick);
         }
         public override void OnBindViewHolder(Android.Support.V7.Widget.RecyclerView.ViewHolder holder, int position)
         {

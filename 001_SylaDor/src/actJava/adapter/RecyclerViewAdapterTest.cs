@@ -44,8 +44,7 @@ namespace SylaDor.actJava.adapter
         {
 
             View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.item_fox_generation, parent, false);
-            ItemViewHolder viewHolder = new ItemViewHolder(view, OnClick);
-            return viewHolder;
+            return new ItemViewHolder(view, OnClick);
         }
         void OnClick(int position)
         {

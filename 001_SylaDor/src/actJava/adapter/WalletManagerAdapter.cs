@@ -33,8 +33,7 @@ namespace SylaDor.actJava.adapter
             var itemView = LayoutInflater.From(parent.Context).
                         Inflate(Resource.Layout.fox_manager_wallet_Item_Layout, parent, false);
 
-            var vh = new WalletManagerHolder(itemView, OnClick);
-            return vh;
+            return new WalletManagerHolder(itemView, OnClick);
         }
         public override void OnBindViewHolder(Android.Support.V7.Widget.RecyclerView.ViewHolder holder, int position)
         {
