@@ -130,44 +130,44 @@ namespace SylaDor.actJava.adapter
                 }
             }
         }
-        string getStatus(int style2, TextView textView)
+        string getStatus(int status, TextView textView)
         {
-            string classifyMan = "";
+            string statusValue = "";
 
-            if (style2 == 1)
+            if (status == 1)
             {
-                classifyMan = "交易完成";
+                statusValue = "交易完成";
                 textView.SetTextColor(Android.Graphics.Color.ParseColor("#E89043"));
 
             }
-            else if (style2 == 0)
+            else if (status == 0)
             {
-                classifyMan = "打包中";
+                statusValue = "打包中";
                 textView.SetTextColor(Android.Graphics.Color.ParseColor("#716679"));
             }
             else
             {
-                classifyMan = "失败";
+                statusValue = "失败";
                 textView.SetTextColor(Android.Graphics.Color.ParseColor("#716679"));
             }
-            return classifyMan;
+            return statusValue;
         }
-        string getStyle(tTranLog bean, int style1)
+        string getStyle(tTranLog bean, int tranType)
         {
             string style = "取消出售";
-            if (style1==1)
+            if (tranType==1)
             {
                 style = "出售";
             }
-            else if (style1 == 2)
+            else if (tranType == 2)
             {
                 style = "出售生育";
             }
-            else if (style1 == 3)
+            else if (tranType == 3)
             {
                 style = "购买";
             }
-            else if (style1 == 4)
+            else if (tranType == 4)
             {
                 if (bean._tokenid=="" || bean._tokenid == null)
                 {
@@ -179,31 +179,31 @@ namespace SylaDor.actJava.adapter
                 }
                 
             }
-            else if (style1 == 5)
+            else if (tranType == 5)
             {
                 style = "喂养";
             }
-            else if (style1 == 6)
+            else if (tranType == 6)
             {
                 style = "吃宝石";
             }
-            else if (style1 == 7)
+            else if (tranType == 7)
             {
                 style = "出生";
             }
-            else if (style1 == 8)
+            else if (tranType == 8)
             {
                 style = "流浪";
             }
-            else if (style1 == 9)
+            else if (tranType == 9)
             {
                 style = "取消出售";
             }
-            else if (style1 == 10)
+            else if (tranType == 10)
             {
                 style = "取消出售生育";
             }
-            else if (style1 == 11)
+            else if (tranType == 11)
             {
                 style = "报名拍卖";
             }
