@@ -44,17 +44,17 @@ namespace SylaDor.actJava.adapter
 
             if (holder is FoxProPropertyHolder)
             {
-                FoxProPropertyHolder HEViewHolder = holder as FoxProPropertyHolder;
-                HEViewHolder.fox_property_name.Text = mData[position][0];
+                FoxProPropertyHolder vh = holder as FoxProPropertyHolder;
+                vh.fox_property_name.Text = mData[position][0];
                 if (int.Parse(mData[position][1]) == 0)
                 {
-                    HEViewHolder.fox_property_num.Text = "未开放";
-                    HEViewHolder.fox_property_progress.Progress = 0;
+                    vh.fox_property_num.Text = "未开放";
+                    vh.fox_property_progress.Progress = 0;
                 }
                 else
                 {
-                    HEViewHolder.fox_property_num.Text = mData[position][1];
-                    HEViewHolder.fox_property_progress.Progress = int.Parse(mData[position][1]);
+                    vh.fox_property_num.Text = mData[position][1];
+                    vh.fox_property_progress.Progress = int.Parse(mData[position][1]);
                 }
 
             }

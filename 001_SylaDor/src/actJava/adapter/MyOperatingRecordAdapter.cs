@@ -91,41 +91,41 @@ namespace SylaDor.actJava.adapter
         {
             if (holder is MyOperatingRecordHolder)
             {
-                MyOperatingRecordHolder HEViewHolder = holder as MyOperatingRecordHolder;
-                HEViewHolder.fox_top_time.Text = (mArr[position]._addtime).ToString("yyyy-MM-dd/ HH:mm:ss");
-                HEViewHolder.fox_top_status.Text = "[" + getStyle(mArr[position],mArr[position]._ttype) + "]";
+                MyOperatingRecordHolder vh = holder as MyOperatingRecordHolder;
+                vh.fox_top_time.Text = (mArr[position]._addtime).ToString("yyyy-MM-dd/ HH:mm:ss");
+                vh.fox_top_status.Text = "[" + getStyle(mArr[position],mArr[position]._ttype) + "]";
                 
-                HEViewHolder.fox_top_name.Text ="#"+ mArr[position]._tokenid + "狐狸";
-                HEViewHolder.fox_order.Text = mArr[position]._txhash ?? "";
-                HEViewHolder.fox_status.Text = "[" + getStatus(mArr[position]._sta, HEViewHolder.fox_status) + "]";
+                vh.fox_top_name.Text ="#"+ mArr[position]._tokenid + "狐狸";
+                vh.fox_order.Text = mArr[position]._txhash ?? "";
+                vh.fox_status.Text = "[" + getStatus(mArr[position]._sta, vh.fox_status) + "]";
             }
             else if (holder is MyOperatingRecordHeadHolder)
             {
-                MyOperatingRecordHeadHolder HEViewHolder = holder as MyOperatingRecordHeadHolder;              
+                MyOperatingRecordHeadHolder vh = holder as MyOperatingRecordHeadHolder;              
             }
             else if (holder is MyOperatingRecordFootViewHolder)
             {
-                MyOperatingRecordFootViewHolder HEViewHolder = holder as MyOperatingRecordFootViewHolder;
-                HEViewHolder.footer_text_view.Text = mArr[position]._tokenid;
+                MyOperatingRecordFootViewHolder vh = holder as MyOperatingRecordFootViewHolder;
+                vh.footer_text_view.Text = mArr[position]._tokenid;
                 switch (mArr[position]._id)
                 {
                     case 1:
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
-                        HEViewHolder.foot_container.Enabled = true;
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.foot_container.Enabled = true;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
                         break;
                     case 2:
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
-                        HEViewHolder.foot_container.Enabled = false;
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.foot_container.Enabled = false;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
                         break;
                     case 3:
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
-                        HEViewHolder.foot_container.Enabled = false;
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
+                        vh.foot_container.Enabled = false;
+                        vh.footer_text_view.Visibility = ViewStates.Visible;
                         break;
                     default:
-                        HEViewHolder.footer_text_view.Visibility = ViewStates.Gone;
+                        vh.footer_text_view.Visibility = ViewStates.Gone;
                         break;
                 }
             }

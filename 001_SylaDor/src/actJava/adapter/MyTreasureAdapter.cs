@@ -83,15 +83,15 @@ namespace SylaDor.actJava.adapter
         {
             if (holder is MyTreasureHolder)
             {
-                MyTreasureHolder HEViewHolder = holder as MyTreasureHolder;
-                GliderImageLoaderUtil.loadWholeImg(mContext, "https://img.assets.example/bw/" + mArr[position]._imgurl + "?imageView/3/w/79", HEViewHolder.market_right_img);
-                HEViewHolder.fox_title.Text = mArr[position]._textcn + "X" + mArr[position]._jherycount;
-                HEViewHolder.fox_marks.Text = mArr[position]._introcn +mArr[position]._minscore+"-"+ mArr[position]._maxscore;
+                MyTreasureHolder vh = holder as MyTreasureHolder;
+                GliderImageLoaderUtil.loadWholeImg(mContext, "https://img.assets.example/bw/" + mArr[position]._imgurl + "?imageView/3/w/79", vh.market_right_img);
+                vh.fox_title.Text = mArr[position]._textcn + "X" + mArr[position]._jherycount;
+                vh.fox_marks.Text = mArr[position]._introcn +mArr[position]._minscore+"-"+ mArr[position]._maxscore;
 
             }
             else if (holder is MyTreasureHeadHolder)
             {
-                MyTreasureHeadHolder HEViewHolder = holder as MyTreasureHeadHolder;
+                MyTreasureHeadHolder vh = holder as MyTreasureHeadHolder;
             }
         }
         void OnClick(int position)
