@@ -181,7 +181,7 @@ namespace SylaDor.actJava.adapter
         }
 
 
-        private void getStatus(RelativeLayout dotLay, View dot, int status, TextView textView, ImageView imageView, LinearLayout linearLayout, bool isgeren, bool isready)
+        private void getStatus(RelativeLayout dotLay, View dot, int status, TextView textView, ImageView imageView, LinearLayout linearLayout, bool isgestating, bool isready)
         {
             //0   空闲
             //-1  卖方
@@ -189,7 +189,7 @@ namespace SylaDor.actJava.adapter
             //大于0，旅行中
             if (status == 0)//空闲
             {
-                if (isgeren && isready)
+                if (isgestating && isready)
                 {
                     textView.Text = "可出生";
                     linearLayout.Visibility = ViewStates.Visible;
@@ -198,7 +198,7 @@ namespace SylaDor.actJava.adapter
                     dot.Visibility = ViewStates.Visible;
                     dotLay.Visibility = ViewStates.Visible;
                 }
-                else if (isgeren && !isready)
+                else if (isgestating && !isready)
                 {
                     textView.Text = "怀孕中";
                     linearLayout.Visibility = ViewStates.Visible;

@@ -124,15 +124,15 @@ namespace SylaDor.actJava.adapter
         /// <summary>
         /// 狐狸状态：0 空闲（怀孕中/可出生），-1 出售中，-2 相亲中，大于0 旅行中
         /// </summary>
-        private string getStatus(int status, bool isgeren, bool isready)
+        private string getStatus(int status, bool isgestating, bool isready)
         {
             if (status == 0)
             {
-                if (isgeren && isready)
+                if (isgestating && isready)
                 {
                     return "可出生";
                 }
-                else if (isgeren && !isready)
+                else if (isgestating && !isready)
                 {
                     return "怀孕中";
                 }
