@@ -134,34 +134,34 @@ namespace SylaDor.actJava.mainFrg
         {
             Android.Support.V7.Widget.Toolbar toolbar = view.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.fox_market_top_layout);
             toolbar.InflateMenu(Resource.Menu.manit_menu);
-            fox_market_searh_btm = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_market_searh_btm);
-            fox_maket_none_lay = (View)view.FindViewById(Resource.Id.fox_maket_none_lay);
+            fox_market_searh_btm = view.FindViewById<LinearLayout>(Resource.Id.fox_market_searh_btm);
+            fox_maket_none_lay = view.FindViewById(Resource.Id.fox_maket_none_lay);
             fds_birth = (TextView)view.FindViewById(Resource.Id.fds_birth);
             fds_fox_sync_num = (TextView)view.FindViewById(Resource.Id.fds_fox_sync_num);
             fds_sync_status = (TextView)view.FindViewById(Resource.Id.fds_sync_status);
             fds_progress = (ProgressBar)view.FindViewById(Resource.Id.fds_progress);
             buttonCancel = (Button)view.FindViewById(Resource.Id.buttonCancel_sas);
 
-            fox_market_top_gens_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_gens_lay);
-            fox_market_top_property_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_property_lay);
-            fox_market_top_search_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_search_lay);
-            fox_market_top_sort_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_sort_lay);
-            fox_maket_asycn = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_maket_asycn);
-            fox_maket_gens_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_maket_gens_lay);
-            fox_maket_search_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_maket_search_lay);
-            fox_maket_property_choice_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_maket_property_choice_lay);
-            fox_maket_sort_choice_lay = (LinearLayout)view.FindViewById<LinearLayout>(Resource.Id.fox_maket_sort_choice_lay);
+            fox_market_top_gens_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_gens_lay);
+            fox_market_top_property_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_property_lay);
+            fox_market_top_search_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_search_lay);
+            fox_market_top_sort_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_market_top_sort_lay);
+            fox_maket_asycn = view.FindViewById<LinearLayout>(Resource.Id.fox_maket_asycn);
+            fox_maket_gens_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_maket_gens_lay);
+            fox_maket_search_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_maket_search_lay);
+            fox_maket_property_choice_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_maket_property_choice_lay);
+            fox_maket_sort_choice_lay = view.FindViewById<LinearLayout>(Resource.Id.fox_maket_sort_choice_lay);
 
 
-            fox_market_screen_one_text = (TextView)view.FindViewById<TextView>(Resource.Id.fox_market_screen_one_text);
-            fox_market_screen_two_text = (TextView)view.FindViewById<TextView>(Resource.Id.fox_market_screen_two_text);
-            fox_market_screen_three_text = (TextView)view.FindViewById<TextView>(Resource.Id.fox_market_screen_three_text);
-            fox_market_screen_sort_text = (TextView)view.FindViewById<TextView>(Resource.Id.fox_market_screen_sort_text);
+            fox_market_screen_one_text = view.FindViewById<TextView>(Resource.Id.fox_market_screen_one_text);
+            fox_market_screen_two_text = view.FindViewById<TextView>(Resource.Id.fox_market_screen_two_text);
+            fox_market_screen_three_text = view.FindViewById<TextView>(Resource.Id.fox_market_screen_three_text);
+            fox_market_screen_sort_text = view.FindViewById<TextView>(Resource.Id.fox_market_screen_sort_text);
 
-            fox_market_screen_one_img = (ImageView)view.FindViewById<ImageView>(Resource.Id.fox_market_screen_one_img);
-            fox_market_screen_two_img = (ImageView)view.FindViewById<ImageView>(Resource.Id.fox_market_screen_two_img);
-            fox_market_screen_three_img = (ImageView)view.FindViewById<ImageView>(Resource.Id.fox_market_screen_three_img);
-            fox_market_screen_sort_img = (ImageView)view.FindViewById<ImageView>(Resource.Id.fox_market_screen_sort_img);
+            fox_market_screen_one_img = view.FindViewById<ImageView>(Resource.Id.fox_market_screen_one_img);
+            fox_market_screen_two_img = view.FindViewById<ImageView>(Resource.Id.fox_market_screen_two_img);
+            fox_market_screen_three_img = view.FindViewById<ImageView>(Resource.Id.fox_market_screen_three_img);
+            fox_market_screen_sort_img = view.FindViewById<ImageView>(Resource.Id.fox_market_screen_sort_img);
 
             mFoxMarketGensRecyclerView = (RecyclerView)view.FindViewById(Resource.Id.fox_maket_gens_recyclerView);
             mFoxMarketGensRecyclerView.SetLayoutManager(new Android.Support.V7.Widget.GridLayoutManager(Activity, 3));
