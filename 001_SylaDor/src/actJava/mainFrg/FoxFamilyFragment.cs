@@ -329,7 +329,7 @@ namespace SylaDor.actJava.mainFrg
 
         private async void syncIng(string allNum)
         {
-            bool bool_tokenId;
+            bool refreshResultSpecified;
             fds_sync_status.Text = "同步中";
             fds_sync_status.Enabled = false;
             if (allNum == "0")
@@ -340,7 +340,7 @@ namespace SylaDor.actJava.mainFrg
             }
             hasClick = true;
             fds_birth.Text = allNum;
-            int wei = 0;
+            int refreshResult = 0;
             hasSyncComplete = true;
             for (int i = 0; i < int.Parse(allNum); i++)
             {
@@ -351,7 +351,7 @@ namespace SylaDor.actJava.mainFrg
                         await Task.Run(() =>
                         {
                             var localData = PCH.readLocalUserWalletData(Activity);
-                            userCtrl.ReRreashFox(localData[0], i, true, out wei, out bool_tokenId);
+                            userCtrl.ReRreashFox(localData[0], i, true, out refreshResult, out refreshResultSpecified);
 
                         });
                     }
@@ -362,7 +362,7 @@ namespace SylaDor.actJava.mainFrg
                         ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                         return;
                     }
-                } while (wei < 1);
+                } while (refreshResult < 1);
                 syncNum = i;
                 fds_fox_sync_num.Text = (i + 1).ToString();
                 fds_progress.Progress = ((i + 1) * 100 / int.Parse(allNum));
@@ -381,7 +381,7 @@ namespace SylaDor.actJava.mainFrg
                     fds_progress.Progress = 0;
                     isSyncNum = 1;
                 }
-                wei = 0;
+                refreshResult = 0;
             }
         }
 
@@ -647,9 +647,9 @@ namespace SylaDor.actJava.mainFrg
             {
 
 
-                Intent t = new Intent(Activity, typeof(FmlFoxPropertyActivity));
-                t.PutExtra("bean", _foxbase);
-                StartActivity(t);
+                Intent intent = new Intent(Activity, typeof(FmlFoxPropertyActivity));
+                intent.PutExtra("bean", _foxbase);
+                StartActivity(intent);
             }
         }
 
@@ -667,8 +667,8 @@ namespace SylaDor.actJava.mainFrg
                 Android.Widget.Toast.MakeText(Activity, "请检查网络是否连接!", Android.Widget.ToastLength.Short).Show();
                 return;
             }
-            List<AccountModel> lv = PCH.readLocalWalletData(Activity);
-            string address = lv[0].address;
+            List<AccountModel> accounts = PCH.readLocalWalletData(Activity);
+            string address = accounts[0].address;
             foxCtrl = new FoxCtrl();
             getFoxList(address, step);
 
