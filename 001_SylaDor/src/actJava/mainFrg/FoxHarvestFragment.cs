@@ -125,11 +125,11 @@ namespace SylaDor.actJava.mainFrg
         private async void getFoxList(int step, long tokenId)
         {
             trecive[] li;
-            bool more;
-            bool SellMoreData;
+            bool pagecountSpecified;
+            bool allcountSpecified;
             try
             {
-                li = await System.Threading.Tasks.Task.Run<trecive[]>(() => foxCtrl.GetTrecive(pageSize, true, pageIndex, true, tokenId, true, out pageCount, out more, out allCount, out SellMoreData));
+                li = await System.Threading.Tasks.Task.Run<trecive[]>(() => foxCtrl.GetTrecive(pageSize, true, pageIndex, true, tokenId, true, out pageCount, out pagecountSpecified, out allCount, out allcountSpecified));
             }
             catch (System.Exception o)
             {

@@ -48,7 +48,7 @@ namespace SylaDor.actJava.mainFrg
         private static int paixu1 = 1;
         public static int property1 = 0;
 
-        private bool a = false, b = false;
+        private bool pagecountSpecified = false, allcountSpecified = false;
         private int tokenId;
 
         //=============价格搜索===================
@@ -497,7 +497,7 @@ namespace SylaDor.actJava.mainFrg
             MarketModel[] li;
             try
             {
-                li = await Task.Run(() => foxserver.GetMarketList(2, true, pageSize, true, pageIndex1, true, daishu1, true, property1, true, paixu1, true, tokenId, true, out pagecount1, out a, out allcount1, out b));
+                li = await Task.Run(() => foxserver.GetMarketList(2, true, pageSize, true, pageIndex1, true, daishu1, true, property1, true, paixu1, true, tokenId, true, out pagecount1, out pagecountSpecified, out allcount1, out allcountSpecified));
             }
             catch (Exception e)
             {

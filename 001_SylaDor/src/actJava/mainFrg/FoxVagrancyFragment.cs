@@ -322,14 +322,14 @@ namespace SylaDor.actJava.mainFrg
         /// </summary>
         private async void getFoxList(int step, Int64 tokenId)
         {
-            bool isSuccess, isTxSuccess;
+            bool pagecountSpecified, allcountSpecified;
             tTrvalLog[] li;
             try
             {
                 li = await Task.Run(() =>
                 {
                     return this.foxCtrl.GetTravelList(this.pageSize, true, this.pageIndex, true, tokenId, true,
-                out pageCount, out isSuccess, out allCount, out isTxSuccess);
+                out pageCount, out pagecountSpecified, out allCount, out allcountSpecified);
                 });
             }
             catch (Exception ex)
