@@ -37,8 +37,7 @@ namespace SylaDor.actJava.mainFrg
         
         public static FoxHarvestFragment newInstance()
         {
-            FoxHarvestFragment fragment = new FoxHarvestFragment();
-            return fragment;
+            return new FoxHarvestFragment();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -65,8 +65,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxVagrancyFragment newInstance()
         {
-            FoxVagrancyFragment fragment = new FoxVagrancyFragment();
-            return fragment;
+            return new FoxVagrancyFragment();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -240,7 +239,7 @@ namespace SylaDor.actJava.mainFrg
             Intent intent = this.Activity.Intent;
             if (intent.HasExtra("bean"))
             {
-                String foxBeanStr = (string)intent.GetStringExtra("bean");
+                String foxBeanStr = intent.GetStringExtra("bean");
                 foxBase = JsonConvert.DeserializeObject<tFoxBase>(foxBeanStr);
                 fox_gens.Text = foxBase._generation + "代 #" + ToolsKit.foxToString(this.foxBase._tokenid, "");
                 if (foxBase._calls != null)
@@ -306,7 +305,7 @@ namespace SylaDor.actJava.mainFrg
             Intent intent = this.Activity.Intent;
             if (intent.HasExtra("bean"))
             {
-                String foxBeanStr = (string)intent.GetStringExtra("bean");
+                String foxBeanStr = intent.GetStringExtra("bean");
                 foxBase = JsonConvert.DeserializeObject<tFoxBase>(foxBeanStr);
                 getFoxList(step, Int64.Parse(foxBase._tokenid));
             }
