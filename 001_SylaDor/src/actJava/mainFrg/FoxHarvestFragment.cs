@@ -130,7 +130,7 @@ namespace SylaDor.actJava.mainFrg
             {
                 li = await System.Threading.Tasks.Task.Run<trecive[]>(() => foxCtrl.GetTrecive(pageSize, true, pageIndex, true, tokenId, true, out pageCount, out pagecountSpecified, out allCount, out allcountSpecified));
             }
-            catch (System.Exception o)
+            catch (System.Exception ex)
             {
                 if (step == 1)
                 {
@@ -146,7 +146,7 @@ namespace SylaDor.actJava.mainFrg
                     foxs[foxs.Count - 1]._tokenid = "查看更多";
                 }
                 _myRecyclerAdapter.NotifyDataSetChanged();
-                ToastUtils.toastShow(Activity, "请求数据异常！", o.Message);
+                ToastUtils.toastShow(Activity, "请求数据异常！", ex.Message);
                 return;
             }
 
