@@ -59,7 +59,7 @@ namespace SylaDor.actJava.mainFrg
             {
                 if (viewPager != null)
                 {
-                    viewPager.CurrentItem = 1;
+                    viewPager.CurrentItem = PAGE_TWO;
                 }
                 PCH.putXmlStr(Activity, "blinddata", "false");
             }
@@ -79,7 +79,7 @@ namespace SylaDor.actJava.mainFrg
             viewPager = view.FindViewById<ViewPager>(Resource.Id.container);
             mAdapter = new FoxMarketAdapter(ChildFragmentManager, tab.TabCount);
             viewPager.Adapter = mAdapter;
-            viewPager.CurrentItem = 0;
+            viewPager.CurrentItem = PAGE_ONE;
 
             tab.TabSelected += (s, e) =>
             {
