@@ -37,8 +37,7 @@ namespace SylaDor.actJava.mainFrg
         
         public static FoxHarvestFragment newInstance()
         {
-            FoxHarvestFragment fragment = new FoxHarvestFragment();
-            return fragment;
+            return new FoxHarvestFragment();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -125,13 +124,13 @@ namespace SylaDor.actJava.mainFrg
         private async void getFoxList(int step, long tokenId)
         {
             trecive[] li;
-            bool more;
-            bool SellMoreData;
+            bool pagecountSpecified;
+            bool allcountSpecified;
             try
             {
-                li = await System.Threading.Tasks.Task.Run<trecive[]>(() => foxCtrl.GetTrecive(pageSize, true, pageIndex, true, tokenId, true, out pageCount, out more, out allCount, out SellMoreData));
+                li = await System.Threading.Tasks.Task.Run<trecive[]>(() => foxCtrl.GetTrecive(pageSize, true, pageIndex, true, tokenId, true, out pageCount, out pagecountSpecified, out allCount, out allcountSpecified));
             }
-            catch (System.Exception o)
+            catch (System.Exception ex)
             {
                 if (step == 1)
                 {
@@ -147,7 +146,7 @@ namespace SylaDor.actJava.mainFrg
                     foxs[foxs.Count - 1]._tokenid = "查看更多";
                 }
                 _myRecyclerAdapter.NotifyDataSetChanged();
-                ToastUtils.toastShow(Activity, "请求数据异常！", o.Message);
+                ToastUtils.toastShow(Activity, "请求数据异常！", ex.Message);
                 return;
             }
 

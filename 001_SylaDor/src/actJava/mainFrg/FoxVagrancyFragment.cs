@@ -65,8 +65,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxVagrancyFragment newInstance()
         {
-            FoxVagrancyFragment fragment = new FoxVagrancyFragment();
-            return fragment;
+            return new FoxVagrancyFragment();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -240,7 +239,7 @@ namespace SylaDor.actJava.mainFrg
             Intent intent = this.Activity.Intent;
             if (intent.HasExtra("bean"))
             {
-                String foxBeanStr = (string)intent.GetStringExtra("bean");
+                String foxBeanStr = intent.GetStringExtra("bean");
                 foxBase = JsonConvert.DeserializeObject<tFoxBase>(foxBeanStr);
                 fox_gens.Text = foxBase._generation + "代 #" + ToolsKit.foxToString(this.foxBase._tokenid, "");
                 if (foxBase._calls != null)
@@ -306,7 +305,7 @@ namespace SylaDor.actJava.mainFrg
             Intent intent = this.Activity.Intent;
             if (intent.HasExtra("bean"))
             {
-                String foxBeanStr = (string)intent.GetStringExtra("bean");
+                String foxBeanStr = intent.GetStringExtra("bean");
                 foxBase = JsonConvert.DeserializeObject<tFoxBase>(foxBeanStr);
                 getFoxList(step, Int64.Parse(foxBase._tokenid));
             }
@@ -322,14 +321,14 @@ namespace SylaDor.actJava.mainFrg
         /// </summary>
         private async void getFoxList(int step, Int64 tokenId)
         {
-            bool isSuccess, isTxSuccess;
+            bool pagecountSpecified, allcountSpecified;
             tTrvalLog[] li;
             try
             {
                 li = await Task.Run(() =>
                 {
                     return this.foxCtrl.GetTravelList(this.pageSize, true, this.pageIndex, true, tokenId, true,
-                out pageCount, out isSuccess, out allCount, out isTxSuccess);
+                out pageCount, out pagecountSpecified, out allCount, out allcountSpecified);
                 });
             }
             catch (Exception ex)
