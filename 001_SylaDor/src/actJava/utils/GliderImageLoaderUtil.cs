@@ -10,8 +10,8 @@ namespace SylaDor.actJava.utils
     public class GliderImageLoaderUtil 
     {
 
-        private static RequestOptions optionsNormal = new RequestOptions().CenterCrop().Placeholder( 2131624022).Error(
-            2131624022);
+        private static RequestOptions optionsNormal = new RequestOptions().CenterCrop().Placeholder( Resource.Color.img_default_color).Error(
+            Resource.Color.img_default_color);
         /**
          * 加载图片，圆形
          * @param mContext
@@ -59,7 +59,7 @@ namespace SylaDor.actJava.utils
             if (img == null || mContext == null) {      
                 return;
             }
-            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + weight+"/h/" + height).Apply(new RequestOptions().CenterCrop().Placeholder(2131624022).Error(2131624022)).Into(img);
+            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + weight+"/h/" + height).Apply(new RequestOptions().CenterCrop().Placeholder(Resource.Color.img_default_color).Error(Resource.Color.img_default_color)).Into(img);
         }
         /**
          * 加载图片，不是圆形
