@@ -48,18 +48,18 @@ namespace SylaDor.actJava.utils
             Glide.With(mContext).Load(uri).Apply(yuan).Into(img);
         }
         public static void loadImgRoundWh(Context mContext, string url,
-                                        ImageView img,int weight,int height) {
+                                        ImageView img,int width,int height) {
             if (img == null || mContext == null) {      
                 return;
             }
-            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + weight+"/h/" + height ).Apply(RequestOptions.CircleCropTransform()).Into(img);
+            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + width+"/h/" + height ).Apply(RequestOptions.CircleCropTransform()).Into(img);
         }
         public static void loadImgWh(Context mContext, string url,
-                                        ImageView img,int weight,int height) {
+                                        ImageView img,int width,int height) {
             if (img == null || mContext == null) {      
                 return;
             }
-            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + weight+"/h/" + height).Apply(new RequestOptions().CenterCrop().Placeholder(Resource.Color.img_default_color).Error(Resource.Color.img_default_color)).Into(img);
+            Glide.With(mContext).Load(SylaDor.actJava.foxbase.CommonUtils.IMG_SEVEN_NIU_PREFIX + url+"?imageView/3/w/" + width+"/h/" + height).Apply(new RequestOptions().CenterCrop().Placeholder(Resource.Color.img_default_color).Error(Resource.Color.img_default_color)).Into(img);
         }
         /**
          * 加载图片，不是圆形
