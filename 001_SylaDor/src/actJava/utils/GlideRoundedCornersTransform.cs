@@ -37,9 +37,9 @@ namespace SylaDor.actJava.utils
             this.mRadius = ToolsKit.dip2px(mContext,radius);
             this.mCornerType = cornerType;
         }
-        protected override Bitmap Transform(IBitmapPool p0, Bitmap p1, int p2, int p3)
+        protected override Bitmap Transform(IBitmapPool pool, Bitmap toTransform, int outWidth, int outHeight)
         {
-            return roundCrop(p0,p1);
+            return roundCrop(pool,toTransform);
         }
 
          private Bitmap roundCrop(IBitmapPool pool, Bitmap source) {
@@ -126,13 +126,13 @@ namespace SylaDor.actJava.utils
             }
         }
 
-        private void drawPath(float[] rids, Canvas canvas, Paint paint, Path path, int width, int height)
+        private void drawPath(float[] radii, Canvas canvas, Paint paint, Path path, int width, int height)
         {
-            path.AddRoundRect(new RectF(0, 0, width, height), rids, Path.Direction.Cw);
+            path.AddRoundRect(new RectF(0, 0, width, height), radii, Path.Direction.Cw);
             canvas.DrawPath(path, paint);
         }
 
-        public override void UpdateDiskCacheKey(Java.Security.MessageDigest p0)
+        public override void UpdateDiskCacheKey(Java.Security.MessageDigest messageDigest)
         {
             
         }
