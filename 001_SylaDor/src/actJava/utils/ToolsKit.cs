@@ -24,8 +24,7 @@ namespace SylaDor.actJava.utils
         
         public static string GetVersion(Context context)
         {
-            var version = context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
-            return version;
+            return context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
         }
         
         public static int dip2px(Context context, float dpValue)
