@@ -428,15 +428,15 @@ namespace SylaDor.actJava.utils
                 return;
             }
             var result = 0;
-            bool tt;
+            bool resultSpecified;
             loadingDialog.Show();
             try
             {
                 userCtrl = new UserCtrl();
             }
-            catch (Exception njex)
+            catch (Exception ex)
             {
-                ToastUtils.toastShow(context, "请求数据异常！", njex.Message);
+                ToastUtils.toastShow(context, "请求数据异常！", ex.Message);
                 loadingDialog.Dismiss();
                 return;
             }
@@ -449,13 +449,13 @@ namespace SylaDor.actJava.utils
                     {
                         await System.Threading.Tasks.Task.Run(() =>
                         {
-                            userCtrl.ReRreashFox(PCH.readLocalUserWalletData(context)[0], i, true, out result,out tt);
+                            userCtrl.ReRreashFox(PCH.readLocalUserWalletData(context)[0], i, true, out result,out resultSpecified);
                         });
 
                     }
-                    catch (Exception njex)
+                    catch (Exception ex)
                     {
-                        ToastUtils.toastShow(context, "请求数据异常！", njex.Message);
+                        ToastUtils.toastShow(context, "请求数据异常！", ex.Message);
                         loadingDialog.Dismiss();
                         return;
                     }
@@ -685,15 +685,15 @@ namespace SylaDor.actJava.utils
             EditText fdvp_gas = (EditText)view.FindViewById(Resource.Id.fdvp_gas);
             TextView tv_name = (TextView)view.FindViewById(Resource.Id.fdvp_fox_name);
             TextView mother_name = (TextView)view.FindViewById(Resource.Id.fdvp_fox_name_mother);
-            TextView fdvp_fox_price = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status);
-            TextView fdvp_fox_price_mother = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status_mother);
+            TextView tv_father_id = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status);
+            TextView tv_mother_id = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status_mother);
             TextView fdvp_cancel = (TextView)view.FindViewById(Resource.Id.fdvp_cancel);
             TextView fdvp_pay = (TextView)view.FindViewById(Resource.Id.fdvp_pay);
             GliderImageLoaderUtil.loadImgRound(context, motherheadUlr, mothImg);
             tv_name.Text = fathername;
             mother_name.Text = mothername;
-            fdvp_fox_price.Text = fatherId;
-            fdvp_fox_price_mother.Text = motherId;
+            tv_father_id.Text = fatherId;
+            tv_mother_id.Text = motherId;
             FrameLayout fdvp_plank_3 = (FrameLayout)view.FindViewById(Resource.Id.fdvp_plank_3);
             View btnOneBg = view.FindViewById(Resource.Id.fdvp_bg_color_1);
             View btnTwoBg = view.FindViewById(Resource.Id.fdvp_bg_color_2);
@@ -741,15 +741,15 @@ namespace SylaDor.actJava.utils
             EditText fdvp_gas = (EditText)view.FindViewById(Resource.Id.fdvp_gas);
             TextView tv_name = (TextView)view.FindViewById(Resource.Id.fdvp_fox_name);
             TextView mother_name = (TextView)view.FindViewById(Resource.Id.fdvp_fox_name_mother);
-            TextView fdvp_fox_price = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status);
-            TextView fdvp_fox_price_mother = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status_mother);
+            TextView tv_father_id = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status);
+            TextView tv_mother_id = (TextView)view.FindViewById(Resource.Id.fdvp_birth_handwork_status_mother);
             TextView fdvp_cancel = (TextView)view.FindViewById(Resource.Id.fdvp_cancel);
             TextView fdvp_pay = (TextView)view.FindViewById(Resource.Id.fdvp_pay);
             GliderImageLoaderUtil.loadWholeImg(context, baoshiUlr, mothImg);
             tv_name.Text = fathername;
             mother_name.Text = mothername;
-            fdvp_fox_price.Text = fatherId;
-            fdvp_fox_price_mother.Text = motherId;
+            tv_father_id.Text = fatherId;
+            tv_mother_id.Text = motherId;
             FrameLayout fdvp_plank_3 = (FrameLayout)view.FindViewById(Resource.Id.fdvp_plank_3);
             View btnOneBg = view.FindViewById(Resource.Id.fdvp_bg_color_1);
             View btnTwoBg = view.FindViewById(Resource.Id.fdvp_bg_color_2);
