@@ -91,10 +91,10 @@ namespace SylaDor.actJava.login
         {
             
             UserCtrl userCtrl = new UserCtrl();
-            string rel;
+            string response;
             try
             {
-                rel = await System.Threading.Tasks.Task.Run(() => userCtrl.UserLogin(mLoginAccount.Text.Trim(), mLoginPass.Text.Trim()));
+                response = await System.Threading.Tasks.Task.Run(() => userCtrl.UserLogin(mLoginAccount.Text.Trim(), mLoginPass.Text.Trim()));
             }
             catch (System.Exception e)
             {
@@ -104,9 +104,8 @@ namespace SylaDor.actJava.login
             }
 
 
-            ResultModel result = JsonConvert.DeserializeObject<ResultModel>(rel);
-            int retCode = result.RetCode;
-            switch (retCode)
+            ResultModel result = JsonConvert.DeserializeObject<ResultModel>(response);
+            switch (result.RetCode)
             {
                 case 0:
                     FoxDialogUtils.closeDialog(mDialog);
