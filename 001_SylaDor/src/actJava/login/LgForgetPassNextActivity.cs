@@ -77,7 +77,7 @@ namespace SylaDor.actJava.login
 
                 await System.Threading.Tasks.Task.Run(() => {
 
-                    userCtrl.ReSetOrNewUser(mobil, pwd_str1, "", out retCode, out bool waterMod); });
+                    userCtrl.ReSetOrNewUser(mobil, pwd_str1, "", out retCode, out bool retCodeSpecified); });
                 
 
             }
