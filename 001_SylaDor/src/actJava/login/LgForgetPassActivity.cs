@@ -135,7 +135,7 @@ namespace SylaDor.actJava.login
         internal class MyTimer : CountDownTimer
         {
             private TextView tv;
-            public MyTimer(long time, long scud, TextView tv) : base(time, scud)
+            public MyTimer(long time, long countDownInterval, TextView tv) : base(time, countDownInterval)
             {
                 this.tv = tv;
             }
@@ -143,15 +143,13 @@ namespace SylaDor.actJava.login
             public override void OnFinish()
             {
                 tv.Enabled = true;
-                string text = ("重新获取");
-                tv.Text = (text);
+                tv.Text = "重新获取";
             }
 
             public override void OnTick(long millisUntilFinished)
             {
                 tv.Enabled = (false);
-                string text = ("重新获取(" + millisUntilFinished / 1000 + ")");
-                tv.Text = (text);
+                tv.Text = "重新获取(" + millisUntilFinished / 1000 + ")";
             }
         }
 
