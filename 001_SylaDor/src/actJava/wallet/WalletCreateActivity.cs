@@ -59,9 +59,9 @@ namespace SylaDor.actJava.wallet
 
         private void BtnLeadinWalletClick(object sender, System.EventArgs e)
         {
-            var i = new Intent(mContext, typeof(WalletLeadInActivity));
-            i.PutExtra("skipfrom", skip);
-            StartActivity(i);
+            var intent = new Intent(mContext, typeof(WalletLeadInActivity));
+            intent.PutExtra("skipfrom", skip);
+            StartActivity(intent);
             if (skip == "main")
             {
                 Finish();
@@ -70,9 +70,9 @@ namespace SylaDor.actJava.wallet
 
         private void BtnWallrtCreateClick(object sender, System.EventArgs e)
         {
-            var i = new Intent(mContext, typeof(WalletCreateNextActivity));
-            i.PutExtra("skipfrom", skip);
-            StartActivity(i);
+            var intent = new Intent(mContext, typeof(WalletCreateNextActivity));
+            intent.PutExtra("skipfrom", skip);
+            StartActivity(intent);
         }
 
 
