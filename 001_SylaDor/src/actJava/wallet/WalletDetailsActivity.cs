@@ -174,10 +174,10 @@ namespace SylaDor.actJava.wallet
         private void deletWallet()
         {
             PCH.walletDelete(this);
-            Intent walletListFragment = new Intent(mContext, typeof(WalletCreateActivity));
-            walletListFragment.PutExtra("skipfrom", "login");
+            Intent walletCreateIntent = new Intent(mContext, typeof(WalletCreateActivity));
+            walletCreateIntent.PutExtra("skipfrom", "login");
 
-            StartActivity(walletListFragment);
+            StartActivity(walletCreateIntent);
             this.Finish();
             if (sylaDor.actJava.utils.FoxActivityManager.getActivity("WalletManagerActivity") != null)
             {
