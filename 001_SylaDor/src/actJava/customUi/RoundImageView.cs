@@ -37,18 +37,18 @@ namespace SylaDor.actJava.customUi
         }
         private void GetAttributes(Context context, IAttributeSet attrs)
         {
-            Android.Content.Res.TypedArray a = context.ObtainStyledAttributes(attrs, Resource.Styleable.RoundImageView);
-            mBorderColor = a.GetColor(1, (int)mBorderColor);
+            Android.Content.Res.TypedArray typedArray = context.ObtainStyledAttributes(attrs, Resource.Styleable.RoundImageView);
+            mBorderColor = typedArray.GetColor(1, (int)mBorderColor);
 
             //2dp default border width and radius
             int Dp2Px = (int)(2 * context.Resources.DisplayMetrics.Density + 0.5f);
-            mBorderWidth = a.GetDimensionPixelOffset(0, Dp2Px);
-            mRadius = a.GetDimensionPixelOffset(2, Dp2Px);
+            mBorderWidth = typedArray.GetDimensionPixelOffset(0, Dp2Px);
+            mRadius = typedArray.GetDimensionPixelOffset(2, Dp2Px);
             left = mBorderWidth;
             top = mBorderWidth;
             right = mBorderWidth;
             bottom = mBorderWidth;
-            a.Recycle();
+            typedArray.Recycle();
         }
 
         protected override void OnDraw(Android.Graphics.Canvas canvas)
@@ -73,8 +73,8 @@ namespace SylaDor.actJava.customUi
                 Android.Graphics.Paint mPaint = new Android.Graphics.Paint();
                 mPaint.FilterBitmap = false;
                 mPaint.AntiAlias = true;
-                Android.Graphics.PorterDuffXfermode mode1 = new Android.Graphics.PorterDuffXfermode(mode);
-                mPaint.SetXfermode(mode1);
+                Android.Graphics.PorterDuffXfermode xfermode = new Android.Graphics.PorterDuffXfermode(mode);
+                mPaint.SetXfermode(xfermode);
                 paint = mPaint;
             }
             paint.AntiAlias = true;
@@ -83,10 +83,10 @@ namespace SylaDor.actJava.customUi
             {
                 Android.Graphics.Bitmap bitmap = ((BitmapDrawable)drawable).Bitmap;
                 Android.Graphics.Bitmap copy = bitmap.Copy(Android.Graphics.Bitmap.Config.Argb8888, true);
-                int width1 = Width;
+                int width = Width;
                 int height = Height;
-                RectF rect = new RectF(0, 0, width1, height);
-                Android.Graphics.Bitmap bmp = getCroppedBitmap(copy, width1, height, mRadius);
+                RectF rect = new RectF(0, 0, width, height);
+                Android.Graphics.Bitmap bmp = getCroppedBitmap(copy, width, height, mRadius);
                 canvas.DrawARGB(0, 0, 0, 0);
                 canvas.DrawRoundRect(rect, mRadius, mRadius, paint);
                 canvas.DrawBitmap(bmp, 0, 0, null);
