@@ -23,17 +23,17 @@ namespace SylaDor.actJava.tagview
         private SparseBooleanArray mCheckedTagArray = new SparseBooleanArray();
         public FlowTagLayout(Context context) : base(context)
         {
-            elcontext = context;
+            mContext = context;
         }
 
         public FlowTagLayout(Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
         {
-            elcontext = context;
+            mContext = context;
         }
 
         public FlowTagLayout(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
-            elcontext = context;
+            mContext = context;
         }
     
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
@@ -116,7 +116,7 @@ namespace SylaDor.actJava.tagview
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs)
         {
-            return new ViewGroup.MarginLayoutParams(elcontext, attrs);
+            return new ViewGroup.MarginLayoutParams(mContext, attrs);
         }
 
         public IListAdapter getAdapter()
@@ -124,7 +124,7 @@ namespace SylaDor.actJava.tagview
             return mAdapter;
         }
 
-        private Context elcontext;
+        private Context mContext;
 
 
         private void reloadData(FlowTagLayout flowTagLayout)
