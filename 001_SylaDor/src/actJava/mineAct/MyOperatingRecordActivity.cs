@@ -29,7 +29,7 @@ namespace SylaDor.actJava.mineAct
         private Android.Content.Context mContext;
         private void initview()
         {
-            Android.Support.V7.Widget.Toolbar mToolbar = (Android.Support.V7.Widget.Toolbar)this.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.fox_mine_bond_toolbar);
+            Android.Support.V7.Widget.Toolbar mToolbar = this.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.fox_mine_bond_toolbar);
             base.SetSupportActionBar(mToolbar);
             base.SupportActionBar.Title = "我的操作";
             base.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
@@ -45,7 +45,7 @@ namespace SylaDor.actJava.mineAct
             fox_market_screen_two_text = (TextView)FindViewById(Resource.Id.fox_market_screen_two_text);
             fox_market_screen_one_img = (ImageView)FindViewById(Resource.Id.fox_market_screen_one_img);
             fox_market_screen_two_img = (ImageView)FindViewById(Resource.Id.fox_market_screen_two_img);
-            fox_maket_none_lay = (Android.Views.View)FindViewById(Resource.Id.fox_maket_none_lay);
+            fox_maket_none_lay = FindViewById(Resource.Id.fox_maket_none_lay);
 
             mFoxMarketMidRecyclerView = (RecyclerView)FindViewById(Resource.Id.market_property_choice_recyclerview);
             mFoxMarketMidRecyclerView.SetLayoutManager(new GridLayoutManager(this, 3));
