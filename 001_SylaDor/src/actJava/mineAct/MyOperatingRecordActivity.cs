@@ -250,18 +250,18 @@ namespace SylaDor.actJava.mineAct
 
         private async void getFoxList(int step)
         {
-            for (int aa = 0; aa < gensList.Count; aa++)
+            for (int i = 0; i < gensList.Count; i++)
             {
-                if (gensList[aa].IsCheck)
+                if (gensList[i].IsCheck)
                 {
-                    leftType = int.Parse(gensList[aa].Key);
+                    leftType = int.Parse(gensList[i].Key);
                 }
             }
-            for (int bbb = 0; bbb < proList.Count; bbb++)
+            for (int i = 0; i < proList.Count; i++)
             {
-                if (proList[bbb].IsCheck)
+                if (proList[i].IsCheck)
                 {
-                    rightType = int.Parse(proList[bbb].Key);
+                    rightType = int.Parse(proList[i].Key);
                 }
             }
 
@@ -297,11 +297,11 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
-            tFoxBases = new List<tTranLog>(li);
+            tranLogs = new List<tTranLog>(li);
             if (step == 1)//第一次打开
             {
                 foxs.Clear();
-                foxs.AddRange(tFoxBases);
+                foxs.AddRange(tranLogs);
                 if (foxs.Count == 0)
                 {
                     tTranLog bean = new tTranLog();
@@ -313,7 +313,7 @@ namespace SylaDor.actJava.mineAct
                 else
                 {
                     tTranLog bean = new tTranLog();
-                    if (tFoxBases.Count >= pageSize)
+                    if (tranLogs.Count >= pageSize)
                     {
                         bean._id = 1;
                     }
@@ -337,7 +337,7 @@ namespace SylaDor.actJava.mineAct
                 }
 
                 foxs.Remove(foxs[foxs.Count - 1]);
-                if (tFoxBases.Count > 0)
+                if (tranLogs.Count > 0)
                 {
                     bean._id = 1;
                     bean._tokenid = "查看更多";
@@ -347,13 +347,13 @@ namespace SylaDor.actJava.mineAct
                     bean._id = 3;
                     bean._tokenid = "没有更多数据";
                 }
-                foxs.AddRange(tFoxBases);
+                foxs.AddRange(tranLogs);
                 foxs.Add(bean);
 
                 _myRecyclerAdapter.NotifyDataSetChanged();
 
             }
-            if (tFoxBases.Count > 0)
+            if (tranLogs.Count > 0)
             {
                 pageIndex1++;
             }
@@ -375,14 +375,14 @@ namespace SylaDor.actJava.mineAct
             }
         }
 
-        private string getStatus(int style2)
+        private string getStatus(int sta)
         {
             string statusValue = "";
-            if (style2 == 1)
+            if (sta == 1)
             {
                 statusValue = "交易完成";
             }
-            else if (style2 == 0)
+            else if (sta == 0)
             {
                 statusValue = "打包中";
             }
@@ -423,10 +423,10 @@ namespace SylaDor.actJava.mineAct
                 {
                     if (TransactionReceipt.Status.HexValue == "0x1")
                     {
-                        var vv = TransactionReceipt.GasUsed.Value * TransactionReceipt.EffectiveGasPrice.Value;
+                        var feeWei = TransactionReceipt.GasUsed.Value * TransactionReceipt.EffectiveGasPrice.Value;
                         try
                         {
-                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(vv, Nethereum.Util.UnitConversion.EthUnit.Ether);
+                            gasvalue = Nethereum.Web3.Web3.Convert.FromWei(feeWei, Nethereum.Util.UnitConversion.EthUnit.Ether);
                         }
                         catch (Exception)
                         {
@@ -444,22 +444,22 @@ namespace SylaDor.actJava.mineAct
         }
 
 
-        private string getStyle(tTranLog bean, int style1)
+        private string getStyle(tTranLog bean, int ttype)
         {
             string statusValue = "取消出售";
-            if (style1 == 1)
+            if (ttype == 1)
             {
                 statusValue = "出售";
             }
-            else if (style1 == 2)
+            else if (ttype == 2)
             {
                 statusValue = "出售生育";
             }
-            else if (style1 == 3)
+            else if (ttype == 3)
             {
                 statusValue = "购买";
             }
-            else if (style1 == 4)
+            else if (ttype == 4)
             {
                 if (bean._tokenid == "" || bean._tokenid == null)
                 {
@@ -471,33 +471,33 @@ namespace SylaDor.actJava.mineAct
                 }
 
             }
-            else if (style1 == 5)
+            else if (ttype == 5)
             {
                 statusValue = "喂养";
             }
-            else if (style1 == 6)
+            else if (ttype == 6)
             {
                 statusValue = "吃宝石";
             }
-            else if (style1 == 7)
+            else if (ttype == 7)
             {
                 statusValue = "出生";
             }
 
-            else if (style1 == 8)
+            else if (ttype == 8)
             {
                 statusValue = "流浪";
             }
-            else if (style1 == 9)
+            else if (ttype == 9)
             {
                 statusValue = "取消出售";
             }
-            else if (style1 == 10)
+            else if (ttype == 10)
             {
                 statusValue = "取消出售生育";
             }
 
-            else if (style1 == 11)
+            else if (ttype == 11)
             {
                 statusValue = "报名拍卖";
             }
@@ -606,7 +606,7 @@ namespace SylaDor.actJava.mineAct
 
 
         List<tTranLog> foxs = new List<tTranLog>();
-        List<tTranLog> tFoxBases;
+        List<tTranLog> tranLogs;
         private Android.Support.V7.Widget.RecyclerView _recyclerView;
         private MyOperatingRecordAdapter _myRecyclerAdapter;
         private Android.Support.V7.Widget.LinearLayoutManager _linearLayoutManager;
