@@ -221,23 +221,23 @@ namespace SylaDor.actJava.mineAct
             {
                 return;
             }
-            for (int a = 0; a < proList.Count; a++)
+            for (int i = 0; i < proList.Count; i++)
             {
-                if (a == position)
+                if (i == position)
                 {
-                    proList[a].IsCheck = true;
-                    if (proList[a].Key == "-1")
+                    proList[i].IsCheck = true;
+                    if (proList[i].Key == "-1")
                     {
                         fox_market_screen_two_text.Text = "全部";
                     }
                     else
                     {
-                        fox_market_screen_two_text.Text = proList[a].Value;
+                        fox_market_screen_two_text.Text = proList[i].Value;
                     }
                 }
                 else
                 {
-                    proList[a].IsCheck = false;
+                    proList[i].IsCheck = false;
                 }
             }
             mFoxMarketMidProAdapter.NotifyDataSetChanged();
@@ -250,23 +250,23 @@ namespace SylaDor.actJava.mineAct
             {
                 return;
             }
-            for (int a = 0; a < gensList.Count; a++)
+            for (int i = 0; i < gensList.Count; i++)
             {
-                if (a == position)
+                if (i == position)
                 {
-                    gensList[a].IsCheck = true;
-                    if (gensList[a].Key == "-1")
+                    gensList[i].IsCheck = true;
+                    if (gensList[i].Key == "-1")
                     {
                         fox_market_screen_one_text.Text = "代数";
                     }
                     else
                     {
-                        fox_market_screen_one_text.Text = gensList[a].Value;
+                        fox_market_screen_one_text.Text = gensList[i].Value;
                     }
                 }
                 else
                 {
-                    gensList[a].IsCheck = false;
+                    gensList[i].IsCheck = false;
                 }
             }
             mFoxMarketGensProAdapter.NotifyDataSetChanged();
@@ -279,23 +279,23 @@ namespace SylaDor.actJava.mineAct
             {
                 return;
             }
-            for (int a = 0; a < sortList.Count; a++)
+            for (int i = 0; i < sortList.Count; i++)
             {
-                if (a == position)
+                if (i == position)
                 {
-                    sortList[a].IsCheck = true;
-                    if (sortList[a].Key == "-1")
+                    sortList[i].IsCheck = true;
+                    if (sortList[i].Key == "-1")
                     {
                         fox_market_screen_sort_text.Text = "全部";
                     }
                     else
                     {
-                        fox_market_screen_sort_text.Text = sortList[a].Value;
+                        fox_market_screen_sort_text.Text = sortList[i].Value;
                     }
                 }
                 else
                 {
-                    sortList[a].IsCheck = false;
+                    sortList[i].IsCheck = false;
                 }
             }
             mFoxMarketSortProAdapter.NotifyDataSetChanged();
@@ -307,23 +307,23 @@ namespace SylaDor.actJava.mineAct
             {
                 return;
             }
-            for (int a = 0; a < kongList.Count; a++)
+            for (int i = 0; i < kongList.Count; i++)
             {
-                if (a == position)
+                if (i == position)
                 {
-                    kongList[a].IsCheck = true;
-                    if (kongList[a].Key == "")
+                    kongList[i].IsCheck = true;
+                    if (kongList[i].Key == "")
                     {
                         fox_market_screen_three_text.Text = "状态";
                     }
                     else
                     {
-                        fox_market_screen_three_text.Text = kongList[a].Value;
+                        fox_market_screen_three_text.Text = kongList[i].Value;
                     }
                 }
                 else
                 {
-                    kongList[a].IsCheck = false;
+                    kongList[i].IsCheck = false;
                 }
             }
             mFoxMarketKongProAdapter.NotifyDataSetChanged();
@@ -498,32 +498,32 @@ namespace SylaDor.actJava.mineAct
         List<tFoxBase> foxs = new List<tFoxBase>();
         async void getFoxList(int step)
         {
-            for (int a = 0; a < gensList.Count; a++)
+            for (int i = 0; i < gensList.Count; i++)
             {
-                if (gensList[a].IsCheck)
+                if (gensList[i].IsCheck)
                 {
-                    genes = gensList[a].Key;
+                    genes = gensList[i].Key;
                 }
             }
-            for (int a = 0; a < proList.Count; a++)
+            for (int i = 0; i < proList.Count; i++)
             {
-                if (proList[a].IsCheck)
+                if (proList[i].IsCheck)
                 {
-                    isGestating = int.Parse(proList[a].Key);
+                    isGestating = int.Parse(proList[i].Key);
                 }
             }
-            for (int a = 0; a < sortList.Count; a++)
+            for (int i = 0; i < sortList.Count; i++)
             {
-                if (sortList[a].IsCheck)
+                if (sortList[i].IsCheck)
                 {
-                    isready = int.Parse(sortList[a].Key);
+                    isready = int.Parse(sortList[i].Key);
                 }
             }
-            for (int a = 0; a < kongList.Count; a++)
+            for (int i = 0; i < kongList.Count; i++)
             {
-                if (kongList[a].IsCheck)
+                if (kongList[i].IsCheck)
                 {
-                    sta = kongList[a].Key;
+                    sta = kongList[i].Key;
                 }
             }
 
@@ -538,9 +538,9 @@ namespace SylaDor.actJava.mineAct
                 if (step == 1)
                 {
                     foxs.Clear();
-                    tFoxBase foxBase6 = new tFoxBase();
-                    foxBase6._tokenid = "-99";
-                    foxs.Add(foxBase6);
+                    tFoxBase bean = new tFoxBase();
+                    bean._tokenid = "-99";
+                    foxs.Add(bean);
                     _swipeRefreshLayout.Refreshing = false;
                 }
                 else
@@ -559,25 +559,25 @@ namespace SylaDor.actJava.mineAct
                 foxs.AddRange(tFoxBases);
                 if (foxs.Count == 0)
                 {
-                    tFoxBase tFoxBase1 = new tFoxBase();
-                    tFoxBase1._tokenid = "-99";
-                    foxs.Add(tFoxBase1);
+                    tFoxBase bean = new tFoxBase();
+                    bean._tokenid = "-99";
+                    foxs.Add(bean);
                     _swipeRefreshLayout.Refreshing = false;
                     _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 else
                 {
-                    tFoxBase tFoxBase2 = new tFoxBase();
+                    tFoxBase footView = new tFoxBase();
                     if (tFoxBases.Count >= pageSize)
                     {
-                        tFoxBase2._id = 1;
+                        footView._id = 1;
                     }
                     else
                     {
-                        tFoxBase2._id = 4;
+                        footView._id = 4;
                     }
-                    tFoxBase2._tokenid = "查看更多";
-                    foxs.Add(tFoxBase2);
+                    footView._tokenid = "查看更多";
+                    foxs.Add(footView);
                     _swipeRefreshLayout.Refreshing = false;
                     _myRecyclerAdapter.NotifyDataSetChanged();
                 }
