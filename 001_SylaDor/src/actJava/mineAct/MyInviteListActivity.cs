@@ -34,7 +34,7 @@ namespace SylaDor.actJava.mineAct
         int allcount1 = 0;
 
         UserCtrl userCtrl = new UserCtrl();
-        private List<tinvlog> tFoxBases;
+        private List<tinvlog> invites;
         private Android.App.Dialog mDialog;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -125,9 +125,9 @@ namespace SylaDor.actJava.mineAct
                 if (step==1)
                 {
                     foxs.Clear();
-                    tinvlog tFoxBase = new tinvlog();
-                    tFoxBase._invitedphone = "-99";
-                    foxs.Add(tFoxBase);
+                    tinvlog bean = new tinvlog();
+                    bean._invitedphone = "-99";
+                    foxs.Add(bean);
                     _swipeRefreshLayout.Refreshing = false;
                 }
                 else
@@ -139,56 +139,56 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
-            tFoxBases = new List<tinvlog>(li);
+            invites = new List<tinvlog>(li);
 
             if (step == 1)
             {
                 foxs.Clear();
-                foxs.AddRange(tFoxBases);
+                foxs.AddRange(invites);
                 if (foxs.Count==0){
-                    tinvlog tFoxBase = new tinvlog();
-                    tFoxBase._invitedphone = "-99";
-                    foxs.Add(tFoxBase);
+                    tinvlog bean = new tinvlog();
+                    bean._invitedphone = "-99";
+                    foxs.Add(bean);
                     _swipeRefreshLayout.Refreshing = false;
                     _myRecyclerAdapter.NotifyDataSetChanged();
                 }
                 else{
-                    tinvlog tFoxBase = new tinvlog();
-                    if (tFoxBases.Count >= pageSize)
+                    tinvlog bean = new tinvlog();
+                    if (invites.Count >= pageSize)
                     {
-                        tFoxBase._id = 1;
+                        bean._id = 1;
                    }
                    else
                    {
-                        tFoxBase._id = 4;
+                        bean._id = 4;
                    }
-                   tFoxBase._invitedphone = "查看更多";
-                   foxs.Add(tFoxBase);
+                   bean._invitedphone = "查看更多";
+                   foxs.Add(bean);
                    _swipeRefreshLayout.Refreshing = false;
                    _myRecyclerAdapter.NotifyDataSetChanged();
                 }
             }
             else
             {
-                tinvlog tFoxBase = new tinvlog();
+                tinvlog bean = new tinvlog();
                 if (foxs.Count>1 && foxs[0]._invitedphone== "-99")
                 {
                     foxs.RemoveAt(0);
                 }
                 foxs.Remove(foxs[foxs.Count - 1]);
-                if (tFoxBases.Count>0){
-                    tFoxBase._id = 1;
-                    tFoxBase._invitedphone = "查看更多";
+                if (invites.Count>0){
+                    bean._id = 1;
+                    bean._invitedphone = "查看更多";
                 }
                 else{
-                    tFoxBase._id = 3;
-                    tFoxBase._invitedphone = "没有更多数据";
+                    bean._id = 3;
+                    bean._invitedphone = "没有更多数据";
                 }
-                foxs.AddRange(tFoxBases);
-                foxs.Add(tFoxBase);
+                foxs.AddRange(invites);
+                foxs.Add(bean);
                 _myRecyclerAdapter.NotifyDataSetChanged();
             }
-            if (tFoxBases.Count>0)
+            if (invites.Count>0)
             {
                 pageIndex1++;
             }
