@@ -26,7 +26,7 @@ namespace SylaDor.actJava.mineAct
         private Context mContext;
         private int pagecount1;
         private int allcount1;
-        private List<v_UJuery> tFoxBases;
+        private List<v_UJuery> treasures;
         int pageIndex1 = 1;
         int pageSize = 100;
         List<v_UJuery> foxs = new List<v_UJuery>();
@@ -40,9 +40,9 @@ namespace SylaDor.actJava.mineAct
         private TextView treasure_withdraw;
         private decimal walletBalanceNum = 0;
         private decimal hasMoney;
-        private bool hasA;
-        private int boolswithdraw = 0;
-        private bool bwithdraw;
+        private bool hasMoneySpecified;
+        private int withdrawResult = 0;
+        private bool withdrawResultSpecified;
 
 
 
@@ -109,7 +109,7 @@ namespace SylaDor.actJava.mineAct
             {
                 await Task.Run(() =>
                 {
-                    userCtrl.CanGetMoney(PCH.readLocalUserWalletData(this)[0].address, 0, true, out hasMoney, out hasA);
+                    userCtrl.CanGetMoney(PCH.readLocalUserWalletData(this)[0].address, 0, true, out hasMoney, out hasMoneySpecified);
                 });
             }
             catch (Exception e)
@@ -165,7 +165,7 @@ namespace SylaDor.actJava.mineAct
             {
                 await Task.Run(() =>
                 {
-                    userCtrl.GetMoney(PCH.readLocalUserWalletData(this)[0].address, out boolswithdraw, out bwithdraw);
+                    userCtrl.GetMoney(PCH.readLocalUserWalletData(this)[0].address, out withdrawResult, out withdrawResultSpecified);
                 });
             }
             catch (Exception e)
@@ -175,11 +175,11 @@ namespace SylaDor.actJava.mineAct
                 return;
             }
             FoxDialogUtils.closeDialog(mDialog);
-            if (boolswithdraw == 1)
+            if (withdrawResult == 1)
             {
                 Toast.MakeText(this, "提现成功!", ToastLength.Short).Show();
             }
-            else if (boolswithdraw == -3) {
+            else if (withdrawResult == -3) {
                 Toast.MakeText(this, "不满足提现要求!", ToastLength.Short).Show();
             }
             else
@@ -228,8 +228,8 @@ namespace SylaDor.actJava.mineAct
 
                 await Task.Run(() =>
                 {
-                    bool a;
-                    userCtrl.CanGetMoney(PCH.readLocalUserWalletData(this)[0].address, 0, true, out walletBalanceNum,out a);
+                    bool specified;
+                    userCtrl.CanGetMoney(PCH.readLocalUserWalletData(this)[0].address, 0, true, out walletBalanceNum,out specified);
                 });
             }
             catch (Exception e)
@@ -248,7 +248,7 @@ namespace SylaDor.actJava.mineAct
                 return;
             }
             fox_balance.Text= walletBalanceNum.ToString("0.00000")+"ETH";
-            tFoxBases = new List<v_UJuery>(li);
+            treasures = new List<v_UJuery>(li);
            
 
             if ((isFirst == 0))
@@ -257,7 +257,7 @@ namespace SylaDor.actJava.mineAct
                 isFirst++;
             }
             foxs.Clear();
-            foxs.AddRange(tFoxBases);
+            foxs.AddRange(treasures);
 
             if (foxs.Count == 0)
             {
