@@ -88,17 +88,17 @@ namespace SylaDor.actJava.mineAct
             refreshData(0);
         }
 
-        private async void getNetData(string add,string privatekey)
+        private async void getNetData(string address,string privatekey)
         {
-            model.address = add;
+            model.address = address;
             model.privateKey = privatekey;
-            decimal result_f = 0;
-            bool result_b = false;
+            decimal balance = 0;
+            bool balanceSpecified = false;
             try
             {
                 await Task.Run(() =>
                 {
-                    userCtrl.GetUserBalance(add, model, out result_f, out result_b);
+                    userCtrl.GetUserBalance(address, model, out balance, out balanceSpecified);
                 });
             }
             catch (Exception e)
@@ -107,7 +107,7 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
-            listPrice.Add(result_f.ToString("0.00000") + "ETH");
+            listPrice.Add(balance.ToString("0.00000") + "ETH");
             FoxDialogUtils.closeDialog(mDialog);
             mAdapter = new WalletManagerAdapter(this, list,listPrice);
             mRecyclerView.SetAdapter(mAdapter);
