@@ -58,7 +58,7 @@ namespace SylaDor.actJava.mineAct
             btn_pay_deposit = FindViewById<Button>(Resource.Id.btn_pay_deposit);
             btn_onlookers = FindViewById<Button>(Resource.Id.btn_onlookers);
 
-            foxPayDeposit();
+            getDepositStatus();
             btn_pay_deposit.Click += (a, b) =>
             {
                 if (PerfectClick.check())
@@ -99,7 +99,7 @@ namespace SylaDor.actJava.mineAct
             StartActivity(it);
         }
 
-        private async void foxPayDeposit()
+        private async void getDepositStatus()
         {
             dialog = FoxDialogUtils.createLoadingDialog(this, "");
             try
@@ -143,10 +143,10 @@ namespace SylaDor.actJava.mineAct
 
         public void executeEvent(AlertDialog alterDialog)
         {
-            mDialogPayAuction = FoxDialogUtils.createPayAuctionDialog(mContext,"0xaafAE9ea6f92c26cf35feB2c03471240A1dC1bDa","1", getGas);
+            mDialogPayAuction = FoxDialogUtils.createPayAuctionDialog(mContext,"0xaafAE9ea6f92c26cf35feB2c03471240A1dC1bDa","1", payDeposit);
         }
 
-        private async void getGas(string gasLimit, string gas)
+        private async void payDeposit(string gasLimit, string gas)
         {
             FoxDialogUtils.closeDialog(mDialogPayAuction);
             dialog = FoxDialogUtils.createLoadingDialog(this, "请求中...");
