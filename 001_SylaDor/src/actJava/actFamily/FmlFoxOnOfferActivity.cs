@@ -119,7 +119,7 @@ namespace SylaDor.actJava.actFamily
                             return;
                         }
                         witchClick = 9;
-                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnFeedGasClick);
+                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnCancelGasClick);
                     };
                 }
                 else if (foxBase._sta == -2)
@@ -133,7 +133,7 @@ namespace SylaDor.actJava.actFamily
                             return;
                         }
                         witchClick = 10;
-                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnFeedGasClick);
+                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnCancelGasClick);
                     };
                 }
                 else
@@ -143,7 +143,7 @@ namespace SylaDor.actJava.actFamily
             }
         }
 
-        private void OnFeedGasClick(string gas_limit, string gas)
+        private void OnCancelGasClick(string gas_limit, string gas)
         {
             if (!ToolsKit.juageGasInput(this, gas_limit, gas))
             {
@@ -151,10 +151,10 @@ namespace SylaDor.actJava.actFamily
             }
             FoxDialogUtils.closeDialog(mDialogCancel);
             mDialog = FoxDialogUtils.createLoadingDialog(this, "请求中...");
-            getFeedResult(gas_limit, gas);
+            getCancelResult(gas_limit, gas);
         }
 
-        private async void getFeedResult(string gas_limit, string gas)
+        private async void getCancelResult(string gas_limit, string gas)
         {
             string orderNum;
             try
