@@ -85,19 +85,19 @@ namespace SylaDor.actJava.actFamily
             mAdapter = new FoxFmlOnOfferAdapter(SupportFragmentManager, tabLayout.TabCount);
             viewPager.Adapter = mAdapter;
             viewPager.OffscreenPageLimit = 3;
-            viewPager.CurrentItem = 0;
+            viewPager.CurrentItem = PAGE_ONE;
             tabLayout.TabSelected += (s, e) =>
             {
                 viewPager.CurrentItem = e.Tab.Position;
                 switch (e.Tab.Position)
                 {
-                    case 0:
+                    case PAGE_ONE:
                         SupportActionBar.Title = "狐狸属性-外观";
                         break;
-                    case 1:
+                    case PAGE_TWO:
                         SupportActionBar.Title = "狐狸属性-属性";
                         break;
-                    case 2:
+                    case PAGE_THREE:
                         SupportActionBar.Title = "狐狸属性-资料";
                         break;
                 }
