@@ -72,17 +72,17 @@ namespace SylaDor.actJava.foxThreeDimensional
             {
                 if (PerfectClick.check())
                     return;
-                mDialogBuy = FoxDialogUtils.createBuyHomeDialog(this, bean, bean.Cprice + "", new System.Action<string, string>(OnBuyClick));
+                mDialogBuy = FoxDialogUtils.createBuyHomeDialog(this, bean, bean.Cprice + "", OnBuyClick);
             };
             fox_deal.Click += delegate
             {
                 if (PerfectClick.check())
                     return;
-                var tempIntent = new Intent(this, typeof(FoxUniteByMarriageInnerActivity));
-                tempIntent.PutExtra("tokenid", bean.Tokenid + "");
-                tempIntent.PutExtra("tag", "other");
-                tempIntent.PutExtra("title", "选择狐狸");
-                StartActivity(tempIntent);
+                var intent = new Intent(this, typeof(FoxUniteByMarriageInnerActivity));
+                intent.PutExtra("tokenid", bean.Tokenid + "");
+                intent.PutExtra("tag", "other");
+                intent.PutExtra("title", "选择狐狸");
+                StartActivity(intent);
             };
         }
 
@@ -123,10 +123,9 @@ namespace SylaDor.actJava.foxThreeDimensional
             if (PCH.getXmlStr(this, "marriageInner") == "true")
             {
                 PCH.putXmlStr(this, "marriageInner", "false");
-                var value = PCH.getXmlStr(this, "marriageInnerBean");
-                tFoxBase foxOther = JsonConvert.DeserializeObject<tFoxBase>(value);
+                tFoxBase foxOther = JsonConvert.DeserializeObject<tFoxBase>(PCH.getXmlStr(this, "marriageInnerBean"));
                 mDialogBuy = FoxDialogUtils.createMarriageBuyDialog(this, foxOther,
-                    new System.Action<string, string, tFoxBase>(OnMarriageBuyClick),
+                    OnMarriageBuyClick,
                     bean.Picture + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, bean.Geneation + "代", bean.Tokenid + "",
                     foxOther._calls[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2,
                     ToolsKit.foxToString(foxOther._calls[0], ""), foxOther._tokenid);
