@@ -86,11 +86,11 @@ namespace SylaDor.actJava.mineAct
                 _swipeRefreshLayout_Refresh();
             });
 
-            _swipeRefreshLayout.Post(new Action(() =>
+            _swipeRefreshLayout.Post(() =>
             {
                 _swipeRefreshLayout.Refreshing = (true);
                 _swipeRefreshLayout_Refresh();
-            }));
+            });
 
             treasure_withdraw.Click +=((a, b) => {
                 if (PerfectClick.check())
