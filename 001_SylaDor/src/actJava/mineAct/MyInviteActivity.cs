@@ -52,7 +52,7 @@ namespace SylaDor.actJava.mineAct
             {
                 StartActivity(new Intent(this, typeof(MyInviteListActivity)));
             };
-            fox_invite_btn.Click += (e, i) =>
+            fox_invite_btn.Click += (sender, e) =>
             {
                 Intent fox_invite_btn_intent = new Intent(this, typeof(MyInviteScreeenActivity));
                 StartActivity(fox_invite_btn_intent);
