@@ -85,19 +85,19 @@ namespace SylaDor.actJava.actFamily
             mAdapter = new FoxFmlOnOfferAdapter(SupportFragmentManager, tabLayout.TabCount);
             viewPager.Adapter = mAdapter;
             viewPager.OffscreenPageLimit = 3;
-            viewPager.CurrentItem = 0;
+            viewPager.CurrentItem = PAGE_ONE;
             tabLayout.TabSelected += (s, e) =>
             {
                 viewPager.CurrentItem = e.Tab.Position;
                 switch (e.Tab.Position)
                 {
-                    case 0:
+                    case PAGE_ONE:
                         SupportActionBar.Title = "狐狸属性-外观";
                         break;
-                    case 1:
+                    case PAGE_TWO:
                         SupportActionBar.Title = "狐狸属性-属性";
                         break;
-                    case 2:
+                    case PAGE_THREE:
                         SupportActionBar.Title = "狐狸属性-资料";
                         break;
                 }
@@ -119,7 +119,7 @@ namespace SylaDor.actJava.actFamily
                             return;
                         }
                         witchClick = 9;
-                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnFeedGasClick);
+                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnCancelGasClick);
                     };
                 }
                 else if (foxBase._sta == -2)
@@ -133,7 +133,7 @@ namespace SylaDor.actJava.actFamily
                             return;
                         }
                         witchClick = 10;
-                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnFeedGasClick);
+                        mDialogCancel = FoxDialogUtils.createFeedDialog(this, OnCancelGasClick);
                     };
                 }
                 else
@@ -143,7 +143,7 @@ namespace SylaDor.actJava.actFamily
             }
         }
 
-        private void OnFeedGasClick(string gas_limit, string gas)
+        private void OnCancelGasClick(string gas_limit, string gas)
         {
             if (!ToolsKit.juageGasInput(this, gas_limit, gas))
             {
@@ -151,10 +151,10 @@ namespace SylaDor.actJava.actFamily
             }
             FoxDialogUtils.closeDialog(mDialogCancel);
             mDialog = FoxDialogUtils.createLoadingDialog(this, "请求中...");
-            getFeedResult(gas_limit, gas);
+            getCancelResult(gas_limit, gas);
         }
 
-        private async void getFeedResult(string gas_limit, string gas)
+        private async void getCancelResult(string gas_limit, string gas)
         {
             string orderNum;
             try
