@@ -34,9 +34,9 @@ namespace SylaDor.actJava.mainFrg
 
         private int pageIndex1 = 1;
 
-        private int pagecount1 = 0;//总记录数
+        private int pagecount1 = 0;//总页数
 
-        private int allcount1 = 0;//总页数
+        private int allcount1 = 0;//总记录数
 
         private int pageSize = 10;
 
