@@ -48,8 +48,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxBirthFragment newInstance()
         {
-            FoxBirthFragment fragment = new FoxBirthFragment();
-            return fragment;
+            return new FoxBirthFragment();
         }
 
         tFoxBase foxba = null;

@@ -50,8 +50,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxFeedFragment newInstance()
         {
-            FoxFeedFragment foxListAddFragment = new FoxFeedFragment();
-            return foxListAddFragment;
+            return new FoxFeedFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)

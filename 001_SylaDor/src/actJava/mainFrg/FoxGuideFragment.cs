@@ -13,8 +13,7 @@ namespace SylaDor.actJava.mainFrg
         ImageView imageView;
         public static FoxGuideOneFragment newInstance()
         {
-            FoxGuideOneFragment fragment = new FoxGuideOneFragment();
-            return fragment;
+            return new FoxGuideOneFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
@@ -39,8 +38,7 @@ namespace SylaDor.actJava.mainFrg
         ImageView imageView;
         public static FoxGuideTwoFragment newInstance()
         {
-            FoxGuideTwoFragment fragment = new FoxGuideTwoFragment();
-            return fragment;
+            return new FoxGuideTwoFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
@@ -66,8 +64,7 @@ namespace SylaDor.actJava.mainFrg
         int walletCount;
         public static FoxGuideThreeFragment newInstance()
         {
-            FoxGuideThreeFragment fragment = new FoxGuideThreeFragment();
-            return fragment;
+            return new FoxGuideThreeFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)

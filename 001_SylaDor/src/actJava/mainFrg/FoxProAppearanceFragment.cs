@@ -28,8 +28,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProAppearanceFragment newInstance()
         {
-            var fragment = new FoxProAppearanceFragment();
-            return fragment;
+            return new FoxProAppearanceFragment();
 
         }
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

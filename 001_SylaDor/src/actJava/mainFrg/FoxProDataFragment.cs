@@ -32,8 +32,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProDataFragment newInstance()
         {
-            var fragment = new FoxProDataFragment();
-            return fragment;
+            return new FoxProDataFragment();
         }
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -36,8 +36,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProDealLoveFragment newInstance()
         {
-            var fragment = new FoxProDealLoveFragment();
-            return fragment;
+            return new FoxProDealLoveFragment();
         }
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

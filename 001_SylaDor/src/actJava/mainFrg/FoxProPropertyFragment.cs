@@ -29,8 +29,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProPropertyFragment newInstance()
         {
-            var fragment = new FoxProPropertyFragment();
-            return fragment;
+            return new FoxProPropertyFragment();
         }
 
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -22,8 +22,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxPropertyFragment newInstance()
         {
-            FoxPropertyFragment fragment = new FoxPropertyFragment();
-            return fragment;
+            return new FoxPropertyFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
