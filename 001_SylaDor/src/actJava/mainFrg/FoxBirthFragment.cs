@@ -89,7 +89,7 @@ namespace SylaDor.actJava.mainFrg
             Intent intent = this.Activity.Intent;
             if (intent.HasExtra("bean"))
             {
-                String foxBeanStr = (string)intent.GetStringExtra("bean");
+                String foxBeanStr = intent.GetStringExtra("bean");
                 foxBase = JsonConvert.DeserializeObject<tFoxBase>(foxBeanStr);
                 fox_gens.Text = this.foxBase._generation + "代 #" + ToolsKit.foxToString(this.foxBase._tokenid, "");
                 if (foxBase._calls != null)
