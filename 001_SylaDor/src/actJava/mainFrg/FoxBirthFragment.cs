@@ -51,7 +51,7 @@ namespace SylaDor.actJava.mainFrg
             return new FoxBirthFragment();
         }
 
-        tFoxBase foxba = null;
+        tFoxBase foxDetail = null;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -145,7 +145,7 @@ namespace SylaDor.actJava.mainFrg
                               {
                               mDialogBuy = FoxDialogUtils.createBirthBuyDialog(Activity, OnChoiceBgStepTwoClick,
                           foxBase._calls[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, foxBase._generation + "代 #" + ToolsKit.foxToString(foxBase._tokenid, ""), "",
-                          calls2[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, "#" + foxba._siringwithid.ToString(),"");
+                          fatherCalls[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, "#" + foxDetail._siringwithid.ToString(),"");
                               }
                               catch (Exception)
                               {
@@ -163,10 +163,10 @@ namespace SylaDor.actJava.mainFrg
                     getPro(Int32.Parse(foxBase._tokenid));
                 }
 
-                DateTime time2 = StatusHelper.TimeSpanToDateTime(foxBase._nextactionat);
-                if (time2 > DateTime.Now)
+                DateTime nextActionTime = StatusHelper.TimeSpanToDateTime(foxBase._nextactionat);
+                if (nextActionTime > DateTime.Now)
                 {
-                    ffpb_time.Text = StatusHelper.DateDiff(DateTime.Now, time2);
+                    ffpb_time.Text = StatusHelper.DateDiff(DateTime.Now, nextActionTime);
                     ffpb_status.Text = "冷却中";
                 }
                 else
@@ -248,13 +248,13 @@ namespace SylaDor.actJava.mainFrg
         {
             try
             {
-                this.foxba = await Task.Run(() =>
+                this.foxDetail = await Task.Run(() =>
                 {
                     return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]);
                 });
-                if (foxba != null)
+                if (foxDetail != null)
                 {
-                    getFatherMother(foxba);
+                    getFatherMother(foxDetail);
                 }
             }
             catch (Exception ex)
@@ -266,7 +266,7 @@ namespace SylaDor.actJava.mainFrg
             FoxDialogUtils.closeDialog(mDialog);
         }
 
-        string[] calls2;
+        string[] fatherCalls;
         /// <summary>
         /// 获取父代魔皇名称
         /// </summary>
@@ -280,7 +280,7 @@ namespace SylaDor.actJava.mainFrg
             }
             try
             {
-                calls2 = await Task.Run(() =>
+                fatherCalls = await Task.Run(() =>
                 {
                     return foxCtrl.GetCalls(tFox._siringwithid.ToString());
                 });
@@ -292,11 +292,11 @@ namespace SylaDor.actJava.mainFrg
                 return;
             }
             FoxDialogUtils.closeDialog(mDialog);
-            if (calls2.Length > 0)
+            if (fatherCalls.Length > 0)
             {
-                if (ToolsKit.foxToString(calls2[0], "").Length > 0)
+                if (ToolsKit.foxToString(fatherCalls[0], "").Length > 0)
                 {
-                    ffpb_father_text.Text = ToolsKit.foxToString(calls2[0], "") + "\n#" + tFox._siringwithid.ToString();
+                    ffpb_father_text.Text = ToolsKit.foxToString(fatherCalls[0], "") + "\n#" + tFox._siringwithid.ToString();
                 }
                 else
                 {
@@ -307,9 +307,9 @@ namespace SylaDor.actJava.mainFrg
             {
                 ffpb_father_text.Text = "#" + tFox._siringwithid.ToString();
             }
-            if (calls2.Length > 1)
+            if (fatherCalls.Length > 1)
             {
-                GliderImageLoaderUtil.loadImg(Activity, calls2[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, mFatherImg);
+                GliderImageLoaderUtil.loadImg(Activity, fatherCalls[1] + CommonUtils.IMG_SEVEN_NIU_SUFFIX2, mFatherImg);
             }
             ffpb_child_text.Text = "? #???";
         }
