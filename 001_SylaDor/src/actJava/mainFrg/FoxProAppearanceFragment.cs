@@ -105,15 +105,14 @@ namespace SylaDor.actJava.mainFrg
         {
             try
             {
-                var result = await Task.Run(() =>
+                tFoxBase result = await Task.Run(() =>
                 {
                     return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]);
                 });
-                tFoxBase _result = result;
-                if (_result != null)
+                if (result != null)
                 {
-                    fox_charm_num.Text = _result._charm.ToString("0") ?? "";
-                    tfrd_birth_num.Text = _result._cooldownindex.ToString("0") + "次";
+                    fox_charm_num.Text = result._charm.ToString("0") ?? "";
+                    tfrd_birth_num.Text = result._cooldownindex.ToString("0") + "次";
                 }
             }
             catch (Exception e)

@@ -104,12 +104,11 @@ namespace SylaDor.actJava.mainFrg
         {
             try
             {
-                var json = await System.Threading.Tasks.Task.Run(() => { return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]); });
-                tFoxBase s = json;
-                if (s != null)
+                tFoxBase fox = await System.Threading.Tasks.Task.Run(() => { return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]); });
+                if (fox != null)
                 {
-                    tfrd_charm_num.Text = s._charm.ToString("0") ?? "";
-                    tfrd_birth_num.Text = s._cooldownindex + "次";
+                    tfrd_charm_num.Text = fox._charm.ToString("0") ?? "";
+                    tfrd_birth_num.Text = fox._cooldownindex + "次";
                 }
             }
             catch (Exception e)
