@@ -151,7 +151,7 @@ namespace SylaDor.actJava.mainFrg
             {
                 new BarChart() { Entries = entries },
                 new PointChart(){ Entries = entries },
-                new LineChart() { Entries = (IEnumerable<Entry>)entries,LineMode = LineMode.Straight,LineSize = 8,PointMode = PointMode.Square,PointSize = 18},
+                new LineChart() { Entries = entries,LineMode = LineMode.Straight,LineSize = 8,PointMode = PointMode.Square,PointSize = 18},
                 new DonutChart(){ Entries = entries },
                 new RadialGaugeChart() {  Entries = entries },
                 new RadarChart() {  Entries = entries }
