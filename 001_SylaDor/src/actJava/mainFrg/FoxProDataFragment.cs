@@ -110,11 +110,8 @@ namespace SylaDor.actJava.mainFrg
                 mDataTop.Clear();
                 mDataBtm.Clear();
 
-                List<FoxAttrModel> liSec1 = new List<FoxAttrModel>(li1);
-                List<FoxAttrModel> liSec2 = new List<FoxAttrModel>(li2);
-
-                mDataTop.AddRange(liSec1);
-                mDataBtm.AddRange(liSec2);
+                mDataTop.AddRange(new List<FoxAttrModel>(li1));
+                mDataBtm.AddRange(new List<FoxAttrModel>(li2));
 
                 mAdapter1.NotifyDataSetChanged();
                 mAdapter2.NotifyDataSetChanged();

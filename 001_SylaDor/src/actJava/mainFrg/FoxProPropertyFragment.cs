@@ -97,8 +97,7 @@ namespace SylaDor.actJava.mainFrg
                     return;
                 }
                 list.Clear();
-                List<string[]> liSec = new List<string[]>(li);
-                list.AddRange(liSec);
+                list.AddRange(new List<string[]>(li));
                 mAdapter.NotifyDataSetChanged();
             }
 
