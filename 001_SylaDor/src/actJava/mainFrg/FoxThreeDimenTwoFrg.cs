@@ -41,12 +41,12 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxThreeDimenTwoFrg newInstance(String question, String answer)
         {
-            FoxThreeDimenTwoFrg f = new FoxThreeDimenTwoFrg();
-            Bundle b = new Bundle();
-            b.PutString(FLASH_CARD_QUESTION, question);
-            b.PutString(FLASH_CARD_ANSWER, answer);
-            f.Arguments = b;
-            return f;
+            FoxThreeDimenTwoFrg fragment = new FoxThreeDimenTwoFrg();
+            Bundle args = new Bundle();
+            args.PutString(FLASH_CARD_QUESTION, question);
+            args.PutString(FLASH_CARD_ANSWER, answer);
+            fragment.Arguments = args;
+            return fragment;
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
