@@ -25,8 +25,8 @@ namespace SylaDor.actJava.mainFrg
 
         int count;
         DateTime dateTime;
-        bool firstFlag;
-        bool secondFlag;
+        bool countSpecified;
+        bool dateTimeSpecified;
 
         static string FLASH_CARD_QUESTION = "card_question";
         static string FLASH_CARD_ANSWER = "card_answer";
@@ -100,7 +100,7 @@ namespace SylaDor.actJava.mainFrg
             {
                 await Task.Run(() =>
                 {
-                    userCtrl.GetPM(out count, out firstFlag, out dateTime, out secondFlag);
+                    userCtrl.GetPM(out count, out countSpecified, out dateTime, out dateTimeSpecified);
                 });
             }
             catch (Exception e)
