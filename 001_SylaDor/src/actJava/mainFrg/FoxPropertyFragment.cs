@@ -48,7 +48,7 @@ namespace SylaDor.actJava.mainFrg
             mAdapter = new FoxFmlChildPropertyAdapter(ChildFragmentManager, tablayout.TabCount);
             viewPager.Adapter = mAdapter;
             viewPager.OffscreenPageLimit = 4;
-            viewPager.CurrentItem = 0;
+            viewPager.CurrentItem = PAGE_ONE;
             tablayout.TabSelected +=
                 (object s, TabLayout.TabSelectedEventArgs e) =>
                 {
