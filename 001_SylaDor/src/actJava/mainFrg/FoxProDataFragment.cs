@@ -32,8 +32,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProDataFragment newInstance()
         {
-            var fragment = new FoxProDataFragment();
-            return fragment;
+            return new FoxProDataFragment();
         }
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -111,11 +110,8 @@ namespace SylaDor.actJava.mainFrg
                 mDataTop.Clear();
                 mDataBtm.Clear();
 
-                List<FoxAttrModel> liSec1 = new List<FoxAttrModel>(li1);
-                List<FoxAttrModel> liSec2 = new List<FoxAttrModel>(li2);
-
-                mDataTop.AddRange(liSec1);
-                mDataBtm.AddRange(liSec2);
+                mDataTop.AddRange(new List<FoxAttrModel>(li1));
+                mDataBtm.AddRange(new List<FoxAttrModel>(li2));
 
                 mAdapter1.NotifyDataSetChanged();
                 mAdapter2.NotifyDataSetChanged();

@@ -29,8 +29,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxProPropertyFragment newInstance()
         {
-            var fragment = new FoxProPropertyFragment();
-            return fragment;
+            return new FoxProPropertyFragment();
         }
 
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -98,8 +97,7 @@ namespace SylaDor.actJava.mainFrg
                     return;
                 }
                 list.Clear();
-                List<string[]> liSec = new List<string[]>(li);
-                list.AddRange(liSec);
+                list.AddRange(new List<string[]>(li));
                 mAdapter.NotifyDataSetChanged();
             }
 

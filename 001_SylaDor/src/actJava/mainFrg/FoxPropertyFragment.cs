@@ -22,8 +22,7 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxPropertyFragment newInstance()
         {
-            FoxPropertyFragment fragment = new FoxPropertyFragment();
-            return fragment;
+            return new FoxPropertyFragment();
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
@@ -49,7 +48,7 @@ namespace SylaDor.actJava.mainFrg
             mAdapter = new FoxFmlChildPropertyAdapter(ChildFragmentManager, tablayout.TabCount);
             viewPager.Adapter = mAdapter;
             viewPager.OffscreenPageLimit = 4;
-            viewPager.CurrentItem = 0;
+            viewPager.CurrentItem = PAGE_ONE;
             tablayout.TabSelected +=
                 (object s, TabLayout.TabSelectedEventArgs e) =>
                 {

@@ -104,12 +104,11 @@ namespace SylaDor.actJava.mainFrg
         {
             try
             {
-                var json = await System.Threading.Tasks.Task.Run(() => { return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]); });
-                tFoxBase s = json;
-                if (s != null)
+                tFoxBase fox = await System.Threading.Tasks.Task.Run(() => { return foxCtrl.ViewFox(tokenid, true, PCH.readLocalWalletData(Activity)[0]); });
+                if (fox != null)
                 {
-                    tfrd_charm_num.Text = s._charm.ToString("0") ?? "";
-                    tfrd_birth_num.Text = s._cooldownindex + "次";
+                    tfrd_charm_num.Text = fox._charm.ToString("0") ?? "";
+                    tfrd_birth_num.Text = fox._cooldownindex + "次";
                 }
             }
             catch (Exception e)
@@ -146,7 +145,7 @@ namespace SylaDor.actJava.mainFrg
                 new BarChart() { Entries = entries },
                 new PointChart(){ Entries = entries },
                 new LineChart() {
-                    Entries = (IEnumerable<Entry>)entries,LineMode = LineMode.Straight,LineSize = 8,PointMode = PointMode.Square,PointSize = 18
+                    Entries = entries,LineMode = LineMode.Straight,LineSize = 8,PointMode = PointMode.Square,PointSize = 18
                 },
 
                 new DonutChart(){ Entries = entries },

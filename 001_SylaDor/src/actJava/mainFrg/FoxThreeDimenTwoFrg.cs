@@ -41,12 +41,12 @@ namespace SylaDor.actJava.mainFrg
 
         public static FoxThreeDimenTwoFrg newInstance(String question, String answer)
         {
-            FoxThreeDimenTwoFrg f = new FoxThreeDimenTwoFrg();
-            Bundle b = new Bundle();
-            b.PutString(FLASH_CARD_QUESTION, question);
-            b.PutString(FLASH_CARD_ANSWER, answer);
-            f.Arguments = b;
-            return f;
+            FoxThreeDimenTwoFrg fragment = new FoxThreeDimenTwoFrg();
+            Bundle args = new Bundle();
+            args.PutString(FLASH_CARD_QUESTION, question);
+            args.PutString(FLASH_CARD_ANSWER, answer);
+            fragment.Arguments = args;
+            return fragment;
         }
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
@@ -103,8 +103,7 @@ namespace SylaDor.actJava.mainFrg
                     return;
                 }
                 list.Clear();
-                List<string[]> feedLogs = new List<string[]>(li);
-                list.AddRange(feedLogs);
+                list.AddRange(new List<string[]>(li));
                 mAdapter.NotifyDataSetChanged();
                 fox_top_cprice.Text = mMarketModel.Cprice + " ETH";
                 fox_top_time.Text = StatusHelper.DateDiff(DateTime.Now, mMarketModel.Endtime);
