@@ -120,8 +120,8 @@ namespace SylaDor.actJava.mainFrg
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    Boolean isSuccess;
-                    userCtrl.GetUserBalance(PCH.readLocalUserWalletData(Activity)[0].address, PCH.readLocalUserWalletData(Activity)[0], out walletBalanceNum, out isSuccess);
+                    Boolean balanceSpecified;
+                    userCtrl.GetUserBalance(PCH.readLocalUserWalletData(Activity)[0].address, PCH.readLocalUserWalletData(Activity)[0], out walletBalanceNum, out balanceSpecified);
                 });
             }
             catch (Exception e)

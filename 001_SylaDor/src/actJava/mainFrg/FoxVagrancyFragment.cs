@@ -126,8 +126,8 @@ namespace SylaDor.actJava.mainFrg
             {
                 await Task.Run(() =>
                 {
-                    bool isSuccess;
-                    userCtrl.GetUserBalance(PCH.readLocalUserWalletData(Activity)[0].address, PCH.readLocalUserWalletData(Activity)[0], out walletBalanceNum, out isSuccess);
+                    bool balanceSpecified;
+                    userCtrl.GetUserBalance(PCH.readLocalUserWalletData(Activity)[0].address, PCH.readLocalUserWalletData(Activity)[0], out walletBalanceNum, out balanceSpecified);
                 });
             }
             catch (Exception ex)
