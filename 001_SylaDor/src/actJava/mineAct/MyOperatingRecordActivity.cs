@@ -375,14 +375,14 @@ namespace SylaDor.actJava.mineAct
             }
         }
 
-        private string getStatus(int sta)
+        private string getStatus(int status)
         {
             string statusValue = "";
-            if (sta == 1)
+            if (status == 1)
             {
                 statusValue = "交易完成";
             }
-            else if (sta == 0)
+            else if (status == 0)
             {
                 statusValue = "打包中";
             }
@@ -444,22 +444,22 @@ namespace SylaDor.actJava.mineAct
         }
 
 
-        private string getStyle(tTranLog bean, int ttype)
+        private string getStyle(tTranLog bean, int tranType)
         {
             string statusValue = "取消出售";
-            if (ttype == 1)
+            if (tranType == 1)
             {
                 statusValue = "出售";
             }
-            else if (ttype == 2)
+            else if (tranType == 2)
             {
                 statusValue = "出售生育";
             }
-            else if (ttype == 3)
+            else if (tranType == 3)
             {
                 statusValue = "购买";
             }
-            else if (ttype == 4)
+            else if (tranType == 4)
             {
                 if (bean._tokenid == "" || bean._tokenid == null)
                 {
@@ -471,33 +471,33 @@ namespace SylaDor.actJava.mineAct
                 }
 
             }
-            else if (ttype == 5)
+            else if (tranType == 5)
             {
                 statusValue = "喂养";
             }
-            else if (ttype == 6)
+            else if (tranType == 6)
             {
                 statusValue = "吃宝石";
             }
-            else if (ttype == 7)
+            else if (tranType == 7)
             {
                 statusValue = "出生";
             }
 
-            else if (ttype == 8)
+            else if (tranType == 8)
             {
                 statusValue = "流浪";
             }
-            else if (ttype == 9)
+            else if (tranType == 9)
             {
                 statusValue = "取消出售";
             }
-            else if (ttype == 10)
+            else if (tranType == 10)
             {
                 statusValue = "取消出售生育";
             }
 
-            else if (ttype == 11)
+            else if (tranType == 11)
             {
                 statusValue = "报名拍卖";
             }
