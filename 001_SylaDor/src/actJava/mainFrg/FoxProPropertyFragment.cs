@@ -97,7 +97,7 @@ namespace SylaDor.actJava.mainFrg
                     return;
                 }
                 list.Clear();
-                list.AddRange(new List<string[]>(li));
+                list.AddRange(li);
                 mAdapter.NotifyDataSetChanged();
             }
 

@@ -118,8 +118,8 @@ namespace SylaDor.actJava.mainFrg
                 mDataTop.Clear();
                 mDataBtm.Clear();
 
-                mDataTop.AddRange(new List<FoxAttrModel>(li1));
-                mDataBtm.AddRange(new List<FoxAttrModel>(li2));
+                mDataTop.AddRange(li1);
+                mDataBtm.AddRange(li2);
 
                 mAdapter1.NotifyDataSetChanged();
                 mAdapter2.NotifyDataSetChanged();

@@ -103,7 +103,7 @@ namespace SylaDor.actJava.mainFrg
                     return;
                 }
                 list.Clear();
-                list.AddRange(new List<string[]>(li));
+                list.AddRange(li);
                 mAdapter.NotifyDataSetChanged();
                 fox_top_cprice.Text = mMarketModel.Cprice + " ETH";
                 fox_top_time.Text = StatusHelper.DateDiff(DateTime.Now, mMarketModel.Endtime);
