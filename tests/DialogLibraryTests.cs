@@ -12,14 +12,21 @@ namespace SylaDor.Tests
 {
     public class DialogLibraryTests
     {
-        [Fact]
-        public void ExampleShowsTheAlertThenTheConfirmationAndLogsEachTappedTitle()
+        /// <summary>Starts the example app on the device stand-in, printing to output.</summary>
+        static Device.Screen StartExample(StringWriter output)
         {
-            var output = new StringWriter();
             Host.Out = output;
             Host.Load(typeof(DialogExample.MainActivity).Assembly, Path.Combine(Path.GetTempPath(), "dialog-example-" + Guid.NewGuid().ToString("N")));
             var screen = new Device.Screen(output);
             screen.Start();
+            return screen;
+        }
+
+        [Fact]
+        public void ExampleShowsTheAlertThenTheConfirmationAndLogsEachTappedTitle()
+        {
+            var output = new StringWriter();
+            var screen = StartExample(output);
 
             var fragment = (DialogFragment)((FragmentActivity)Host.Top).SupportFragmentManager.FindFragmentByTag(null);
             Assert.Same(fragment.Dialog, Host.Dialogs.Single());
@@ -36,6 +43,26 @@ namespace SylaDor.Tests
             Assert.True(screen.Run("tap button2"));
             Assert.EndsWith("LOG I/DialogExample: No\n", output.ToString());
             Assert.Empty(Host.Dialogs);
+        }
+
+        class Taps : IDialogActionDelegate
+        {
+            public string Title;
+            public void HandleDialogButtonClicked(string buttonTitle, IDialogProperty dialogProperty) { Title = buttonTitle; }
+        }
+
+        [Fact]
+        public void AnAlertReportsItsOneButtonWhateverItsType()
+        {
+            var output = new StringWriter();
+            var screen = StartExample(output);
+            Assert.True(screen.Run("tap button1"));
+            Assert.True(screen.Run("tap button2"));
+
+            var taps = new Taps();
+            new XamarinDialogPresenter().Show(DialogType.AlertDialog, new DefaultAlertDialogProperty("t", "m", new DefaultDialogButtonProperty("Close", DialogButtonType.Negative)), taps);
+            Assert.True(screen.Run("tap button1"));
+            Assert.Equal("Close", taps.Title);
         }
 
         [Fact]

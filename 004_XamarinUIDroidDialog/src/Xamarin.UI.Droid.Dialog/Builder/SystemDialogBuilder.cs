@@ -129,7 +129,7 @@ namespace Xamarin.UI.Droid.Dialog.Builder
                     string buttonTitle = string.Empty;
                     if (e.Which == (int)Android.Content.DialogButtonType.Positive)
                     {
-                        buttonTitle = DialogProperty.DialogButtons.Find(obj => obj.ButtonType == DialogButtonType.Positive).Title;
+                        buttonTitle = (DialogType == DialogType.AlertDialog ? DialogProperty.DialogButtons[0] : DialogProperty.DialogButtons.Find(obj => obj.ButtonType == DialogButtonType.Positive)).Title;
                     }
                     else if (e.Which == (int)Android.Content.DialogButtonType.Negative)
                     {
