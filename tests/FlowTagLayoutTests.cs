@@ -98,5 +98,24 @@ namespace SylaDor.Tests
             Assert.Equal("1", Selected(layout));
             Assert.Equal(new[] { "select 1" }, listener.Heard);
         }
+
+        /// <summary>A view of a fixed size, as a measured tag.</summary>
+        class Sized : View
+        {
+            readonly int width, height;
+            public Sized(int width, int height) : base(new Android.App.Activity()) { this.width = width; this.height = height; }
+            protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { SetMeasuredDimension(width, height); }
+        }
+
+        [Fact]
+        public void WrapContentTakesTheWidestLineAndEachLinesTallestTag()
+        {
+            var layout = new FlowTagLayout(new Android.App.Activity());
+            foreach (var size in new[] { new[] { 40, 10 }, new[] { 50, 30 }, new[] { 50, 10 }, new[] { 60, 10 }, new[] { 20, 10 } })
+                layout.AddView(new Sized(size[0], size[1]), new ViewGroup.MarginLayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
+            layout.Measure(100, 0);                 // lines: 40+50 (30 high), 50, 60+20
+            Assert.Equal(90, layout.MeasuredWidth);
+            Assert.Equal(50, layout.MeasuredHeight);
+        }
     }
 }

@@ -62,8 +62,8 @@ namespace SylaDor.actJava.tagview
                 int h = measuredHeight + lp.TopMargin + lp.BottomMargin;
                 if (lineWidth + w > width)
                 {
-                    childWidth = Math.Max(lineWidth, w);
-                    childHeight += h;
+                    childWidth = Math.Max(childWidth, lineWidth);
+                    childHeight += lineHeight;
 
                     lineWidth = w;
                     lineHeight = h;
