@@ -105,12 +105,13 @@ namespace SylaDor.Tests
             Offer(device, "ffpdl_sell", "0.5", "", "24", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "25", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "x", "60000", "5");
+            Offer(device, "ffpdl_sell", "0.5", "0.1", "0", "60000", "5");
             Offer(device, "ffpdl_sell", "0.1", "0.5", "24", "60000", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "6e4", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "60000", "x");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "4700001", "5");
             Offer(device, "ffpdl_sell", "0.5", "0.1", "24", "60000", "4");
-            Assert.Equal(new[] { "最高价: 请输入一个正确的数字", "最低价: 请输入一个正确的数字", "持续时间为1-24小时!", "持续时间为1-24小时!", "最低价不得高于最高价!",
+            Assert.Equal(new[] { "最高价: 请输入一个正确的数字", "最低价: 请输入一个正确的数字", "持续时间为1-24小时!", "持续时间为1-24小时!", "持续时间为1-24小时!", "最低价不得高于最高价!",
                 "Gas Limit: 请输入一个正确的数字", "Gas: 请输入一个正确的数字", "Gas Limit为50000到4700000之间!", "Gas必须大等于5!" }, Toasts(device, before));
             Assert.Equal(5m, Balance(MyWallet()));
         }
@@ -300,7 +301,10 @@ namespace SylaDor.Tests
         [Fact]
         public void HarvestPagesOnAfterNoNetworkOrAFailedRequest()
         {
-            FailedLoadsLeaveTheListUsable(HarvestPage(), "foxlist_recyclerView", 20, "foxlist_swipeRefreshLayout", "fox_harvest_leibie");
+            var device = HarvestPage();
+            FailedLoadsLeaveTheListUsable(device, "foxlist_recyclerView", 20, "foxlist_swipeRefreshLayout", "fox_harvest_leibie");
+            device.Do("start FmlFoxPropertyActivity", "wait", "page bnve 4", "wait");      // no fox: the page says so and stops its spinner
+            Assert.DoesNotContain("refreshing", device.Screen());
         }
 
         [Fact]
@@ -313,6 +317,8 @@ namespace SylaDor.Tests
 
             device.Do("tap recyclerView 0", "wait", "page bnve 1", "wait");
             FailedLoadsLeaveTheListUsable(device, "recyclerViewff", 10, "srl_view", "fox_vagrancy_content");
+            device.Do("start FmlFoxPropertyActivity", "wait", "page bnve 1", "wait");
+            Assert.DoesNotContain("refreshing", device.Screen());
         }
 
         [Fact]

@@ -45,6 +45,11 @@ namespace SylaDor.Tests
             Later();
             device.Do("page bnve 3", "tap fm_recyclerView 1", "wait");
             Assert.Contains("fox_title TextView \"成长宝石X1\"", device.Screen());
+            device.Offline("refresh id_swiperefreshlayout", "wait");
+            Assert.DoesNotContain(" refreshing", device.Screen());
+            device.ServerDown("refresh id_swiperefreshlayout", "wait");
+            Assert.DoesNotContain("成长宝石", device.Screen());
+            device.Do("refresh id_swiperefreshlayout", "wait");
 
             device.Do("tap id_recyclerview 0 fox_do", "wait");
             Assert.Contains("TITLE: 选择狐狸", device.Screen());
@@ -95,6 +100,9 @@ namespace SylaDor.Tests
             var screen = device.Screen();
             Assert.DoesNotContain("iff_fox_name", screen);
             Assert.DoesNotContain(" refreshing", screen);
+            device.Do("start FoxUniteByMarriageInnerActivity", "wait");      // no fox to pair: the picker says so and stops its spinner
+            Assert.Contains("TOAST: 数据异常，请返回重试!", device.Output);
+            Assert.DoesNotContain(" refreshing", device.Screen());
         }
 
         [Fact]
@@ -219,6 +227,8 @@ namespace SylaDor.Tests
             Assert.Single(Regex.Matches(list, "fox_look"));
             Assert.Contains("fox_order TextView \"" + refused + "\"", list);
             Assert.Contains("fox_status TextView \"[失败]\"", list);
+            device.Do("tap foxMyoperaty_recyclerView 0 fox_look", "wait");
+            Assert.Contains("TOAST: 交易失败！", device.Output);
 
             device.Do("tap fox_market_top_gens_lay", "tap market_gens_choice_recyclerview 5", "wait");
             Assert.Single(Regex.Matches(device.Screen(), "fox_look"));

@@ -226,6 +226,7 @@ namespace SylaDor.actJava.mainFrg
             else
             {
                 pageIndex--;
+                _swipeRefreshLayout.Refreshing = false;
                 Toast.MakeText(Activity, "数据异常!", ToastLength.Short).Show();
             }
         }

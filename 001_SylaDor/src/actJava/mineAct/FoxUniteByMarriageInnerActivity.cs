@@ -477,6 +477,7 @@ namespace SylaDor.actJava.mineAct
         {
             if (tokenId == null)
             {
+                _swipeRefreshLayout.Refreshing = false;
                 Toast.MakeText(this, "数据异常，请返回重试!", ToastLength.Short).Show();
                 return;
             }

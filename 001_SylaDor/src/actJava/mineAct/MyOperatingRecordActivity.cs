@@ -433,6 +433,10 @@ namespace SylaDor.actJava.mineAct
                         }
                         otherDialog = FoxDialogUtils.createOperatingOtherDialog(this, showTitle, "GAS " + gasvalue.ToString() + " eth", conetnt2);
                     }
+                    else
+                    {
+                        ToastUtils.toastShow(this, "交易失败！", "");
+                    }
                 }
                 FoxDialogUtils.closeDialog(mDialog);
             }

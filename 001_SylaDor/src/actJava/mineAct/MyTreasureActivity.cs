@@ -204,6 +204,7 @@ namespace SylaDor.actJava.mineAct
                 {
                     pageIndex1--;
                 }
+                _swipeRefreshLayout.Refreshing = false;
                 Toast.MakeText(this, "请检查网络是否连接!", ToastLength.Short).Show();
             }
             else
@@ -243,7 +244,7 @@ namespace SylaDor.actJava.mineAct
                     foxs.Add(bean);
                     _swipeRefreshLayout.Refreshing = false;
                 }
-                
+                _myRecyclerAdapter.NotifyDataSetChanged();
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }

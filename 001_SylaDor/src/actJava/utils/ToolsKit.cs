@@ -142,7 +142,7 @@ namespace SylaDor.actJava.utils
                     Toast.MakeText(contex, "最低价: 请输入一个正确的数字", ToastLength.Short).Show();
                     return false;
                 }
-                if (!int.TryParse(time, out int hours) || hours>24 ||hours<0 )
+                if (!int.TryParse(time, out int hours) || hours>24 ||hours<1 )
                 {
                     Toast.MakeText(contex, "持续时间为1-24小时!", ToastLength.Short).Show();
                     return false;
