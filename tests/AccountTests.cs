@@ -28,8 +28,11 @@ namespace SylaDor.Tests
 
             device.Do("type account_edit_ls " + phone, "type pwd_edit_ls wrong", "tap submit_btn_ls", "wait");
             Assert.Contains("TOAST: 手机或密码错误!", device.Output);
+            var before = System.DateTime.Now.AddMilliseconds(-1);
             device.Do("type pwd_edit_ls abc123", "tap submit_btn_ls", "wait");
             Assert.Contains("ACTIVITY: SylaDor.actJava.wallet.WalletCreateActivity", device.Screen());
+            var loggedIn = System.DateTime.ParseExact(SylaDor.actJava.utils.PCH.getXmlStr(Android.Runtime.Host.Top, "_lastlogtime"), "yyyy-MM-dd HH:mm:ss fff", null);
+            Assert.InRange(loggedIn, before, System.DateTime.Now);
 
             var next = new DeviceSession(device.DataDir);
             var login = next.Screen();

@@ -33,7 +33,7 @@ namespace SylaDor.Tests
         [Fact]
         public void CreateWalletShowsTheWordsCopiesThemAndOpensTheMainScreen()
         {
-            var device = LoggedIn(out _);
+            var device = LoggedIn(out var phone);
             Assert.Contains("WalletCreateActivity", device.Screen());
             device.Do("tap img_wallrt_create", "wait");
             var words = Shown(device.Screen(), "txt_wallet_memonicWord");
@@ -50,6 +50,14 @@ namespace SylaDor.Tests
             var details = device.Screen();
             Assert.Contains("\"我的钱包\"", details);
             Assert.Contains(JsonConvert.DeserializeObject<AccountModel>(expected.Body.ToString()).address, details);
+
+            var other = TestServer.NewPhone();          // another user on this device names a wallet of their own
+            AccountTests.Register(other, "abc123");
+            new DeviceSession(device.DataDir).Do("type account_edit_ls " + other, "type pwd_edit_ls abc123", "tap submit_btn_ls", "wait",
+                "tap img_wallrt_create", "wait", "type edt_wallet_name 另一个", "tap btn_foxbgain_experience", "wait");
+            device = new DeviceSession(device.DataDir).Do("type account_edit_ls " + phone, "type pwd_edit_ls abc123", "tap submit_btn_ls", "wait",
+                "page bnve 3", "tap fm_recyclerView 0", "wait");
+            Assert.Contains("wallet_name TextView \"我的钱包\"", device.Screen());
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace SylaDor.actJava.adapter
         {
             var item = holder as WalletManagerHolder;
             Com.Bumptech.Glide.Glide.With(context).Load(Resource.Drawable.mine_wallet_pic).Apply(Com.Bumptech.Glide.Request.RequestOptions.CircleCropTransform()).Into(item.image);
-            item.walletName.Text = PCH.getXmlStr(context, "wallet_name");
+            item.walletName.Text = PCH.getXmlStr(context, PCH.getUserPhone(context) + "wallet_name");
             item.walletAddress.Text = mArr[position].address ?? "";
             item.walletAmount.Text = listPrice[position] ?? "";
         }

@@ -52,7 +52,7 @@ namespace SylaDor.actJava.utils
             if (walletName == null || walletName == "") {
                 walletName = "新的钱包";
             }
-            putXmlStr(context, "wallet_name", walletName);
+            putXmlStr(context, getUserPhone(context) + "wallet_name", walletName);
             //保存钱包数据
             putXmlStr(context, walletDataStr, JsonConvert.SerializeObject(wallet));
         }
@@ -68,7 +68,7 @@ namespace SylaDor.actJava.utils
             string walletDataStr = getUserPhone(context) + "wallet";
             putXmlInt(context, walletCountStr, 0);
             //删除钱包
-            putXmlStr(context, "wallet_name", "");
+            putXmlStr(context, getUserPhone(context) + "wallet_name", "");
             AccountModel accountModel = new AccountModel(); 
             putXmlStr(context, walletDataStr, JsonConvert.SerializeObject(accountModel));
         }
@@ -134,9 +134,9 @@ namespace SylaDor.actJava.utils
             edit.PutInt("_id", mUser.id);
             edit.PutString("_phone", mUser.phone);
             edit.PutString("_passwd", mUser.passwd);
-            edit.PutString("_regtime", mUser.regtime.ToString("yyyy-MM-dd HH:mm:ss ms"));
+            edit.PutString("_regtime", mUser.regtime.ToString("yyyy-MM-dd HH:mm:ss fff"));
             edit.PutString("_regip", mUser.regip);
-            edit.PutString("_lastlogtime", mUser.lastlogtime.ToString("yyyy-MM-dd HH:mm:ss ms"));
+            edit.PutString("_lastlogtime", mUser.lastlogtime.ToString("yyyy-MM-dd HH:mm:ss fff"));
             edit.PutString("_lastip", mUser.lastip);
             edit.PutString("_invite", mUser.invite.ToString());
             edit.PutString("_eth", mUser.eth.ToString());

@@ -75,7 +75,7 @@ namespace SylaDor.actJava.wallet
             Glide.With(this).Load(Resource.Mipmap.fox).Apply(RequestOptions.CircleCropTransform()).Into(this.mImg);
 
             //设置界面参数
-            mWalletName.Text = PCH.getXmlStr(this, "wallet_name");
+            mWalletName.Text = PCH.getXmlStr(this, PCH.getUserPhone(this) + "wallet_name");
             mWalletPrice.Text = mPrice;
 
 
