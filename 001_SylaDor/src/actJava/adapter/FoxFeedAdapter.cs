@@ -153,6 +153,7 @@ namespace SylaDor.actJava.adapter
             fox_vagrancy_content = itemView.FindViewById<TextView>(Resource.Id.fox_vagrancy_content);
             fox_vagrancy_gift = itemView.FindViewById<TextView>(Resource.Id.fox_vagrancy_gift);
             fox_vagrancy_open = itemView.FindViewById<Button>(Resource.Id.fox_vagrancy_open);
+            itemView.Click += (sender, e) => listener(base.LayoutPosition);
         }
 
 

@@ -184,6 +184,7 @@ namespace SylaDor.actJava.adapter
             fox_harvest_shouyi = itemView.FindViewById<TextView>(Resource.Id.fox_harvest_shouyi);
             fox_harvest_leibie = itemView.FindViewById<TextView>(Resource.Id.fox_harvest_leibie);
             fox_harvest_zhuangtai = itemView.FindViewById<TextView>(Resource.Id.fox_harvest_zhuangtai);
+            itemView.Click += (sender, e) => listener(base.LayoutPosition);
         }
 
 

@@ -76,6 +76,7 @@ namespace SylaDor.actJava.adapter
 
             fox_data_left = itemView.FindViewById<TextView>(Resource.Id.fox_data_left);
             fox_data_right = itemView.FindViewById<TextView>(Resource.Id.fox_data_right);
+            itemView.Click += (sender, e) => listener(base.LayoutPosition);
 
         }
 

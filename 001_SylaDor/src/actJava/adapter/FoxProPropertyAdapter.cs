@@ -87,6 +87,7 @@ namespace SylaDor.actJava.adapter
             fox_property_name = itemView.FindViewById<TextView>(Resource.Id.fox_property_name);
             fox_property_num = itemView.FindViewById<TextView>(Resource.Id.fox_property_num);
             fox_property_progress = itemView.FindViewById<ProgressBar>(Resource.Id.fox_property_progress);
+            itemView.Click += (sender, e) => listener(base.LayoutPosition);
         }
     }
 }
