@@ -45,7 +45,7 @@ namespace Android.Graphics
     }
     public class PorterDuff : Java.Lang.Object
     {
-        public enum Mode { SrcIn = 5, DstIn = 6 }
+        public enum Mode { SrcOver = 3, SrcIn = 5, DstIn = 6 }
     }
     public class Xfermode : Java.Lang.Object { }
     public class PorterDuffXfermode : Xfermode

@@ -69,7 +69,7 @@ namespace SylaDor.actJava.customUi
             }
             if (paint == null)
             {
-                PorterDuff.Mode mode = PorterDuff.Mode.DstIn;
+                PorterDuff.Mode mode = PorterDuff.Mode.SrcOver;
                 Android.Graphics.Paint mPaint = new Android.Graphics.Paint();
                 mPaint.FilterBitmap = false;
                 mPaint.AntiAlias = true;
