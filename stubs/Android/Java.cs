@@ -39,7 +39,11 @@ namespace Java.IO
 
 namespace Java.Security
 {
-    public class MessageDigest : Java.Lang.Object { }
+    /// <summary>The digest Glide builds its disk-cache keys in; the stand-in Glide keeps no disk cache, so the bytes go nowhere.</summary>
+    public class MessageDigest : Java.Lang.Object
+    {
+        public void Update(byte[] input) { }
+    }
 }
 
 namespace Org.Json

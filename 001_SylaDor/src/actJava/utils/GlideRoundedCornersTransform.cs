@@ -134,7 +134,7 @@ namespace SylaDor.actJava.utils
 
         public override void UpdateDiskCacheKey(Java.Security.MessageDigest messageDigest)
         {
-            
+            messageDigest.Update(System.Text.Encoding.UTF8.GetBytes("GlideRoundedCornersTransform" + mRadius + mCornerType));
         }
     }
 }
