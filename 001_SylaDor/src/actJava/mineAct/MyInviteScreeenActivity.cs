@@ -82,16 +82,17 @@ namespace SylaDor.actJava.mineAct
 
         void initImg()
         {
-            int j = new Random().Next(0, 7);
+            Random random = new Random();
+            int j = random.Next(0, 7);
             if (j<=3)
             {
-                GliderImageLoaderUtil.loadWholeImg(this, CommonUtils.RANDOM_FOX_IMG[new Random().Next(0, 6)], fox_img_else);
+                GliderImageLoaderUtil.loadWholeImg(this, CommonUtils.RANDOM_FOX_IMG[random.Next(0, 6)], fox_img_else);
             }
             else if(j==6){
                 GliderImageLoaderUtil.loadWholeImg(this, CommonUtils.RANDOM_FOX_IMG_BTM[3], fox_img_else);
             }
             else{
-                GliderImageLoaderUtil.loadWholeImg(this, CommonUtils.RANDOM_FOX_IMG_BTM[new Random().Next(0, 5)], fox_img_else);
+                GliderImageLoaderUtil.loadWholeImg(this, CommonUtils.RANDOM_FOX_IMG_BTM[random.Next(0, 5)], fox_img_else);
             }
         }
 
