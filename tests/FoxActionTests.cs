@@ -267,6 +267,8 @@ namespace SylaDor.Tests
             Assert.DoesNotContain("MyTreasureActivity", screen);
             Assert.Equal(10, Regex.Matches(screen, "fox_vagrancy_content").Count);
             FailedLoadsLeaveTheListUsable(device, "recyclerView", 10, "swipeRefreshLayout", "fox_vagrancy_content");
+            device.Do("start FmlFoxPropertyActivity", "wait", "page bnve 2", "wait");
+            Assert.DoesNotContain("refreshing", device.Screen());
         }
 
         /// <summary>A synced fox with twenty feeds and a travel behind it; ends on its harvest page.</summary>

@@ -312,6 +312,7 @@ namespace SylaDor.actJava.mainFrg
             else
             {
                 pageIndex--;
+                _swipeRefreshLayout.Refreshing = false;
                 Toast.MakeText(this.Activity, "数据异常!", ToastLength.Short).Show();
             }
         }
