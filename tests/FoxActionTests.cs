@@ -182,6 +182,9 @@ namespace SylaDor.Tests
             var before = Toasts(device, 0).Length;
             device.Do("tap ffpf_feed_linear", "type ffpf_feed_price abc", "tap ffpf_feed_linear", "type ffpf_feed_price 0.5", "tap ffpf_feed_linear");
             Assert.Equal(new[] { "喂食必须在0.001ETH到0.05ETH之间", "请输入一个正确的数字", "喂食必须在0.001ETH到0.05ETH之间" }, Toasts(device, before));
+            device.Do("type ffpf_feed_price 0.01", "tap ffpf_feed_linear", "wait", "type fdvp_gas_limit 4700000", "type fdvp_gas 2000", "tap fdvp_pay", "wait");
+            Assert.Contains("TOAST: 余额不满足此次操作!", device.Output);        // gas beyond the balance: the node refuses
+            Assert.DoesNotContain("insufficient funds", device.Screen());
 
             device.Do("type ffpf_feed_price 0.01", "tap ffpf_feed_linear", "wait");
             PayGas(device);

@@ -169,6 +169,10 @@ namespace SylaDor.actJava.mainFrg
                 return;
             }
             FoxDialogUtils.closeDialog(mDialog);
+            if (!ToolsKit.juageReturn(Activity, orderNUm))
+            {
+                return;
+            }
             mDialogDealOrder = FoxDialogUtils.createDealOrderDialog(Activity, orderNUm);
             _swipeRefreshLayout_Refresh();
         }
