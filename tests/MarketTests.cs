@@ -133,6 +133,8 @@ namespace SylaDor.Tests
 
             device.Do("tap fox_market_top_search_lay", "type fox_tokenid_edit 3", "tap fox_tokenid_search", "wait");
             Assert.Contains("nff_no_data_tv TextView \"暂无狐狸\"", device.Screen());
+            sent = Requests(device, "tap fox_market_top_search_lay", "type fox_tokenid_edit 99999999999", "tap fox_tokenid_search", "wait");
+            Assert.Contains("tokenid=0)", sent);          // longer than any id: searched as an empty box
         }
 
         [Fact]

@@ -387,7 +387,7 @@ namespace SylaDor.actJava.mainFrg
             }
             if (ToolsKit.isStringNotEmpty(fox_tokenid_edit.Text))
             {
-                tokenId = int.Parse(fox_tokenid_edit.Text);
+                int.TryParse(fox_tokenid_edit.Text, out tokenId);
             }
             else { tokenId = 0; }
             MarketModel[] li;
