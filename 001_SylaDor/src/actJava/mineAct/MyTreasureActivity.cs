@@ -126,7 +126,7 @@ namespace SylaDor.actJava.mineAct
                 Toast.MakeText(this, "没有可以转到钱包的额度!", ToastLength.Short).Show();
                 return;
             }
-            else if (((float)hasMoney) < 0.01)
+            else if (hasMoney < 0.01m)
             {
                 Toast.MakeText(this, "亲,由于GAS由官方支付,故提现最低额度为0.01ETH!!", ToastLength.Short).Show();
                 return;
