@@ -737,6 +737,7 @@ namespace SylaDor.actJava.mainFrg
                 return;
 
             }
+            if (step != 1 && step != pageindex) { return; }  //加载更多时又下拉刷新了：这一页不属于刷新后的列表
 
             FoxDialogUtils.closeDialog(mDialog);
             tFoxBases = new List<tFoxBase>(li);

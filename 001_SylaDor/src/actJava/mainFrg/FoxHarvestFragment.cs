@@ -150,6 +150,7 @@ namespace SylaDor.actJava.mainFrg
                 ToastUtils.toastShow(Activity, "请求数据异常！", ex.Message);
                 return;
             }
+            if (step != 1 && step != pageIndex) { return; }  //加载更多时又下拉刷新了：这一页不属于刷新后的列表
 
             List<trecive> newFoxs = new List<trecive>(li);
             if (step == 1)

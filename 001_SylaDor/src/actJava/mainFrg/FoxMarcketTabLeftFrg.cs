@@ -414,6 +414,7 @@ namespace SylaDor.actJava.mainFrg
                 ToastUtils.toastShow(Activity, "请求数据异常！", e.Message);
                 return;
             }
+            if (step != 1 && step != pageIndex1) { return; }  //加载更多时又下拉刷新了：这一页不属于刷新后的列表
             tFoxBases = new List<MarketModel>(li);
             if (step == 1)
             {

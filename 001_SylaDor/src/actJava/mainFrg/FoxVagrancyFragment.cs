@@ -351,6 +351,7 @@ namespace SylaDor.actJava.mainFrg
                 ToastUtils.toastShow(Activity, "请求数据异常！", ex.Message);
                 return;
             }
+            if (step != 1 && step != pageIndex) { return; }  //加载更多时又下拉刷新了：这一页不属于刷新后的列表
 
             List<tTrvalLog> list = new List<tTrvalLog>(li);
 

@@ -139,6 +139,7 @@ namespace SylaDor.actJava.mineAct
                 ToastUtils.toastShow(this, "请求数据异常！", e.Message);
                 return;
             }
+            if (step != 1 && step != pageIndex1) { return; }  //加载更多时又下拉刷新了：这一页不属于刷新后的列表
             invites = new List<tinvlog>(li);
 
             if (step == 1)
